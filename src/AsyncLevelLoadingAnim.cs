@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class AsyncLevelLoadingAnim : MonoBehaviour {
+
+	public GameObject wheel;
+
+	void Awake(){
+		DontDestroyOnLoad(gameObject);
+	}
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	public void showme(){
+	}
+	public void hideme(){
+		wheel.SetActive(false);
+	}
+
+	void hidemeNow(){
+		wheel.SetActive(false);
+	}
+}

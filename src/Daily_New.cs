@@ -1,0 +1,67 @@
+using UnityEngine;
+using TALDEVO;
+using System;
+using UnityEngine.UI;
+
+public class Daily_New : MonoBehaviour {
+
+    public Text timeTxt;
+    System.TimeSpan remainingTime;
+    void OnEnable()
+    {
+        CheckAvailability();
+    }
+
+    void CheckAvailability()
+    {
+        Debug.Log("---  " + PlayerPrefManager.getStrVal(PlayerPrefManager.dailyCTime, string.Empty));
+        
+        // Nothing stored means no challenge was started yet, so it is available.
+        if (PlayerPrefManager.getStrVal(PlayerPrefManager.dailyCTime, string.Empty) == string.Empty)
+        {
+        DailyChallengeTimer.DailyChallangeActive = true;
+        }
+        else
+        {
+            DateTime tempDate = DateTime.Parse(PlayerPrefManager.getStrVal(PlayerPrefManager.dailyCTime, string.Empty));
+            ValidateDailyTime();
+        }
+    }
+
+    public void ValidateDailyTime()
+    {
+        string tempTimeValue = string.Empty;
+        if (!PlayerPrefManager.hasKey(PlayerPrefManager.dailyCTime))
+        {
+            PlayerPrefManager.setStrVal(PlayerPrefManager.dailyCTime, DateTime.Now.AddDays(1).ToString());
+            tempTimeValue = PlayerPrefManager.getStrVal(PlayerPrefManager.dailyCTime, string.Empty);
+        }
+        else
+        {
+ 
+            tempTimeValue = PlayerPrefManager.getStrVal(PlayerPrefManager.dailyCTime, string.Empty);
+        }
+        DateTime tempDate = DateTime.Parse(tempTimeValue);
+        remainingTime = (tempDate - DateTime.Now);
+        Debug.Log(" remainig time span " + remainingTime + " Days" + remainingTime.Days + " hrs " + remainingTime.TotalHours);
+
+        // Once the deadline passes, the next one is set a full day from now.
+        if (remainingTime.TotalHours<=0) 
+        {
+            DailyChallengeTimer.DailyChallangeActive = true;
+            PlayerPrefManager.setStrVal(PlayerPrefManager.dailyCTime, DateTime.Now.AddDays(1).ToString());
+        }
+        else
+        {
+            DailyChallengeTimer.DailyChallangeActive = false;
+            // Fields are not padded, for example 5:3:9. Days is not shown.
+            timeTxt.text = remainingTime.Hours + ":"+ remainingTime.Minutes + ":" + remainingTime.Seconds;
+            if (!PlayerPrefManager.hasKey(PlayerPrefManager.Editor_levelsplayed))
+            {
+                PlayerPrefManager.setIntVal(PlayerPrefManager.Editor_levelsplayed, 1);
+            }
+        }
+
+    }
+
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+using ArabicSupport;
+
+public class Fix3dTextCS : MonoBehaviour 
+{
+    public string text;
+    public bool tashkeel = true;
+    public bool hinduNumbers = true;
+	// Use this for initialization
+	void Start ()
+    {
+        // Reshapes once at Start, so later edits to text are not shown. Needs a TextMesh on this
+        // object.
+        TextMesh fixedText = gameObject.GetComponent<TextMesh>() as TextMesh;
+        fixedText.text = ArabicFixer.Fix(text, tashkeel, hinduNumbers);
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+	
+	}
+}

@@ -1,0 +1,46 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+public class fallingObjectTrigger : MonoBehaviour {
+	public GameObject objtoFall;
+	public Vector3 forceVals;
+	float randomForce;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	/// <summary>
+	/// Only 3D wheels named front wheel or rear wheel start it.
+	/// </summary>
+	void OnCollisionEnter(Collision cols){
+		
+		if(cols.gameObject.name == "front wheel" || cols.gameObject.name == "rear wheel" ){
+
+			StartCoroutine("delaytoFall");
+			
+		}
+		
+	}
+	
+	IEnumerator delaytoFall(){
+		
+		yield return new WaitForSeconds (0.4f);
+		fun();
+	}
+	
+	/// <summary>
+	/// Adds a Rigidbody to every direct child, so each drops with a small spin and downward push.
+	/// </summary>
+	void fun(){
+		
+		foreach (Transform child in objtoFall.transform)
+		{
+			child.gameObject.AddComponent<Rigidbody>();
+			
+			randomForce = Random.Range(-200,-600);
+			
+			child.GetComponent<Rigidbody>().AddRelativeTorque(0,10,0);
+			child.GetComponent<Rigidbody>().AddForce(forceVals.x,randomForce,forceVals.z);
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+public class fittext : MonoBehaviour {
+
+	private GUITexture aa;
+	void Start () 
+	{
+		// The parent's name is added so children of different parents find different entries; the
+		// level complete panel's children keep their own names.
+		if(transform.parent != null && transform.parent.name != "NewLevelComplete")
+			name = name + "a_" + transform.parent.name;
+		
+		aa = GUIItils.FindAndFit(name);
+	}
+
+}

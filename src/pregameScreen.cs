@@ -1,0 +1,22 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Splash screen that moves on to the gameConfigs scene.
+/// </summary>
+public class pregameScreen : MonoBehaviour {
+
+
+	// Use this for initialization
+	void Start () 
+	{
+		Invoke("startConfigs",2f);
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+        Application.LoadLevel("gameConfigs");
+    }
+    
+}
