@@ -57,7 +57,7 @@ public class AllMenuController_BikeMaster : MonoBehaviour {
 		prevCreated.lvledit = false;
 		BodyTriggerCs.EditorlevelComplete = false;
 		BodyTriggerCs.Islevelcompleted = false;
-		Leveltarget.isreset = true;
+		Editortarget.isreset = true;
 		triggercheck.savepos = Vector3.zero;
 		Debug.Log ("slected level" + LevelSelection_BikeMaster.SelectedLevel);
 		OpenCount = PlayerPrefs.GetInt ("openingtime", 0);
@@ -111,6 +111,12 @@ public class AllMenuController_BikeMaster : MonoBehaviour {
 	/// When a popup consumed the back press, page navigation is skipped. Pages are tested in order
 	/// and the first active one wins.
 	/// </summary>
+	void Update()
+	{
+		// The phone's Back key.
+		if (Input.GetKeyDown(KeyCode.Escape)) CheckBack();
+	}
+
 	public void CheckBack()
 	{
         Debug.Log(" -- CheckBack ");

@@ -83,7 +83,7 @@ public class BodyTriggerCs : MonoBehaviour
                 {
                     Motorcycle_Controller.crash = true;
                     // Counts crashes, and only the first crash after crash is cleared adds to it.
-                    Leveltarget.count++;
+                    Editortarget.count++;
                     Debug.Log("Now Crash :: " + obj.name);
                 }
             }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TALDEVO;
 using UnityEngine.UI;
 
 public class DailyChallangePage_BM : MonoBehaviour

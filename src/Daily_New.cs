@@ -1,5 +1,4 @@
 using UnityEngine;
-using TALDEVO;
 using System;
 using UnityEngine.UI;
 

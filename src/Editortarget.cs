@@ -138,7 +138,7 @@ public class Editortarget : MonoBehaviour {
 		// Music volume returns only when not muted; the time scale always returns to 1.
 		Time.timeScale =1;
 		PauseObject.SetActive(false);
-		if(!MuteMusic.IsMute){AudioListener.volume = 1;}
+		if(!SoundManager.ismutemusic){AudioListener.volume = 1;}
 	}
 
 	public static void ResetTimer()

@@ -75,3 +75,51 @@ public enum ForceTouchState {
 	Unknown,
 	IncompatibleOS,
 }
+
+/// <summary>
+/// Page state of the main menu (UI_mananger_m). none is the value before any page was shown;
+/// None means a page change is running and menu buttons are ignored.
+/// </summary>
+public enum eMenuState
+{
+	none = 0,
+	None,
+	MenuPage,
+	ProfilePage,
+	Settingspage,
+	Store,
+	Shop,
+	Bikepage,
+	Characterpage,
+	LevelPage,
+	Multiplayer,
+	Connect
+}
+
+public enum eGameState
+{
+	MenuState = 0
+}
+
+/// <summary>
+/// In-game camera view, one per camera zone (the Normalview and Longview..Longview5 tags).
+/// </summary>
+public enum eInGameCamState
+{
+	Normalview = 0,
+	Longview,
+	Longview2,
+	Longview3,
+	Longview4,
+	Longview5
+}
+
+/// <summary>
+/// Which transform property an ObjectCustom drives along its direction.
+/// </summary>
+public enum TransformProperty
+{
+	Position = 0,
+	Rotation,
+	Scale
+}

@@ -391,7 +391,7 @@ public class MainView :MonoBehaviour {
 	}
 	
 	public  void gotoTestScene(){
-		GetComponent<MainCamera>().enabled=false;
+		GetComponent<RTCameraController>().enabled=false;
 		GetComponent<SmoothFollowCs>().enabled=true;
 		Inventory.IsTestingModeEnabled=true;
 		//rigidbodycheck for chain
@@ -431,7 +431,7 @@ public class MainView :MonoBehaviour {
 		nowinTestMode=true;
 		
 		//calculations for timer
-		Leveltarget.ResetTimer();
+		Editortarget.ResetTimer();
 		
 		// The selection is cleared so the flip and delete controls turn off during the ride.
 		RTController.selectedObject = null;
@@ -475,7 +475,7 @@ public class MainView :MonoBehaviour {
 		
 		print(Application.loadedLevelName+"  : aa hiding ?? "+TutorialCheck.HelpCount);
 		Inventory.IsTestingModeEnabled=false;
-		GetComponent<MainCamera>().enabled=true;
+		GetComponent<RTCameraController>().enabled=true;
 		GetComponent<SmoothFollowCs>().enabled=false;
 		
 		gameObject.transform.position=new Vector3(20,10,-20);
@@ -502,7 +502,7 @@ public class MainView :MonoBehaviour {
 			Destroy(RBike.obj.UICamera.gameObject);
 		
 		//calculations for timer
-		Leveltarget.ResetTimer();
+		Editortarget.ResetTimer();
 		// This throws if nothing has subscribed to the event.
 		IsEditorModeEvent();
 		Resetfalling();

@@ -66,7 +66,7 @@ public class Menu : MonoBehaviour {
 		prevCreated.lvledit=false;
 		BodyTriggerCs.EditorlevelComplete=false;
 		BodyTriggerCs.Islevelcompleted = false;
-		Leveltarget.isreset=true;
+		Editortarget.isreset=true;
 		triggercheck.savepos = Vector3.zero;
 		InCrateLvl = false;
 		InDownloadLvl = false;

@@ -4,7 +4,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using System;
 using System.Text;
-using JsonEasy;
 using LitJson;
 using System.Linq;
 using Newtonsoft.Json;

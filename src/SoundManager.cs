@@ -157,7 +157,7 @@ public class SoundManager : MonoBehaviour {
 	
 	
 	
-	public void PlaySource1Clip(int clipindex,float delayy){
+	public void PlaySource1Clip(int clipindex,float delayy = 0){
 		if(clipindex>=source1clips.Length)
 			return;
 		if (!ismutesound) {

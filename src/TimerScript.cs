@@ -19,7 +19,7 @@ public class TimerScript : MonoBehaviour {
 		
 		// The timer is reset only in the scene named "LEVEL_USERS".
 		if (Application.loadedLevelName == "LEVEL_USERS") {
-			Leveltarget.ResetTimer ();
+			Editortarget.ResetTimer ();
 		}
 		
 		

@@ -105,7 +105,7 @@ public class UserLevels_BM : MonoBehaviour {
 	{
 		Close();
 		downloadPop.SetActive(true);
-		SliderControlHorizontal.mee.setDownloadedItems();
+		downloadlevelsscroll.mee.setDownloadedItems();
 	}
 
 }

@@ -45,7 +45,7 @@ public class UserlvlBtns : MonoBehaviour
 				//download button
 				Menu_Vallavex.DownloadlvlUp();
 				Menu_Vallavex.userlvlDown();
-				SliderControlHorizontal.mee.setDownloadedItems();
+				downloadlevelsscroll.mee.setDownloadedItems();
 			}
 			if(GameObject.Find("create").GetComponent<GUITexture>().GetScreenRect().Contains(position))
 			{

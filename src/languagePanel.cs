@@ -59,6 +59,7 @@ public class languagePanel : MonoBehaviour
 			if(languageList[i].GetComponentInChildren<Text>().text.ToUpper().Equals(langObj.GetComponentInChildren<Text>().text.ToUpper()))
 			{
 				iTween.Stop(languageList[i].transform.GetChild(2).gameObject);
+				languageList[i].transform.GetChild(2).gameObject.SetActive(true);
 				iTween.ScaleFrom(languageList[i].transform.GetChild(2).gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.3f));
 				mainLanguage.GetComponentInChildren<Text>().text = languageList[i].GetComponentInChildren<Text>().text.ToUpper();
 				// The object's name, not its shown label, is what gets saved.

@@ -29,7 +29,7 @@ public class loadObj : MonoBehaviour
 			go = Instantiate(myobj[aa-1]);
 			aa ++;
 			// Stops once every entry has been spawned.
-			if(aa < myobj.Length)
+			if(aa <= myobj.Length)
 				Invoke("LoadThings" , 0.1f);
 		}
 	}

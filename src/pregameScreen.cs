@@ -13,8 +13,7 @@ public class pregameScreen : MonoBehaviour {
 		Invoke("startConfigs",2f);
 	}
 	
-	// Update is called once per frame
-	void Update ()
+	void startConfigs ()
     {
         Application.LoadLevel("gameConfigs");
     }

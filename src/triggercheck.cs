@@ -48,14 +48,14 @@ public class triggercheck : MonoBehaviour {
 		if(col.gameObject.tag=="Helpfinish")
 		{
 			Invoke ("Gotolevel1", 1);
-			Leveltarget.isreset=true;
+			Editortarget.isreset=true;
 			iTween.FadeTo(GameObject.Find("Alpha"), iTween.Hash("alpha",1, "time", .5, "delay", .01,"easetype","easeInExpo"));
 			GameObject.Find("Controls").transform.position=new Vector3(10,0,0);
 
 		}
 		if(col.gameObject.name=="Boost")
 		{
-			Leveltarget.isboost=true;
+			Editortarget.isboost=true;
 			iTween.MoveTo(GameObject.Find("Accelhelp"), iTween.Hash("y",-1.5f, "time", .5f, "delay", .5,"easeType","easeInExpo"));
 			iTween.MoveTo(GameObject.Find("Brakehelp"), iTween.Hash("y",-1.5f, "time", .5f, "delay", .5,"easeType","easeInExpo"));
 			iTween.MoveTo(GameObject.Find("Lefthelp"), iTween.Hash("y",-1.5f, "time", .5f, "delay", .5,"easeType","easeInExpo"));
