@@ -21,8 +21,20 @@ public static partial class Scenes
         Engine.Reset();
         Engine.RegisterScene("splash", Splash);
         Engine.RegisterScene("gameConfigs", GameConfigs);
+        MenuScenes();
+        GameScenes();
+        EditorScenes();
+        UserLevelScenes();
+        LegacyScenes();
         Engine.LoadScene("splash");
     }
+
+    // Each registers its scenes and the prefabs they load, in its own file.
+    static partial void MenuScenes();       // MENU_BIKEMASTER
+    static partial void GameScenes();       // Game_Main, BikeTestingScene
+    static partial void EditorScenes();     // LevelEditor, LevelEditor_tut_new
+    static partial void UserLevelScenes();  // LEVEL_USERS, the level server
+    static partial void LegacyScenes();     // Menu, LEVEL1, Loading, Userlevelcomplete
 
     static void Splash()
     {
@@ -39,7 +51,10 @@ public static partial class Scenes
         Obj("CountDowntimer", null, true, "GUIText");
         Obj("LevelParser", null, true, "LevelParser");
         Obj("AsyncLevelLoadingAnim", null, true, "AsyncLevelLoadingAnim");
-        Obj("SoundManager", null, true, "SoundManager", "DontDestroy");
+        SoundManager sm = Obj("SoundManager", null, true, "SoundManager", "DontDestroy").GetComponent<SoundManager>();
+        sm.MUSICSOURCE = Parts<AudioSource>("MUSICSOURCE", sm.gameObject, 2);
+        sm.bg_music_clip = Parts<AudioClip>("bg_music_clip", null, 2);
+        sm.source1clips = sm.source2clips = sm.source3clips = sm.source4clips = Parts<AudioClip>("clip", null, 10);
         Obj("AdsManager", null, true, "AdsManager", "DontDestroy");
         Obj("MyAdsManager", null, true, "MyAdsManager", "DontDestroy");
         Obj("MenuAdHandler", null, true, "MenuAdHandler");
@@ -64,6 +79,22 @@ public static partial class Scenes
         foreach (string s in scripts) go.AddComponent(TypeOf(s));
         made.Add(new KeyValuePair<GameObject, bool>(go, active));
         return go;
+    }
+
+    // n objects named prefix0..prefix(n-1) under parent, for the arrays a scene holds.
+    static GameObject[] Objs(string prefix, GameObject parent, int n, bool active, params string[] scripts)
+    {
+        GameObject[] a = new GameObject[n];
+        for (int i = 0; i < n; i++) a[i] = Obj(prefix + i, parent, active, scripts);
+        return a;
+    }
+
+    // n placeholders (components on children of owner, or blank art) for an array a scene fills.
+    static T[] Parts<T>(string prefix, GameObject owner, int n) where T : class
+    {
+        T[] a = new T[n];
+        for (int i = 0; i < n; i++) a[i] = (T)Placeholder(owner, prefix + i, typeof(T));
+        return a;
     }
 
     static Type TypeOf(string name)
@@ -104,7 +135,8 @@ public static partial class Scenes
         if (ft == typeof(string)) return "";
         if (ft.IsArray) return Array.CreateInstance(ft.GetElementType(), 0);
         if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(ft);
-        if (!typeof(Object).IsAssignableFrom(ft)) return null;
+        if (!typeof(Object).IsAssignableFrom(ft))
+            return ft.IsDefined(typeof(SerializableAttribute), false) && ft.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(ft) : null;
         if (ft.Assembly == GameCode) return FindScript(ft);
         if (ft == typeof(GameObject) || ft == typeof(Transform) || typeof(Component).IsAssignableFrom(ft))
         {
@@ -121,9 +153,14 @@ public static partial class Scenes
         return art;
     }
 
-    // The scene's instance of a script, inactive objects included, as a scene reference would be.
+    // The scene's (or the prefab's) instance of a script, inactive objects included, as a scene reference would be.
     static Object FindScript(Type t)
     {
+        foreach (var kv in made)
+        {
+            Component c = kv.Key.GetComponent(t);
+            if (c != null) return c;
+        }
         foreach (GameObject r in Engine.Roots())
         {
             Component c = Find(r.transform, t);

@@ -1,7 +1,6 @@
 // Stand-in for Reporter, the in-game log viewer (outside code, not available here): while it exists it
 // collects every line written to the console (Debug.Log/print/LogError write there) into its public
-// list logs; OnGUIDraw, with no screen to draw on, keeps the last lines in shown and prints a one-line
-// summary when new lines have come in since the last draw.
+// list logs; OnGUIDraw, with no screen to draw on, keeps the last lines in shown.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,7 +12,6 @@ public class Reporter : MonoBehaviour
 	public List<string> logs = new List<string>();
 	public List<string> shown = new List<string>();
 	public int shownCount = 10;
-	int drawnLogs;
 	LogCatcher catcher;
 	TextWriter installed;
 
@@ -44,11 +42,6 @@ public class Reporter : MonoBehaviour
 		{
 			shown.Add(logs[i]);
 		}
-		if (logs.Count != drawnLogs && catcher != null)
-		{
-			catcher.inner.WriteLine("[Reporter] " + logs.Count + " log lines, last: " + (logs.Count > 0 ? logs[logs.Count - 1] : ""));
-		}
-		drawnLogs = logs.Count;
 	}
 
 	// writes through to the console and keeps each finished line
