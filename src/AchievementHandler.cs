@@ -32,7 +32,7 @@ public class AchievementHandler: MonoBehaviour
     }
     public void CompleteSecondLevel()
     {
-        if (StaticVariables_m.CurrentLevelNo == 2)
+        if (StaticVariables_m.CurrentLevelNo + 1 == 2)
         {
             Debug.Log("ACHIEVEMENT CompleteSecondLevel");
             PlayGameServicesHandler.Instance.UnlockAchievement(0);
@@ -40,7 +40,7 @@ public class AchievementHandler: MonoBehaviour
     }
     public void CompleteBonus()
     {
-        if (StaticVariables_m.CurrentLevelNo == 5)
+        if (StaticVariables_m.CurrentLevelNo + 1 == 5)
         {
             Debug.Log("ACHIEVEMENT CompleteBonus");
             PlayGameServicesHandler.Instance.UnlockAchievement(1);
@@ -69,7 +69,7 @@ public class AchievementHandler: MonoBehaviour
     {
         // Shares the level-10 check with CompleteTenLevels, so one finish can qualify for both
         // when both are called.
-        if (StaticVariables_m.CurrentLevelNo == 10)
+        if (StaticVariables_m.CurrentLevelNo + 1 == 10)
         {
             Debug.Log("ACHIEVEMENT CompleteAllBonus");
             PlayGameServicesHandler.Instance.UnlockAchievement(4);
@@ -83,7 +83,7 @@ public class AchievementHandler: MonoBehaviour
     }
     public void CompleteTenLevels()
     {
-        if (StaticVariables_m.CurrentLevelNo == 10)
+        if (StaticVariables_m.CurrentLevelNo + 1 == 10)
         {
             Debug.Log("ACHIEVEMENT CompleteTenLevels");
             PlayGameServicesHandler.Instance.UnlockAchievement(6);

@@ -254,6 +254,7 @@ public class AdsManagerOld : MonoBehaviour {
 
     public void ApiShareNew(string Description = " I love BornBiker Come and join with me.")
     {
+        FacebookHandler.Instance.Share(string.Empty, string.Empty, Description);
     }
 
     public void ApiShare(string Description = " I love BornBiker Come and join with me.")

@@ -98,6 +98,10 @@ public class WatchVideoUnlockBikes : MonoBehaviour
                 {
                     UI_mananger_m.Instance.CheckUnlockCondition();
                 }
+                if (AchievementHandler.staticScript)
+                {
+                    AchievementHandler.staticScript.UnlockAllBikes();
+                }
             }
             
         }

@@ -14,12 +14,12 @@ public class showphotos : MonoBehaviour {
 	public void ShowImage(){
 		Textures [0] = new Texture2D (Screen.width,Screen.height);
 		// LoadImage resizes the texture to the stored PNG's size.
-		Textures [0].LoadImage (capture.Photosarray [0]);
+		Textures [0].LoadImage (capture.Photosarray [1]);
 
 
-		// Builds the sprite from slot 1 using half the screen size as the rectangle, which must
-		// fit inside that texture.
-		Spr1=Sprite.Create(Textures[1],new Rect(0,0,Screen.width/2,Screen.height/2),new Vector2(0,0));
+		// Builds the sprite using half the screen size as the rectangle, which must fit inside that
+		// texture.
+		Spr1=Sprite.Create(Textures[0],new Rect(0,0,Screen.width/2,Screen.height/2),new Vector2(0,0));
 		Image [0].overrideSprite=Spr1;
 		// Clears every stored photo and the counter, so photos must be shown before this call.
 		capture.Mee.Resetcapture ();

@@ -57,6 +57,10 @@ public static partial class Scenes
         sm.source1clips = sm.source2clips = sm.source3clips = sm.source4clips = Parts<AudioClip>("clip", null, 10);
         Obj("AdsManager", null, true, "AdsManager", "DontDestroy");
         Obj("MyAdsManager", null, true, "MyAdsManager", "DontDestroy");
+        Obj("BtnAct_AdsRelated", null, true, "BtnAct_AdsRelated");
+        Obj("PlayGameServicesHandler", null, true, "PlayGameServicesHandler", "AchievementUnlockHandler");
+        Obj("CaltaVoLibHandler", null, true, "CaltaVoLibHandler");
+        Obj("AdsManagerOld", null, true, "AdsManagerOld", "FacebookHandler", "DontDestroy");
         Obj("MenuAdHandler", null, true, "MenuAdHandler");
         Obj("OneSignalHandler", null, true, "OneSignalHandler");
         Obj("Reporter", null, true, "Reporter", "ReporterGUI");

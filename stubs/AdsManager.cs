@@ -117,6 +117,9 @@ public class AdsManager : MonoBehaviour {
 		case RewardType.DoubleReward:
 			MyAdsManager.myScript.VideoSucces_DoubleReward ();
 			break;
+		case RewardType.ExtraReward:
+			MyAdsManager.myScript.VideoSucces_ExtraReward ();
+			break;
 		case RewardType.Unlock:
 			MyAdsManager.myScript.VideoSucces_UpgradeUnlock ();
 			break;

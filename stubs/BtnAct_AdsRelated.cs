@@ -7,6 +7,7 @@ public enum RewardType
 {
 	Coins,
 	DoubleReward,
+	ExtraReward,
 	Unlock,
 	WatchToResume
 }

@@ -156,8 +156,10 @@ namespace UnityEngine
 
         public Sprite() { }
 
+        // as Unity: no texture, no sprite
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
+            if (texture == null) return null;
             return new Sprite { m_Texture = texture, m_Rect = rect };
         }
     }
