@@ -49,6 +49,7 @@ public static class Commands
                 case "drag": Drag(F(w[1]), F(w[2]), F(w[3]), F(w[4])); return true;
                 case "key": Engine.KeyDown((KeyCode)Enum.Parse(typeof(KeyCode), w[1], true)); break;
                 case "hit": Engine.Hit(Need(w[1]), Need(w[2])); break;
+                case "notify": Notify(w); break;
                 case "wait": Engine.Wait(F(w[1])); return true;
                 case "show": Console.Write(Show(w.Length > 1 ? w[1] : null)); break;
                 case "prefs": foreach (var kv in Engine.AllPrefs()) Console.WriteLine(kv.Key + " = " + kv.Value); break;
@@ -65,6 +66,13 @@ public static class Commands
     }
 
     static float F(string s) { return float.Parse(s, Inv); }
+
+    // A push notification arrives and is tapped: words key=value are its data, the rest its text.
+    static void Notify(string[] w)
+    {
+        var data = w.Skip(2).Where(s => s.Contains('=')).ToDictionary(s => s.Split('=')[0], s => (object)s.Split('=')[1]);
+        OneSignal.PostNotification(w[1], string.Join(" ", w.Skip(2).Where(s => !s.Contains('='))), data.Count > 0 ? data : null);
+    }
 
     // An active object by name or path; else any live one of that name (triggers may sit under inactive parents).
     public static GameObject Need(string name)
