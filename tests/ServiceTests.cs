@@ -1,0 +1,145 @@
+// J23-J26, J28-J30: ads, Play Games, share/rate, push, Arabic text, log viewer, photos, through
+// gameConfigs' services; the pages of the menu and the race are built by their own areas, so their
+// scripts are put on objects made here. What the stand-ins were asked is read from the log viewer.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class ServiceTests
+{
+    // gameConfigs with its services, and its log viewer's lines from here on.
+    static List<string> Boot()
+    {
+        Play.Boot();
+        Play.Run("wait 3");
+        return Object.FindObjectOfType<Reporter>().logs;
+    }
+
+    // A script on a new object, its unset fields filled as a scene's would be.
+    static T Make<T>() where T : Component
+    {
+        GameObject go = new GameObject(typeof(T).Name);
+        go.SetActive(false);
+        T c = go.AddComponent<T>();
+        Scenes.Fill(c);
+        go.SetActive(true);
+        return c;
+    }
+
+    [Fact]
+    public void J23_AdsRewardsMoreGamesAndMenuAd()
+    {
+        List<string> log = Boot();
+        int coins = StoreManager.totalCoins;
+        Play.Run("press MyAdsManager LevelCompAd 3", "press BtnAct_AdsRelated Call_RewardVideo ExtraReward",
+            "press MenuAdHandler ClickOnAd");
+        // The editor's More buttons (their pages are the editor's).
+        GameObject editor = new GameObject("editor");
+        editor.SetActive(false);
+        editor.AddComponent<LevelEditorController>().moreGames();
+        editor.AddComponent<Editortarget>().moreGames();
+        Assert.Contains("AdsManager.SetStatusWithDelay: page=LevelComplete delay=2 level=3", log);
+        Assert.Equal(coins + 2000, PlayerPrefs.GetInt(PlayerPrefManager.totalCoinsHave));
+        Assert.Contains("OpenURL: market://details?id=com.example.promoted", log);
+        Assert.Contains("AdsManager.LoadNextLevel: delay=1 scene=MENU_BIKEMASTER", log);
+        Assert.Equal(2, log.Count(l => l == "AdsManager.ShowMoreGames"));
+    }
+
+    [Fact]
+    public void J24_SignInAchievementsAndLeaderboard()
+    {
+        Boot();
+        Play.Run("press MyAdsManager MenuAd 0");
+        Assert.True(PlayGameServicesHandler.Instance.IsSignedIn);
+        Assert.Equal("Done", PlayerPrefs.GetString("FirstTime"));
+        AchievementHandler ach = Make<AchievementHandler>();
+        foreach (int level in new[] { 1, 4, 9 })
+        {
+            StaticVariables_m.CurrentLevelNo = level;
+            ach.CompleteSecondLevel(); ach.CompleteBonus(); ach.CompleteAllBonus(); ach.CompleteTenLevels();
+        }
+        // The last bike unlocked by its last video.
+        PlayerPrefs.SetString(StaticVariables_m.UnlockedBikeStatus, "1110");
+        PlayerPrefs.SetInt("BikeNumber_3", 1);
+        StaticVariables_m.PlayerBikeNo = 3;
+        Make<BikeRotation_m>();
+        Make<WatchVideoUnlockBikes>();
+        Play.Run("press BtnAct_AdsRelated Call_RewardVideo Unlock", "press MyAdsManager Push_LB 5400");
+        StaticVariables_m.CurrentLevelNo = StaticVariables_m.PlayerBikeNo = 0;
+        Assert.Equal(new[] { 0, 1, 4, 6, 2 }, PlayGameServicesHandler.Instance.unlockedAchievements);
+        Assert.Equal(new long[] { 5400 }, PlayGameServicesHandler.Instance.leaderBoardScores);
+    }
+
+    [Fact]
+    public void J25_ShareAndRate()
+    {
+        List<string> log = Boot();
+        Make<Share_BM>();
+        Make<prevCreated>().levelName = "AB12";
+        Make<RateUs_BM>();
+        AdsManager.Instance.rateLevels.Add(3);
+        MyAdsManager.myScript.CheckRate(3, 0.5f);
+        Play.Run("press Share_BM ShareUs", "press prevCreated Share", "press RateUs_BM RateUs", "wait 0.6");
+        Assert.Equal(new[] { "I Love Playing #BornBiker Multiplayer Game, Try and beat me in this racing adventure!",
+            "I have created my own level in Born Biker game, play now. Level code: AB12" }, CaltaVoLibHandler.Instance.shared);
+        Assert.Equal(1, PlayerPrefs.GetInt(PlayerPrefManager.shared));
+        Assert.Equal(1, PlayerPrefs.GetInt(PlayerPrefManager.rated));
+        Assert.Equal(2, log.Count(l => l == "AdsManager.ShowRateDialog"));
+    }
+
+    [Fact]
+    public void J26_PushNotificationReachesHandlers()
+    {
+        List<string> log = Boot();
+        Assert.Contains("OneSignal.StartInit: onesignal-app-id", log);
+        Play.Run("notify Bonus incentive=500 Come back");
+        Assert.Contains("GameControllerExample:HandleNotificationReceived: Come back", log);
+        Assert.Contains("[HandleNotificationOpened] message Come back, additionalData: {\"incentive\":\"500\"}", log);
+        Assert.Contains("Incentive bonus :: 500", log);
+    }
+
+    [Fact]
+    public void J28_ArabicLabelsAreJoinedAndOrdered()
+    {
+        Play.Boot();
+        const string connected = "متصل", shown = "\uFEDE\uFEBC\uFE98\uFEE3";
+        GameObject go = new GameObject("labels");
+        TextMesh mesh = go.AddComponent<TextMesh>();
+        GUIText gui = go.AddComponent<GUIText>();
+        Text ui = go.AddComponent<Text>();
+        go.AddComponent<Fix3dTextCS>().text = connected;
+        go.AddComponent<FixGUITextCS>().text = connected;
+        go.AddComponent<SetArabicTextExample>().text = connected;
+        Play.Run("wait 0.1");
+        Assert.Equal(shown, mesh.text);
+        Assert.Equal(shown, gui.text);
+        Assert.EndsWith("Will appear correctly as:\n" + shown, ui.text);
+        Assert.Equal(shown, ConnectingPlayers.RevesreTxt(connected));
+    }
+
+    [Fact]
+    public void J29_LogViewerDrawsTheLog()
+    {
+        Boot();
+        Play.Run("press MyAdsManager Native_Rate");
+        Assert.Contains("AdsManager.ShowRateDialog", Object.FindObjectOfType<Reporter>().shown);
+    }
+
+    [Fact]
+    public void J30_CaptureAndShowPhoto()
+    {
+        Play.Boot();
+        capture cap = new GameObject("capture").AddComponent<capture>();
+        showphotos photos = new GameObject("showphotos").AddComponent<showphotos>();
+        photos.Image[0] = new GameObject("photo").AddComponent<Image>();
+        Play.Run("wait 0.1");
+        cap.StartCoroutine(cap.Capturedata1());
+        Play.Run("wait 0.1");
+        Assert.NotNull(capture.Photosarray[1]);
+        Play.Run("press showphotos ShowImage");
+        Assert.NotNull(photos.Image[0].overrideSprite);
+        Assert.All(capture.Photosarray, Assert.Null);
+    }
+}
