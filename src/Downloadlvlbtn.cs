@@ -24,7 +24,9 @@ public class Downloadlvlbtn : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	            
+		if (Input.GetMouseButtonDown (0)) {
+			clickcontrol (Input.mousePosition);
+		}
 	}
 	
 	void OnGUI () 

@@ -80,6 +80,7 @@ public class MenuBtns : MonoBehaviour {
 				// The daily-mode flag is set before the level data request so that the loaded
 				// level runs as the challenge.
 				Menu.Isdialymode=true;
+				Menu_Vallavex.mee.StoreTheTimings();
 				LevelParser.mee.getLevelDataAt(MironoJsonListParser.dailyChallengelevelName,false);
 				
 			}
