@@ -160,6 +160,10 @@ public class LevelEditorController : MonoBehaviour
             SliderControlVertical.levelboardopened = false;
         }
 
+        if (Application.loadedLevelName == "LEVEL_USERS") {
+            DisplaySummary();
+        }
+
         TotalScore = PlayerPrefManager.getIntVal(PlayerPrefManager.totalScore, 0);
         TotalScore += LvlScore;
         PlayerPrefManager.setIntVal(PlayerPrefManager.totalScore, TotalScore);
@@ -181,10 +185,6 @@ public class LevelEditorController : MonoBehaviour
 
         StopCamera();
         Debug.Log("--- totalLevelUnlocked" + PlayerPrefManager.getIntVal(PlayerPrefManager.levelsUnlocked, 1));
-
-        if (Application.loadedLevelName == "LEVEL_USERS") {
-            DisplaySummary();
-        }
 
        
 

@@ -40,6 +40,8 @@ public class LevelParser : MonoBehaviour {
     string XmlizedString = "<main></main>";
     private string countPlayedURL = "http://levels.example/levels/totalplayed.php?levelname=";
     private string versioncheckurl = "http://levels.example/levels/currentversion.php";
+    private string levelURL = "http://levels.example/levels/getlevel.php?levelname=";
+    private string publishURL = "http://levels.example/levels/publish.php";
     private string mycurrentVerion = "21";
     /// <summary>
     /// DontDestroyOnLoad keeps this instance, and the static mee, alive across scene loads. Without
@@ -65,6 +67,7 @@ public class LevelParser : MonoBehaviour {
         if (!PlayerPrefs.HasKey("createulevels")) {
             PlayerPrefs.SetString("createulevels", string.Empty);
         }
+        if (!PlayerPrefs.HasKey("playfabuserName")) PlayerPrefs.SetString("playfabuserName", MironoJsonListParser.RandomString(6));
         print("facebook Inteddd..");
         StartCoroutine("getCurrentVerion");
     }
@@ -115,7 +118,17 @@ public class LevelParser : MonoBehaviour {
         loadingscreen.gameObject.SetActive(false);
     }
     public void getOneLevelFromParse(String namee) {
-       
+        StartCoroutine(getOneLevel(namee));
+    }
+    IEnumerator getOneLevel(String namee) {
+        WWW www = new WWW(levelURL + namee);
+        yield return www;
+        Onelevel = null;
+        if (www.error == null) {
+            Onelevel = new XmlDocument();
+            Onelevel.LoadXml(www.text);
+        }
+        parseOneLevelReady = true;
     }
    // read level xml callback
     public void readDataOneLevelready() {
@@ -125,8 +138,9 @@ public class LevelParser : MonoBehaviour {
             Debug.Log("one level " + Onelevel.InnerXml);
             // Played codes build up as "0_codeA_codeB". The "0" comes from the default on first
             // use.
-            string oldlevelss = PlayerPrefs.GetString("iplayedtheselevels", "0") + "_" + Onelevel.Attributes.GetNamedItem("levelcode").Value;
+            string oldlevelss = PlayerPrefs.GetString("iplayedtheselevels", "0") + "_" + Onelevel.DocumentElement.Attributes.GetNamedItem("levelcode").Value;
             PlayerPrefs.SetString("iplayedtheselevels", oldlevelss);
+            StartCoroutine(hitCountPlay(levelpath));
         }
         else {
             loadingscreen.gameObject.SetActive(false);
@@ -231,6 +245,7 @@ public class LevelParser : MonoBehaviour {
             readDataOneLevelready();
         }
         if (Input.GetMouseButtonDown(0)) {
+            forerrorpop(Input.mousePosition);
         }
 
 
@@ -340,7 +355,17 @@ public class LevelParser : MonoBehaviour {
             
               
             bytes = StringToUTF8ByteArray(XmlizedString);
-           
+            StartCoroutine(uploadLevel());
+        }
+    }
+    IEnumerator uploadLevel() {
+        WWWForm form = new WWWForm();
+        form.AddField("levelname", _FileName);
+        form.AddField("levelxml", XmlizedString);
+        WWW www = new WWW(publishURL, form);
+        yield return www;
+        if (www.error == null) {
+            funtoRunAfterSavetoPlayfab();
         }
     }
 

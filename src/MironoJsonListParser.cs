@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
@@ -28,6 +29,18 @@ public class MironoJsonListParser : MonoBehaviour {
 		mee = this;
 	}
 
+
+	// Reads the server's list of published levels, then tells the board it is ready.
+	public static IEnumerator getAllLevels ()
+	{
+		WWW www = new WWW ("http://levels.example/levels/alllevels.php");
+		yield return www;
+		if (www.error == null) {
+			AllUserLevelsList = JsonConvert.DeserializeObject<List<LVO>> (www.text);
+			if (topLevelsReadyEvent != null)
+				topLevelsReadyEvent ();
+		}
+	}
 
 	public static string ObjectToStr<T> (T _saveMe)
 	{

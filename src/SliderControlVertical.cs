@@ -130,6 +130,7 @@ public class SliderControlVertical : MonoBehaviour {
         CreateDummyLevels();
 
         loadingAnim.SetActive(false);
+        StartCoroutine(MironoJsonListParser.getAllLevels());
     }
 
     void checkdata()

@@ -24,8 +24,8 @@ public class downloadlevelsscroll : MonoBehaviour
 	public void setDownloadedItems()
 	{
 		// Downloaded level names are stored joined by underscores.
-		string[] result = PlayerPrefs.GetString("ulevels").Split(new char[] { '_' });
-		print("user player pref=="+PlayerPrefs.GetString("ulevels"));
+		string[] result = PlayerPrefs.GetString("ulevelss").Split(new char[] { '_' });
+		print("user player pref=="+PlayerPrefs.GetString("ulevelss"));
 		// Unlike the created list, no entry is skipped, so an empty saved string still yields one
 		// tile with an empty name.
 		for(int i= 0;i<result.Length;i++)

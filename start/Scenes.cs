@@ -61,6 +61,7 @@ public static partial class Scenes
         Obj("OneSignalHandler", null, true, "OneSignalHandler");
         Obj("Reporter", null, true, "Reporter", "ReporterGUI");
         Wire();
+        UpdatePopupOffScreen();
     }
 
     static GameObject Camera(string name)
