@@ -74,7 +74,7 @@ public class BikeTrigger : MonoBehaviour {
 			else if(Type == triggerType.isStar)
 			{
 				Destroy(transform.parent.gameObject);
-				GameController.starsCollected++;
+				GameController.StarsCollected++;
 				
 			}
 		}

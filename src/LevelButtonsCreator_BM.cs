@@ -110,9 +110,6 @@ public class LevelButtonsCreator_BM : MonoBehaviour
         {
             unlockedlevelIndex = PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wb_Unlocked, totalLvls);
         }
-        // The stored value is replaced by 15. Levels 1 to 15 are unlocked and the slider starts at
-        // x = -70 with spacing 5.
-        unlockedlevelIndex = 15;
         lvlButtons.Add(tile.GetComponent<LevelSObject>());
         tile.GetComponent<LevelSObject>().isLock = 0;
         // Starts at 1 because the tile itself is level 1. Each clone is shifted i * spaceBetween

@@ -35,7 +35,7 @@ public class LevelSObject : MonoBehaviour {
 
     void checkstars() {
         string starValue = string.Empty;
-		starValue = string.Empty + PlayerPrefs.GetInt ("LevelStars" + lvlNumber.text, 0);
+		starValue = string.Empty + PlayerPrefs.GetInt ("LevelStars" + (int.Parse(lvlNumber.text) - 1), 0);
         int parseVal = int.Parse(lvlNumber.text);
         // All stars are hidden first. A locked level, or a value other than 1–3, shows none.
         star_image[0].SetActive(false);

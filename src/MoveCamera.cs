@@ -98,8 +98,8 @@ public class MoveCamera : MonoBehaviour {
     /// </summary>
     public void SkipIntro()
     {
-        CancelInvoke("startGame");
-        startGame();
+        CancelInvoke("enableCam");
+        enableCam();
     }
 
     void startGame()

@@ -39,7 +39,7 @@ public class oneTimeShare : MonoBehaviour
 
     public void Open()
     {
-
+        this.gameObject.SetActive(true);
     }
     public void ShareAndUnlock()
     {

@@ -643,9 +643,6 @@ public class RBike : MonoBehaviour {
     }
     public IEnumerator Addangularforce()
     {
-        // Sets timeScale to zero before waiting on scaled time, so the loop pauses until timeScale
-        // is raised elsewhere.
-        Time.timeScale = 0.0f;
 	
         for (int i = 0; i <100; i++)
         {

@@ -51,7 +51,7 @@ public class SkipLevel_BM : MonoBehaviour {
     public void Close()
     {
         gameObject.SetActive(false);
-        _levelFailRef.gameObject.SetActive(true);
+        levelFail_BMRef.gameObject.SetActive(true);
         Time.timeScale = 1;
     }
 

@@ -16,7 +16,7 @@ public class StoreManager : MonoBehaviour {
 	public static void AddCoins(int _coins,bool toastEnable = true)
 	{
 		Debug.Log(_coins+" : coins");
-		totalCoins+=_coins;
+		totalCoins = GetCoins() + _coins;
 		PlayerPrefManager.setIntVal(PlayerPrefManager.totalCoinsHave,totalCoins);
 
 		if (coinsUpdatedEvent != null){
@@ -30,7 +30,7 @@ public class StoreManager : MonoBehaviour {
 	
 	public static void DeductCoins(int coins)
 	{
-		totalCoins-=coins;
+		totalCoins = GetCoins() - coins;
 		PlayerPrefManager.setIntVal(PlayerPrefManager.totalCoinsHave,totalCoins);
 
 		if (coinsUpdatedEvent != null){

@@ -237,6 +237,8 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 		}
 		// SelectedLevel is 1-based; levelToLoad is 0-based.
 		LevelsManager.levelToLoad = LevelSelection_BikeMaster.SelectedLevel - 1;
+		StaticVariables_m.CurrentLevelNo = LevelSelection_BikeMaster.SelectedLevel - 1;
+		PlayerPrefs.SetInt(StaticVariables_m.LastPlayedLevel, StaticVariables_m.CurrentLevelNo);
 		Debug.Log("coming level... " + LevelsManager.levelToLoad);
 		loading.LoadTheLevel("Game_Main");
 	}
@@ -244,6 +246,8 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 	public void GotoLvlFromWC()
 	{
 		LevelsManager.levelToLoad = LevelSelection_BikeMaster.SelectedLevel - 1;
+		StaticVariables_m.CurrentLevelNo = LevelSelection_BikeMaster.SelectedLevel - 1;
+		PlayerPrefs.SetInt(StaticVariables_m.LastPlayedLevel, StaticVariables_m.CurrentLevelNo);
 		loading.LoadTheLevel("Game_Main");
 	}
 

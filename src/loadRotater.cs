@@ -22,7 +22,7 @@ public class loadRotater : MonoBehaviour {
 	void Update () {
 		transform.Rotate (Vector3.back * 3);
 		if (loading.asyncObject != null) {
-			mfAmount = loading.asyncObject.progress; 
+			mfAmount = loading.asyncObject.progress * 100; 
 			loadingTxt.text = mfAmount + "%";
 		} else {
 			print("No instance");
