@@ -126,13 +126,15 @@ public static class Commands
         Need(obj).GetComponent<InputField>().text = text;
     }
 
-    // Screen position of an object: its GUI rect's centre, else where the main camera sees it.
+    // Screen position of an object: its GUI rect's centre, else where its own root's camera or the main camera sees it.
     static Vector2 ScreenPos(GameObject go)
     {
         GUIElement g = go.GetComponent<GUITexture>();
         if (g == null) g = go.GetComponent<GUIText>();
         if (g != null) { Rect r = g.GetScreenRect(); return new Vector2(r.x + r.width / 2, r.y + r.height / 2); }
-        if (Camera.main != null) { Vector3 p = Camera.main.WorldToScreenPoint(go.transform.position); return new Vector2(p.x, p.y); }
+        Camera cam = go.transform.root.GetComponent<Camera>();  // controls under a camera of their own are seen by it
+        if (cam == null) cam = Camera.main;
+        if (cam != null) { Vector3 p = cam.WorldToScreenPoint(go.transform.position); return new Vector2(p.x, p.y); }
         return new Vector2(go.transform.position.x, go.transform.position.y);
     }
 

@@ -89,6 +89,8 @@ namespace UnityStandIn
 
         internal static void Reset()
         {
+            // the old world's scripts are disabled first, so static events and instances let go of them
+            foreach (MonoBehaviour mb in scripts.ToArray()) if (mb.running && !mb.destroyed) { mb.running = false; Call(mb, "OnDisable"); }
             foreach (GameObject g in objects.Concat(assetObjects)) { g.destroyed = true; foreach (Component c in g.comps) c.destroyed = true; }
             foreach (Object o in assets.Values) if (!(o is null)) o.destroyed = true;
             objects.Clear(); assetObjects.Clear(); scripts.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); requests.Clear();

@@ -1,6 +1,7 @@
 // Part of the Unity engine stand-in: bodies, colliders, joints and ray casts. No physics simulation: bodies
 // keep what the scripts set (AddForce/AddTorque change the velocities as one 0.02 s physics step would),
-// ray casts hit nothing, and contacts come from the start's `hit` command (UnityStandIn.Engine.Hit).
+// ray casts hit nothing but Raycast(ray, out hit) (the touch controls' ray), which enters colliders as boxes,
+// and contacts come from the start's `hit` command (UnityStandIn.Engine.Hit).
 using System;
 
 namespace UnityEngine
@@ -178,10 +179,32 @@ namespace UnityEngine
 
     public class Physics
     {
+        // the nearest enabled collider the ray enters, each a box of its object's scale around its position
         public static bool Raycast(Ray ray, out RaycastHit hitInfo)
         {
             hitInfo = default(RaycastHit);
-            return false;
+            float best = float.MaxValue;
+            foreach (Collider c in Object.FindObjectsOfType<Collider>())
+            {
+                Vector3 p = c.transform.position, s = c.transform.localScale, o = ray.origin, d = ray.direction;
+                float[] t = { 0f, best };
+                if (!c.enabled || !Slab(o.x, d.x, p.x, s.x, t) || !Slab(o.y, d.y, p.y, s.y, t) || !Slab(o.z, d.z, p.z, s.z, t)) continue;
+                best = t[0];
+                hitInfo.m_Collider = c;
+                hitInfo.m_Point = o + d * best;
+            }
+            return !(hitInfo.m_Collider is null);
+        }
+
+        // narrows the ray's span t to where it is within the box along one axis; false if that leaves none
+        static bool Slab(float o, float d, float p, float s, float[] t)
+        {
+            float lo = p - Math.Abs(s) / 2, hi = p + Math.Abs(s) / 2;
+            if (Math.Abs(d) < 1e-6f) return o >= lo && o <= hi;
+            float a = (lo - o) / d, b = (hi - o) / d;
+            t[0] = Math.Max(t[0], Math.Min(a, b));
+            t[1] = Math.Min(t[1], Math.Max(a, b));
+            return t[0] <= t[1];
         }
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
