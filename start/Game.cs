@@ -40,7 +40,8 @@ public static partial class Scenes
         fx.EndParticleEffects = Objs("endEffect", fx.gameObject, 3, false);
         GameObject levels = Obj("Levls_obj", Obj("LevelLoader", null, true, "LevelLoader"), true, "Levls_obj");
         levels.transform.parent.GetComponent<LevelLoader>().LevelObj = levels;
-        levels.GetComponent<Levls_obj>().Levelsdata = new[] { Level("Level0", levels), Level("Level1", levels), Level("Level2", levels) };
+        GameObject[] data = levels.GetComponent<Levls_obj>().Levelsdata = new GameObject[30];
+        for (int i = 0; i < data.Length; i++) data[i] = Level("Level" + i, levels);
 
         // The in-game pages, each named after its script.
         GameObject ui = Obj("Canvas", null, true);
