@@ -1,0 +1,102 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// J1-J4: start, profile, menu pages and back, settings (jobs.md), in MENU_BIKEMASTER.
+public class MenuTests
+{
+    // Splash -> gameConfigs -> the in-house menu ad's Close -> MENU_BIKEMASTER, then the given commands.
+    static void Menu(params string[] then)
+    {
+        Play.Boot();
+        StaticVariables_m.mMenustate = eMenuState.none;   // as in a fresh process
+        Play.Run("wait 2.5", "press MenuAdHandler Close", "wait 1.7");
+        Play.Run(then);
+    }
+
+    static bool On(string name) { return GameObject.Find(name) != null; }
+
+    static GameObject Child(string name, int i) { return Commands.Need(name).transform.GetChild(i).gameObject; }
+
+    [Fact]
+    public void J1_StartShowsTheProfilePageOnFirstRun()
+    {
+        Menu();
+        Assert.Equal("MENU_BIKEMASTER", Application.loadedLevelName);
+        Assert.True(On("ProfilePage"));
+        Assert.False(On("MenuPage"));
+        Assert.Equal(1000, PlayerPrefs.GetInt("totalCoins_BM"));
+        Assert.Equal(4, PlayerPrefs.GetInt("levelsUnlocked_BM"));
+        Assert.True(On("MenuScenery(Clone)"));   // loadObj spawned its last entry
+    }
+
+    [Fact]
+    public void J2_ProfileIsStoredAndShown()
+    {
+        Menu("press ProfilePage OnButtonClick 3", "type NameInput Rider", "press ProfilePage UserNameChange Rider",
+            "press UI_Manager ButtonClick apply", "wait 2", "press UI_Manager ButtonClick settings", "wait 1.2");
+        Assert.Equal(2, PlayerPrefs.GetInt(StaticVariables_m.ProfilePicNo));
+        Assert.Equal(2, PlayerPrefs.GetInt(StaticVariables_m.ProfileSetval));
+        Assert.Equal("Rider", PlayerPrefs.GetString(StaticVariables_m.ProfileName));
+        Assert.True(Child("pic2", 0).activeSelf);
+        Assert.False(Child("pic0", 0).activeSelf);
+        Settings_BikeMaster settings = Commands.Need("SettingsPage").GetComponent<Settings_BikeMaster>();
+        Assert.Same(UI_mananger_m.Instance.ProfileImages[2], settings.ProfilePic.sprite);
+        Assert.Equal("Rider", settings.profileNAme.text);
+    }
+
+    [Fact]
+    public void J3_EveryPageOpensAndGoesBack()
+    {
+        Menu("press UI_Manager ButtonClick apply", "wait 2");
+        foreach (string[] p in new[] { new[] { "settings", "SettingsPage", "back" }, new[] { "store", "StorePage", "back" },
+            new[] { "shop", "ShopPage", "back" }, new[] { "bikepage", "BikePage", "backpage" },
+            new[] { "characterpage", "CharacterPage", "backpage" }, new[] { "levelpage", "LevelPage", "backpage" },
+            new[] { "multiplayer", "MultiplayerPage", "back" }, new[] { "profile", "ProfilePage", "apply" } })
+        {
+            Play.Run("press UI_Manager ButtonClick " + p[0], "wait 1.5");
+            Assert.True(On(p[1]) && !On("MenuPage"), p[1]);
+            Play.Run("press UI_Manager ButtonClick " + p[2], "wait 2.2");
+            Assert.True(!On(p[1]) && On("MenuPage") && StaticVariables_m.mMenustate == eMenuState.MenuPage, p[1]);
+        }
+        // The _BM pages; the Back key closes a popup or goes up one page.
+        Play.Run("press MenuPage OpenWorldSelection false", "press SelectWorld OpenLevelSelection 1");
+        Assert.True(On("LevelSelection") && On("LevelSlider") && !On("SelectWorld") && !On("MenuPage"));
+        Assert.Equal("null", AllMenuController_BikeMaster.Gamestate_str);
+        Play.Run("key Escape");
+        Assert.True(On("SelectWorld") && !On("LevelSelection") && !On("LevelSlider"));
+        Play.Run("key Escape");
+        Assert.True(On("MenuPage") && !On("SelectWorld"));
+        Assert.Equal("menupage", AllMenuController_BikeMaster.Gamestate_str);
+        Play.Run("press MenuPage OpenUserLevels", "press UserLevels OpenCreatedLvlPop");
+        Assert.True(On("CreatedLevels") && !On("UserLevelsPop"));
+        Play.Run("key Escape", "press UserLevels OpenDownloadedLevels");
+        Assert.True(On("DownloadLevels") && !On("UserLevelsPop"));
+        Play.Run("key Escape", "key Escape");
+        Assert.True(On("SelectWorld") && !On("UserLevelsPop") && !On("DownloadLevels"));
+        Play.Run("key Escape", "press MenuPage OpenWorldSelection true");
+        Assert.True(On("MultiplayerPage") && !On("MenuPage"));
+        Play.Run("key Escape", "key Escape");
+        Assert.True(On("MenuPage") && !On("MultiplayerPage") && !On("SelectWorld"));
+    }
+
+    [Fact]
+    public void J4_SettingsMuteAndLanguage()
+    {
+        Menu("press UI_Manager ButtonClick apply", "wait 2", "press UI_Manager ButtonClick settings", "wait 1.2",
+            "press SoundManager DisableMusic", "press SoundManager DisableSounds");
+        SoundManager sm = SoundManager.obj;
+        Assert.True(SoundManager.ismutemusic && SoundManager.ismutesound);
+        Assert.True(sm.MUSICSOURCE[0].mute && !sm.MUSICSOURCE[0].enabled && sm.SORUCE1.mute && !sm.SOURCE4.enabled);
+        Play.Run("press SoundManager EnableMusic", "press SoundManager EnableSounds");
+        Assert.False(SoundManager.ismutemusic || SoundManager.ismutesound || sm.MUSICSOURCE[1].mute || !sm.SOURCE2.enabled);
+        Assert.Same(sm.bg_music_clip[0], sm.MUSICSOURCE[0].clip);
+        Assert.True(sm.MUSICSOURCE[0].isPlaying);
+
+        Play.Run("press SettingsPage langSelectionScreen", "press SettingsPage selectLang French");
+        Assert.Equal("FRENCH", Commands.Need("mainLanguage").GetComponent<Text>().text);
+        Assert.Equal("French", PlayerPrefs.GetString("selectedLanguage"));
+        Assert.True(Child("French", 2).activeSelf);
+        Assert.False(Child("English", 2).activeSelf);
+    }
+}
