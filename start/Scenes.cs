@@ -55,7 +55,7 @@ public static partial class Scenes
         sm.MUSICSOURCE = Parts<AudioSource>("MUSICSOURCE", sm.gameObject, 2);
         sm.bg_music_clip = Parts<AudioClip>("bg_music_clip", null, 2);
         sm.source1clips = sm.source2clips = sm.source3clips = sm.source4clips = Parts<AudioClip>("clip", null, 10);
-        Obj("AdsManager", null, true, "AdsManager", "BtnAct_AdsRelated", "Purchaser", "PlayGameServicesHandler", "DemoGUI", "CaltaVoLibHandler", "AchievementUnlockHandler", "DontDestroy");
+        Obj("AdsManager", null, true, "AdsManager", "Purchaser", "DemoGUI", "DontDestroy");
         Obj("MyAdsManager", null, true, "MyAdsManager", "DontDestroy");
         Obj("BtnAct_AdsRelated", null, true, "BtnAct_AdsRelated");
         Obj("PlayGameServicesHandler", null, true, "PlayGameServicesHandler", "AchievementUnlockHandler");
