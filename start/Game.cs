@@ -38,10 +38,6 @@ public static partial class Scenes
         GameEffectsControler fx = Obj("GameEffectsControler", null, true, "GameEffectsControler").GetComponent<GameEffectsControler>();
         fx.particleSystems = Objs("particles", fx.gameObject, 2, false);
         fx.EndParticleEffects = Objs("endEffect", fx.gameObject, 3, false);
-        GameObject levels = Obj("Levls_obj", Obj("LevelLoader", null, true, "LevelLoader"), true, "Levls_obj");
-        levels.transform.parent.GetComponent<LevelLoader>().LevelObj = levels;
-        GameObject[] data = levels.GetComponent<Levls_obj>().Levelsdata = new GameObject[30];
-        for (int i = 0; i < data.Length; i++) data[i] = Level("Level" + i, levels);
 
         // The in-game pages, each named after its script.
         GameObject ui = Obj("Canvas", null, true);
@@ -63,6 +59,15 @@ public static partial class Scenes
         Obj("StorePage_BM", ui, false, "StorePage_BM");
         Obj("oneTimeShare", ui, false, "oneTimeShare");
         Wire();
+    }
+
+    // The level holder that lives across scenes (in gameConfigs), with its levels.
+    static void Levels()
+    {
+        GameObject levels = Obj("Levls_obj", Obj("LevelLoader", null, true, "LevelLoader"), true, "Levls_obj");
+        levels.transform.parent.GetComponent<LevelLoader>().LevelObj = levels;
+        GameObject[] data = levels.GetComponent<Levls_obj>().Levelsdata = new GameObject[30];
+        for (int i = 0; i < data.Length; i++) data[i] = Level("Level" + i, levels);
     }
 
     // A level (held inactive; Skybox_Handler places a copy): finish, save point, stars, a bomb, ground,

@@ -64,6 +64,7 @@ public static partial class Scenes
         Obj("MenuAdHandler", null, true, "MenuAdHandler");
         Obj("OneSignalHandler", null, true, "OneSignalHandler");
         Obj("Reporter", null, true, "Reporter", "ReporterGUI");
+        Levels();
         Wire();
         UpdatePopupOffScreen();
     }
