@@ -51,7 +51,6 @@ public static class Commands
                 case "hit": Engine.Hit(Need(w[1]), Need(w[2])); break;
                 case "notify": Notify(w); break;
                 case "wait": Engine.Wait(F(w[1])); return true;
-                case "load": Application.LoadLevel(w[1]); break;
                 case "show": Console.Write(Show(w.Length > 1 ? w[1] : null)); break;
                 case "prefs": foreach (var kv in Engine.AllPrefs()) Console.WriteLine(kv.Key + " = " + kv.Value); break;
                 default: Console.WriteLine("unknown command: " + cmd); return true;

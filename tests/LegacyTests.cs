@@ -12,11 +12,13 @@ public class LegacyTests
     [Fact]
     public void LegacyMenuPagesAndGarage()
     {
+        Environment.SetEnvironmentVariable("LEVEL_SERVER_VERSION", "22");
         Play.Boot();
         Play.Run("wait 3");
+        Environment.SetEnvironmentVariable("LEVEL_SERVER_VERSION", null);
         PlayerPrefs.SetInt(gameEnum.Earnedcash, 15300);
-        Application.LoadLevel("Menu"); // gomenuf's load; its update popup needs the level server
-        Play.Run("wait 3");
+        Play.Run("tap CloseBtn", "wait 3"); // the update popup's Close (gomenuf)
+        Assert.Equal("Menu", Application.loadedLevelName);
         Assert.Equal(0f, Y("MenuPage"), 3);
 
         Play.Run("tap OptionBtn", "wait 1");
