@@ -134,6 +134,7 @@ public class ConnectingPlayers : MonoBehaviour {
     {
         CancelInvoke("connectAnim");
         ConnectText.alignment = TextAnchor.MiddleCenter;
+		StoreManager.DeductCoins(SelectMultiPlayerWorld.PayToPlay[SelectWorld_BM.selectedWorld - 3]);
 		// Counts the stake down to 0 over 3 s, updating both labels via UpdateText. LoadLevel then
 		// shows the connected text and loads the level a second later.
 		iTween.ValueTo(gameObject,iTween.Hash("from",SelectMultiPlayerWorld.PayToPlay[SelectWorld_BM.selectedWorld - 3],"to",0,"easetype",iTween.EaseType.linear, "time",3f,"onupdate","UpdateText","oncomplete","LoadLevel"));

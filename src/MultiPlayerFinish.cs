@@ -307,7 +307,7 @@ public class MultiPlayerFinish : MonoBehaviour
         if (coins < SelectMultiPlayerWorld.PayToPlay[(SelectWorld_BM.selectedWorld - 3)])
         {
             DemoGUI.Instance.GameInstance.DeclinedRematchRequest();
-            UI_mananger_m.Instance.ButtonClick("Store");
+            storePageRef.gameObject.SetActive(true);
         }
         else
         {
@@ -317,7 +317,7 @@ public class MultiPlayerFinish : MonoBehaviour
 
     public void OpenStore()
     {
-        UI_mananger_m.Instance.ButtonClick("Store"); 
+        storePageRef.gameObject.SetActive(true);
 
     }
     public void Shareit()

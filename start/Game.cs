@@ -19,7 +19,7 @@ public static partial class Scenes
 
     static void GameMain()
     {
-        Object.Instantiate(Resources.Load("modified_arj5_3_orgnew"));
+        GameObject rig = (GameObject)Object.Instantiate(Resources.Load("modified_arj5_3_orgnew"));
         GameObject cam = Camera("MainCamera");
         cam.transform.position = new Vector3(-30, 8, -12);
         cam.AddComponent<SmoothFollowCs>().enabled = false;
@@ -42,6 +42,25 @@ public static partial class Scenes
         levels.transform.parent.GetComponent<LevelLoader>().LevelObj = levels;
         GameObject[] data = levels.GetComponent<Levls_obj>().Levelsdata = new GameObject[30];
         for (int i = 0; i < data.Length; i++) data[i] = Level("Level" + i, levels);
+        // The multiplayer worlds 3-5, each with a zone that drives the AI opponent on; the opponent
+        // (held inactive; BikeUpgrade shows it in multiplayer) and the riders BikeUpgrade shows.
+        MultiPlayerPackage[] worlds = levels.GetComponent<Levls_obj>().MultiPlayerWorldList = new MultiPlayerPackage[3];
+        for (int i = 0; i < 3; i++)
+        {
+            worlds[i] = new MultiPlayerPackage { Levels = new[] { new MultiPlayerWorlds { Level = Level("World" + (i + 3), levels) } } };
+            Checkcamtrigger ai = Trig("AiZone", worlds[i].Levels[0].Level, 10, "Checkcamtrigger").GetComponent<Checkcamtrigger>();
+            ai.tag = "Ai_trig";
+            ai.make_forward = ai.addForce_ai = true;
+        }
+        BikeUpgrade bu = Obj("BikeUpgrade", null, true, "BikeUpgrade").GetComponent<BikeUpgrade>();
+        bu.bikes = Objs("bike", bu.gameObject, 7, false);
+        bu.bikes[StaticVariables_m.PlayerBikeNo] = rig.transform.Find("BikeCollisionBody").gameObject;
+        GameObject op = Obj("Opponent", null, true);
+        bu.OpponentBike = Obj("BikeCollisionBody", op, false, "RBikeOpponent", "Rigidbody2D", "BoxCollider2D");
+        bu.OpponentBike.tag = "Opponent";
+        bu.OpponentBike.GetComponent<RBikeOpponent>().frontwheel = Obj("op_front_wheel", op, true, "Rigidbody2D").GetComponent<Rigidbody2D>();
+        bu.OpponentBike.GetComponent<RBikeOpponent>().frontwheel.transform.position = new Vector3(1, 0.5f, 0);
+        Obj("AchievementHandler", null, true, "AchievementHandler");
 
         // The in-game pages, each named after its script.
         GameObject ui = Obj("Canvas", null, true);
@@ -61,6 +80,9 @@ public static partial class Scenes
         Obj("WatchBtn", Obj("watchVideo_bikemaster", ui, false, "watchVideo_bikemaster"), true, "Button");
         Obj("SkipLevel_BM", ui, false, "SkipLevel_BM");
         Obj("StorePage_BM", ui, false, "StorePage_BM");
+        MultiPlayerFinish mf = Obj("MultiPlayerFinish", ui, false, "MultiPlayerFinish").GetComponent<MultiPlayerFinish>();
+        mf.mg_Players = Objs("mpPlayer", mf.gameObject, 2, true);
+        mf.mg_buttons = Objs("mpButton", mf.gameObject, 4, true);
         Obj("oneTimeShare", ui, false, "oneTimeShare");
         Wire();
     }
