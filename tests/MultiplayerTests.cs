@@ -1,0 +1,67 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// J22: the multiplayer race against the game's AI opponent (the server stand-in finds no other player).
+public class MultiplayerTests : System.IDisposable
+{
+    // The race flags are statics: later tests of other areas race single-player.
+    public void Dispose() { Menu_BikeMaster.IsMultiPlayer = Menu_BikeMaster.Is_Ai = false; }
+
+    // The menu up with the given coins, then the multiplayer page.
+    static void Menu(int coins)
+    {
+        Play.Boot();
+        StaticVariables_m.mMenustate = eMenuState.none;
+        MoveCamera.StartPrev = true;
+        GameController.savepoint = Vector3.one;
+        Play.Run("wait 2.5", "press MenuAdHandler Close", "wait 1.7", "press UI_Manager ButtonClick apply", "wait 2");
+        PlayerPrefs.SetInt("totalCoins_BM", coins);
+        Play.Run("press UI_Manager ButtonClick multiplayer", "wait 1.5");
+    }
+
+    static string Text(string name) { return Commands.Need(name).GetComponent<Text>().text; }
+
+    [Fact]
+    public void J22_RaceTheAiWinThenLose()
+    {
+        Menu(3000);
+        Play.Run("press MultiplayerPage SelectWorld 3", "wait 11");
+        Assert.Equal("Game_Main", Application.loadedLevelName);
+        Assert.True(Menu_BikeMaster.Is_Ai && Menu_BikeMaster.IsMultiPlayer);
+        Assert.False(BikeUpgrade.IsGamePaused);   // the countdown is over
+        Assert.True(RBikeOpponent.Instance.GetComponent<Rigidbody2D>().velocity.x > 0);   // the AI drives
+        Play.Run("hit Finish BikeCollisionBody", "wait 2.5");
+        Assert.Equal("Winner", Text("PlayerText"));
+        Assert.Equal(1000 + 4000, PlayerPrefs.GetInt("totalCoins_BM"));
+        Assert.Equal(1, PlayerPrefs.GetInt("mul_wins"));
+        Assert.Contains(7, PlayGameServicesHandler.Instance.unlockedAchievements);
+        Play.Run("press MultiPlayerFinish Home", "wait 1", "load Game_Main", "wait 1",
+            "hit Finish Opponent/BikeCollisionBody", "wait 0.5");
+        Assert.Equal("Lost", Text("PlayerText"));
+        Assert.Equal(1, PlayerPrefs.GetInt("mul_wins"));
+        Play.Run("press MultiPlayerFinish OpenStore");
+        Assert.NotNull(GameObject.Find("StorePage_BM"));
+    }
+
+    [Fact]
+    public void TooFewCoinsOpensTheStoreAndTakesNothing()
+    {
+        Menu(4999);
+        Play.Run("press MultiplayerPage SelectWorld 4", "wait 1");
+        Assert.NotNull(GameObject.Find("StorePage"));
+        Assert.Null(GameObject.Find("ConnectPage"));
+        Assert.Equal(4999, PlayerPrefs.GetInt("totalCoins_BM"));
+    }
+
+    [Fact]
+    public void TheStakeIsTakenOnceTheOpponentIsSet()
+    {
+        Menu(12000);
+        Play.Run("press MultiplayerPage SelectWorld 5", "wait 1");
+        Assert.Equal("10000", Text("CoinText0"));
+        Assert.Equal(12000, PlayerPrefs.GetInt("totalCoins_BM"));   // still searching
+        Play.Run("wait 3");
+        Assert.Equal(2000, PlayerPrefs.GetInt("totalCoins_BM"));
+    }
+}
