@@ -67,7 +67,7 @@ public class AllMenuController_BikeMaster : MonoBehaviour {
 		if (OpenCount % 2 == 0) {
 			if (RCCoins.CheckDailyCoins () > 0) {
 				if (!DailyBonus_BM.dailyBonusOpened) {
-					
+					dailyBonusRef.Open();
 				}
 			}
 		}

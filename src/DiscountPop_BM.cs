@@ -46,6 +46,7 @@ public class DiscountPop_BM : MonoBehaviour {
 	
 	public void Open()
 	{
+		gameObject.SetActive(true);
 	}
 	
 	public void OpenMenu()

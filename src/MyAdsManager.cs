@@ -124,7 +124,7 @@ public class MyAdsManager : MonoBehaviour {
 
 	public void InAppPacks_Succes(int CoinsCount) {
 		//7) to add Coins to CurrentCash
-		Add_Coins(CoinsCount);
+		StoreManager.AddCoins(CoinsCount, true);
 	}
 
 	public void UnlockAll_Levels() {
@@ -361,7 +361,7 @@ public class MyAdsManager : MonoBehaviour {
 			break;
 
 		case 8:
-			print ("no ads");
+			PlayerPrefs.SetString("NoAdsRequired", "success");
 			break;
 
 		default:

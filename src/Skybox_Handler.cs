@@ -109,9 +109,7 @@ void Awake()
 		}
 		print("Loading Level    "+SelectedLevel);
 		UnlockedLevels = PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked, 1);
-		// A saved level is loaded only if it is not above the unlocked count. Otherwise nothing is
-		// instantiated.
-		if(SelectedLevel<=UnlockedLevels){
+		if(SelectedLevel<=UnlockedLevels || DailyChallangePage_BM.isDailyChalLevelPlaying){
 			print("Level Number is :  "+SelectedLevel);
 			Menu_BikeMaster.instance.MyLevel_prefab = Instantiate(LevelLoader.myScript.LevelObj.GetComponent<Levls_obj>().Levelsdata[SelectedLevel])as GameObject;
 			Menu_BikeMaster.instance.MyLevel_prefab.SetActive(true);

@@ -336,7 +336,7 @@ public class UpgradeController_BM : MonoBehaviour
 		}
 		else if (this.currentSelection == this.selections[1])
 		{
-			this.bikeUpgradeRef.current_jacketMenu = 1;
+			this.bikeUpgradeRef.current_jacketMenu = numb;
 		}
 		else if (this.currentSelection == this.selections[2])
 		{
@@ -344,7 +344,7 @@ public class UpgradeController_BM : MonoBehaviour
 		}
 		else if (this.currentSelection == this.selections[3])
 		{
-			this.bikeUpgradeRef.current_pantMenu = 1;
+			this.bikeUpgradeRef.current_pantMenu = numb;
 		}
 		else if (this.currentSelection == this.selections[4])
 		{
@@ -462,6 +462,9 @@ public class UpgradeController_BM : MonoBehaviour
 			BikeUpgrade.current_helmet = this.bikeUpgradeRef.current_helmetMenu;
 			BikeUpgrade.current_pant = this.bikeUpgradeRef.current_pantMenu;
 		}
+		StaticVariables_m.PlayerBikeNo = BikeUpgrade.current_bike - 1;
+		StaticVariables_m.HelmatNo = BikeUpgrade.current_helmet;
+		StaticVariables_m.JacketNo = BikeUpgrade.current_jacket;
 	}
 
 	/// <summary>

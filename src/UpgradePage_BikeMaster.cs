@@ -163,9 +163,8 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 	public void ShowVideo(Button _btn)
 	{
 		_btn.interactable = false;
-		// The value read here is discarded and the video count is not changed; the button is
-		// simply disabled for 3 s.
-		PlayerPrefs.GetInt(PlayerPrefManager.bikeunlock_video, 0);
+		PlayerPrefs.SetInt(PlayerPrefManager.bikeunlock_video, PlayerPrefs.GetInt(PlayerPrefManager.bikeunlock_video, 0) + 1);
+		upgradeCtrScriptRef.CheckBikeStatus_video();
 		base.StartCoroutine(this.Enablebutton(_btn));
 	}
 
@@ -177,8 +176,7 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 	}
 
 	/// <summary>
-	/// True only when every flag but the last is 0. Owned flags are re-saved under the bike key
-	/// whatever category is current.
+	/// True only when every flag but the last is 0.
 	/// </summary>
 	private bool CheckBikeUnlocks()
 	{
@@ -188,7 +186,6 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 			if (UpgradeController_BM.itemsLocksStatus[i - 1] == 0)
 			{
 				UpgradeController_BM.itemsLocksStatus[i - 1] = 0;
-				PlayerPrefManager.setIntArrayVal(PlayerPrefManager.bikesUnlocked, UpgradeController_BM.itemsLocksStatus);
 			}
 			else
 			{

@@ -76,7 +76,7 @@ public class WatchVideoUnlockBikes : MonoBehaviour
         PlayerPrefs.SetInt("BikeNumber_" + StaticVariables_m.PlayerBikeNo, _bikeNoOfVideo);
         if(_bikeNoOfVideo <= 0)
         {
-            Deactivatebutto(false);
+            Deactivatebutto(true);
             string _oldValue = PlayerPrefs.GetString( StaticVariables_m.UnlockedBikeStatus );
 			char[] _tempChar = _oldValue.ToCharArray();
 			// PlayerBikeNo must be below the length of the stored unlock string, or this index

@@ -19,7 +19,12 @@ public static partial class Scenes
 
     static void GameMain()
     {
-        Object.Instantiate(Resources.Load("modified_arj5_3_orgnew"));
+        GameObject rig = ((GameObject)Object.Instantiate(Resources.Load("modified_arj5_3_orgnew"))).transform.GetChild(0).gameObject;   // its RBike
+        BikeUpgrade bu = Obj("BikeUpgrade", null, true, "BikeUpgrade").GetComponent<BikeUpgrade>();
+        bu.bikes = new[] { rig, rig, rig, rig, rig, rig, rig };   // the one rig stands for the seven bikes
+        bu.helmets = Parts<Texture>("helmet", null, 10);
+        bu.jackets = Parts<Texture>("jacket", null, 10);
+        bu.pants = Parts<Texture>("pant", null, 10);
         GameObject cam = Camera("MainCamera");
         cam.transform.position = new Vector3(-30, 8, -12);
         cam.AddComponent<SmoothFollowCs>().enabled = false;
@@ -38,10 +43,7 @@ public static partial class Scenes
         GameEffectsControler fx = Obj("GameEffectsControler", null, true, "GameEffectsControler").GetComponent<GameEffectsControler>();
         fx.particleSystems = Objs("particles", fx.gameObject, 2, false);
         fx.EndParticleEffects = Objs("endEffect", fx.gameObject, 3, false);
-        GameObject levels = Obj("Levls_obj", Obj("LevelLoader", null, true, "LevelLoader"), true, "Levls_obj");
-        levels.transform.parent.GetComponent<LevelLoader>().LevelObj = levels;
-        GameObject[] data = levels.GetComponent<Levls_obj>().Levelsdata = new GameObject[30];
-        for (int i = 0; i < data.Length; i++) data[i] = Level("Level" + i, levels);
+        Levels();
 
         // The in-game pages, each named after its script.
         GameObject ui = Obj("Canvas", null, true);
@@ -67,6 +69,15 @@ public static partial class Scenes
 
     // A level (held inactive; Skybox_Handler places a copy): finish, save point, stars, a bomb, ground,
     // camera zones and track objects, with the reset of the moved one.
+    // The level prefabs (LevelLoader keeps the first one made, the menu's or the race's).
+    static void Levels()
+    {
+        GameObject levels = Obj("Levls_obj", Obj("LevelLoader", null, true, "LevelLoader"), true, "Levls_obj");
+        levels.transform.parent.GetComponent<LevelLoader>().LevelObj = levels;
+        GameObject[] data = levels.GetComponent<Levls_obj>().Levelsdata = new GameObject[30];
+        for (int i = 0; i < data.Length; i++) data[i] = Level("Level" + i, levels);
+    }
+
     static GameObject Level(string name, GameObject parent)
     {
         GameObject lv = Obj(name, parent, false, "LevelResetHandler");

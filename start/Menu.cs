@@ -25,6 +25,7 @@ public static partial class Scenes
         GameObject cam = Camera("Main Camera");
         cam.AddComponent<SmoothFollowCs>().enabled = false;   // UpgradePage_BikeMaster.Open sets its target; the menu camera does not follow
         Obj("loadObj", null, true, "loadObj").GetComponent<loadObj>().myobj = scenery;
+        Levels();   // OpenUpgrade previews the chosen level
 
         GameObject uiGo = Obj("UI_Manager", null, true, "UI_mananger_m", "AllMenuController_BikeMaster");
         UI_mananger_m ui = uiGo.GetComponent<UI_mananger_m>();
@@ -145,7 +146,11 @@ public static partial class Scenes
 
         DailyBonus_BM db = Page("DailyBonus", uiGo, "DailyBonus_BM").GetComponent<DailyBonus_BM>();
         db.objects = new dailyBonusObj_BM[7];
-        for (int i = 0; i < 7; i++) db.objects[i] = Obj("day" + i, db.gameObject, true, "dailyBonusObj_BM").GetComponent<dailyBonusObj_BM>();
+        for (int i = 0; i < 7; i++)
+        {
+            db.objects[i] = Obj("day" + i, db.gameObject, true, "dailyBonusObj_BM").GetComponent<dailyBonusObj_BM>();
+            db.objects[i].tick = Obj("tick", db.objects[i].gameObject, false, "Image").GetComponent<Image>();
+        }
         Page("DailyChallenge", uiGo, "DailyChallangePage_BM", "DailyChallengeTimer", "Daily_New");
         foreach (string p in new[] { "RateUs_BM", "Share_BM", "DiscountPop_BM", "logInPage_BM", "Profile_BM" }) Page(p, uiGo, p);
         Wire();
