@@ -128,6 +128,7 @@ public static partial class Scenes
         uc.playButton = Obj("playButton", up, true, "Image", "Button").GetComponent<Button>();
         uc.playButton.image = uc.playButton.GetComponent<Image>();
         uc.nxtBtn = Obj("nxtBtn", up, true, "Button");
+        uc.Bikewatch_btn = Obj("Bikewatch_btn", up, false, "Button");   // item 2's watch-video button (UpgradePage.ShowVideo)
         uc.PrevBtn = Obj("PrevBtn", up, true, "Button");
         uc.trans_particles = Obj("trans_particles", up, false, "ParticleEmitter");
         for (int i = 0; i < 5; i++) uc.priceDetailsList[i] = new UpgradeController_BM.PricesDetals();

@@ -1,0 +1,152 @@
+using UnityEngine;
+using Xunit;
+
+// J9-J14: garage, bike unlock by video, store and purchases, daily bonus, daily challenge, free coins (jobs.md).
+public class StoreTests
+{
+    static void Menu(params string[] then)
+    {
+        Play.Boot();
+        StaticVariables_m.mMenustate = eMenuState.none;
+        DailyBonus_BM.dailyBonusOpened = false;
+        Play.Run("wait 2.5", "press MenuAdHandler Close", "wait 1.7", "press UI_Manager ButtonClick apply", "wait 2");
+        Play.Run(then);
+    }
+
+    // The _BM upgrade page of level 1, the daily bonus popup closed.
+    static void Upgrade(params string[] then)
+    {
+        Menu("press DailyBonus Close", "press MenuPage OpenWorldSelection false", "press SelectWorld OpenLevelSelection 1",
+            "wait 1", "press LevelSelection OpenUpgrade", "wait 1.5");
+        Play.Run(then);
+    }
+
+    static bool On(string name) { return GameObject.Find(name) != null; }
+
+    static int Coins() { return PlayerPrefs.GetInt("totalCoins_BM"); }
+
+    [Fact]
+    public void J9_GarageBuysHelmetAndJerseyAndRacesWithThem()
+    {
+        Upgrade("press UpgradePage SelectCategory Helmet", "press UpgradePage chooseItem 3", "press UpgradePage BuyItemYes",
+            "press UpgradePage SelectCategory Jersey", "press UpgradePage chooseItem 2", "press UpgradePage GotoLevel");
+        Assert.Equal(600, Coins());
+        Assert.Equal("1,1,0,1,1,1,1,1,1,1", Pref("helmetsUnlocked_BM"));
+        Assert.Equal("1,0,1,1,1,1,1,1,1,1", Pref("shirtsUnlocked_BM"));
+        Play.Run("press UpgradePage GotoLevel", "wait 1.5");
+        Assert.Equal("Game_Main", Application.loadedLevelName);
+        Assert.Equal(3, StaticVariables_m.HelmatNo);
+        Assert.Equal(2, StaticVariables_m.JacketNo);
+        Assert.Same(BikeUpgrade.Instance.helmets[2], RBike.obj.anim_helmet.material.mainTexture);
+        Assert.Same(BikeUpgrade.Instance.jackets[1], RBike.obj.anim_jacket.material.mainTexture);
+    }
+
+    [Fact]
+    public void PriceAgainstBalance_TooFewCoinsOpensTheStore()
+    {
+        Upgrade("press UpgradePage SelectCategory Bike", "press UpgradePage chooseItem 3", "press UpgradePage GotoLevel", "wait 0.5");
+        Assert.Equal(1000, Coins());   // bike 3 costs 10000
+        Assert.True(On("StorePage") && On("UpgradePage"));
+        Assert.False(PlayerPrefs.HasKey("bikesUnlocked_BM"));
+    }
+
+    [Fact]
+    public void J10_VideosUnlockABike()
+    {
+        Menu("press DailyBonus Close", "press UI_Manager ButtonClick bikepage", "wait 1.5", "press UI_Manager ButtonClick next", "wait 1");
+        for (int i = 0; i < 3; i++) Play.Run("press UI_Manager ButtonClick watchforbikes", "wait 0.2");
+        Assert.Equal(0, PlayerPrefs.GetInt("BikeNumber_1"));
+        Assert.Equal("1100", PlayerPrefs.GetString(StaticVariables_m.UnlockedBikeStatus));
+        Assert.False(On("VideosPanel"));
+
+        Upgrade("press UpgradePage SelectCategory Bike", "press UpgradePage NextItem", "wait 1.2");
+        Assert.True(On("Bikewatch_btn"));
+        for (int i = 0; i < 5; i++) Play.Run("press UpgradePage ShowVideo Bikewatch_btn");
+        Assert.Equal(5, PlayerPrefs.GetInt("bikeunlock_video"));
+        Assert.True(On("playBtn0") && !On("Bikewatch_btn"));
+        Assert.Equal(0, UpgradeController_BM.itemsLocksStatus[1]);
+    }
+
+    [Fact]
+    public void J11_PurchasesGrantOnlyWhenPaid()
+    {
+        Menu("press DailyBonus Close", "press UI_Manager ButtonClick store", "wait 1.5");
+        Assert.True(On("StorePage"));
+        Play.Run("press UI_Manager ButtonClick unlockall", "press UI_Manager ButtonClick noads");
+        Assert.False(PlayerPrefs.HasKey("levelsUnlocked_WA") || PlayerPrefs.HasKey("NoAdsRequired"));   // unpaid
+        Assert.Equal("1000", PlayerPrefs.GetString(StaticVariables_m.UnlockedBikeStatus));
+        Assert.Equal(1000, Coins());
+        try
+        {
+            Purchaser.testPays = true;
+            Play.Run("press UI_Manager ButtonClick noads");
+            Purchaser.testPays = true;
+            Purchaser.Instance.BuyProductID(3);
+            Purchaser.testPays = true;
+            Play.Run("press UI_Manager ButtonClick unlockall");
+        }
+        finally { Purchaser.testPays = false; }
+        Assert.Equal("success", PlayerPrefs.GetString("NoAdsRequired"));
+        Assert.Equal(13000, Coins());
+        Assert.Equal(15, PlayerPrefs.GetInt("levelsUnlocked_WA"));
+        Assert.Equal("1111", PlayerPrefs.GetString(StaticVariables_m.UnlockedBikeStatus));
+        MyAdsManager.myScript.InAppPacks_Succes(500);
+        Assert.Equal(13500, Coins());
+        AllMenuController_BikeMaster.Instance.discountRef.Open();
+        Assert.True(On("DiscountPop_BM"));
+    }
+
+    [Fact]
+    public void J12_DailyBonusOnceADay()
+    {
+        Menu();
+        Assert.True(On("DailyBonus"));
+        Play.Run("press DailyBonus ClaimBonus", "wait 0.7");
+        Assert.False(On("DailyBonus"));
+        Assert.Equal(1500, Coins());
+        Assert.Equal(1, RCCoins.GetCurrentDay());
+        Assert.True(Commands.Need("day0").transform.GetChild(0).gameObject.activeSelf);
+        Assert.Equal(0, RCCoins.CheckDailyCoins());
+        DailyBonus_BM.dailyBonusOpened = false;
+        Play.Run("load MENU_BIKEMASTER", "wait 1.5");
+        Assert.False(On("DailyBonus"));
+        Assert.Equal(1500, Coins());
+    }
+
+    [Fact]
+    public void J13_DailyChallengePaysOnFinish()
+    {
+        Menu("press DailyBonus Close");
+        AllMenuController_BikeMaster.Instance.dailyChallangeRef.Open();
+        Play.Run("wait 0.5");
+        Assert.True(On("YesPop") && !On("NoPop") && !On("MenuPage"));
+        int level = LevelSelection_BikeMaster.SelectedLevel;
+        Play.Run("press DailyChallenge OpenUpgrade", "wait 1.5");
+        Assert.True(PlayerPrefs.HasKey("dailyCTime_BM"));
+        Assert.Equal(level - 1, StaticVariables_m.CurrentLevelNo);
+        MoveCamera.StartPrev = false;
+        Play.Run("hit Finish BikeCollisionBody", "wait 1.6");
+        Assert.True(On("dailyChallangeObject"));
+        Assert.Equal(2000, Coins() - PlayerPrefs.GetInt("totalScore_BM"));
+        Assert.False(DailyChallengeTimer.DailyChallangeActive);
+        DailyChallangePage_BM.isDailyChalLevelPlaying = false;
+    }
+
+    [Fact]
+    public void J14_FreeCoinsFromVideoAndSocialButtons()
+    {
+        Menu("press DailyBonus Close", "press UI_Manager ButtonClick watch", "wait 0.2");
+        Assert.Equal(2000, Coins());
+        Play.Run("press UI_Manager ButtonClick menufb");
+        Assert.Equal(2500, Coins());
+        Assert.Equal("true", PlayerPrefs.GetString(StaticVariables_m.sv_fbConnect));
+        Assert.False(UI_mananger_m.Instance.btn_facebook.activeSelf);
+    }
+
+    // An int-array pref as stored.
+    static string Pref(string key)
+    {
+        foreach (var kv in UnityStandIn.Engine.AllPrefs()) if (kv.Key == key) return kv.Value.ToString();
+        return null;
+    }
+}
