@@ -38,10 +38,14 @@ public static partial class Scenes
         GameEffectsControler fx = Obj("GameEffectsControler", null, true, "GameEffectsControler").GetComponent<GameEffectsControler>();
         fx.particleSystems = Objs("particles", fx.gameObject, 2, false);
         fx.EndParticleEffects = Objs("endEffect", fx.gameObject, 3, false);
-        // The opponent (held inactive; BikeUpgrade shows it in multiplayer) and the riders BikeUpgrade shows.
+        // The opponent (held inactive; BikeUpgrade shows it in multiplayer) and the riders BikeUpgrade shows:
+        // the one rig stands for the seven bikes.
         BikeUpgrade bu = Obj("BikeUpgrade", null, true, "BikeUpgrade").GetComponent<BikeUpgrade>();
-        bu.bikes = Objs("bike", bu.gameObject, 7, false);
-        bu.bikes[StaticVariables_m.PlayerBikeNo] = rig.transform.Find("BikeCollisionBody").gameObject;
+        GameObject body = rig.transform.Find("BikeCollisionBody").gameObject;
+        bu.bikes = new[] { body, body, body, body, body, body, body };
+        bu.helmets = Parts<Texture>("helmet", null, 10);
+        bu.jackets = Parts<Texture>("jacket", null, 10);
+        bu.pants = Parts<Texture>("pant", null, 10);
         GameObject op = Obj("Opponent", null, true);
         bu.OpponentBike = Obj("BikeCollisionBody", op, false, "RBikeOpponent", "Rigidbody2D", "BoxCollider2D");
         bu.OpponentBike.tag = "Opponent";

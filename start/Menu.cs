@@ -127,6 +127,7 @@ public static partial class Scenes
         uc.playButton = Obj("playButton", up, true, "Image", "Button").GetComponent<Button>();
         uc.playButton.image = uc.playButton.GetComponent<Image>();
         uc.nxtBtn = Obj("nxtBtn", up, true, "Button");
+        uc.Bikewatch_btn = Obj("Bikewatch_btn", up, false, "Button");   // item 2's watch-video button (UpgradePage.ShowVideo)
         uc.PrevBtn = Obj("PrevBtn", up, true, "Button");
         uc.trans_particles = Obj("trans_particles", up, false, "ParticleEmitter");
         for (int i = 0; i < 5; i++) uc.priceDetailsList[i] = new UpgradeController_BM.PricesDetals();
@@ -145,7 +146,11 @@ public static partial class Scenes
 
         DailyBonus_BM db = Page("DailyBonus", uiGo, "DailyBonus_BM").GetComponent<DailyBonus_BM>();
         db.objects = new dailyBonusObj_BM[7];
-        for (int i = 0; i < 7; i++) db.objects[i] = Obj("day" + i, db.gameObject, true, "dailyBonusObj_BM").GetComponent<dailyBonusObj_BM>();
+        for (int i = 0; i < 7; i++)
+        {
+            db.objects[i] = Obj("day" + i, db.gameObject, true, "dailyBonusObj_BM").GetComponent<dailyBonusObj_BM>();
+            db.objects[i].tick = Obj("tick", db.objects[i].gameObject, false, "Image").GetComponent<Image>();
+        }
         Page("DailyChallenge", uiGo, "DailyChallangePage_BM", "DailyChallengeTimer", "Daily_New");
         foreach (string p in new[] { "RateUs_BM", "Share_BM", "DiscountPop_BM", "logInPage_BM", "Profile_BM" }) Page(p, uiGo, p);
         Wire();
