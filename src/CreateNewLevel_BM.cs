@@ -83,8 +83,8 @@ public class CreateNewLevel_BM : MonoBehaviour {
         }
 
         // The first button starts disabled, the same state SelectedDistance(250) leaves.
-        // Menu.lvldistance is not set here.
         distanceBtns[0].interactable = false;
+        Menu.lvldistance = 1;
         distanceBtns[1].interactable = true;
         distanceBtns[2].interactable = true;
     }

@@ -162,5 +162,6 @@ public class Editortarget : MonoBehaviour {
 	
 	public void moreGames()
 	{
+		BtnAct_AdsRelated.myScript.Call_MoreGames();
 	}
 }

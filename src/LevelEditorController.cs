@@ -262,7 +262,7 @@ public class LevelEditorController : MonoBehaviour
 
     public void moreGames()
     {
-
+        BtnAct_AdsRelated.myScript.Call_MoreGames();
     }
 
     public void GoHome()

@@ -65,6 +65,7 @@ public class LevelParser : MonoBehaviour {
         if (!PlayerPrefs.HasKey("createulevels")) {
             PlayerPrefs.SetString("createulevels", string.Empty);
         }
+        if (!PlayerPrefs.HasKey("playfabuserName")) PlayerPrefs.SetString("playfabuserName", MironoJsonListParser.RandomString(6));
         print("facebook Inteddd..");
         StartCoroutine("getCurrentVerion");
     }
