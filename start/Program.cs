@@ -88,14 +88,14 @@ public static class Commands
         return null;
     }
 
-    // A button press: the public method on the scripts of the active object, as a uGUI onClick calls it.
+    // A button press: the method on the scripts of the active object, as a uGUI onClick calls it (private ones too).
     static void Press(string obj, string method, string arg)
     {
         GameObject go = GameObject.Find(obj);
         if (go == null) throw new ArgumentException("no active object " + obj);
         foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
         {
-            foreach (MethodInfo m in mb.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance))
+            foreach (MethodInfo m in mb.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
             {
                 if (m.Name != method) continue;
                 ParameterInfo[] ps = m.GetParameters();
@@ -106,7 +106,7 @@ public static class Commands
                 return;
             }
         }
-        throw new ArgumentException("no public method " + method + " on " + obj);
+        throw new ArgumentException("no method " + method + " on " + obj);
     }
 
     static object Convert(string s, System.Type t)

@@ -1,6 +1,7 @@
 // Part of the Unity engine stand-in: bodies, colliders, joints and ray casts. No physics simulation: bodies
 // keep what the scripts set (AddForce/AddTorque change the velocities as one 0.02 s physics step would),
-// ray casts hit nothing, and contacts come from the start's `hit` command (UnityStandIn.Engine.Hit).
+// a Ray cast hits the unit boxes of 3D colliders (other casts hit nothing), and contacts come from the
+// start's `hit` command (UnityStandIn.Engine.Hit).
 using System;
 
 namespace UnityEngine
@@ -180,14 +181,24 @@ namespace UnityEngine
     {
         public static bool Raycast(Ray ray, out RaycastHit hitInfo)
         {
-            hitInfo = default(RaycastHit);
-            return false;
+            return Raycast(ray, out hitInfo, Mathf.Infinity);
         }
 
+        // the nearest enabled Collider on an active object whose box (one unit, times its localScale) the ray crosses
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {
             hitInfo = default(RaycastHit);
-            return false;
+            foreach (Collider c in Object.FindObjectsOfType<Collider>())
+            {
+                Vector3 p = c.transform.position, s = c.transform.localScale;
+                float t = ray.direction.z == 0f ? -1f : (p.z - ray.origin.z) / ray.direction.z;
+                Vector3 q = ray.origin + ray.direction * t;
+                if (!c.enabled || t < 0f || t > maxDistance || Mathf.Abs(q.x - p.x) > Mathf.Abs(s.x) / 2f || Mathf.Abs(q.y - p.y) > Mathf.Abs(s.y) / 2f) continue;
+                maxDistance = t;
+                hitInfo.m_Collider = c;
+                hitInfo.m_Point = q;
+            }
+            return hitInfo.m_Collider != null;
         }
 
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
