@@ -39,10 +39,10 @@ public static partial class Scenes
         fx.particleSystems = Objs("particles", fx.gameObject, 2, false);
         fx.EndParticleEffects = Objs("endEffect", fx.gameObject, 3, false);
         // The opponent (held inactive; BikeUpgrade shows it in multiplayer) and the riders BikeUpgrade shows:
-        // the one rig stands for the seven bikes.
+        // the one rig stands for the chosen bike.
         BikeUpgrade bu = Obj("BikeUpgrade", null, true, "BikeUpgrade").GetComponent<BikeUpgrade>();
-        GameObject body = rig.transform.Find("BikeCollisionBody").gameObject;
-        bu.bikes = new[] { body, body, body, body, body, body, body };
+        bu.bikes = Objs("bike", bu.gameObject, 7, false);
+        bu.bikes[StaticVariables_m.PlayerBikeNo] = rig.transform.Find("BikeCollisionBody").gameObject;
         bu.helmets = Parts<Texture>("helmet", null, 10);
         bu.jackets = Parts<Texture>("jacket", null, 10);
         bu.pants = Parts<Texture>("pant", null, 10);

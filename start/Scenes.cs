@@ -19,6 +19,7 @@ public static partial class Scenes
     public static void Boot()
     {
         Engine.Reset();
+        made.Clear();
         Engine.RegisterScene("splash", Splash);
         Engine.RegisterScene("gameConfigs", GameConfigs);
         MenuScenes();

@@ -59,7 +59,8 @@ public class MenuTests
             Play.Run("press UI_Manager ButtonClick " + p[2], "wait 2.2");
             Assert.True(!On(p[1]) && On("MenuPage") && StaticVariables_m.mMenustate == eMenuState.MenuPage, p[1]);
         }
-        // The _BM pages; the Back key closes a popup or goes up one page.
+        // The _BM pages; the Back key closes a popup (the day's bonus) or goes up one page.
+        if (On("DailyBonus")) { Play.Run("key Escape"); Assert.False(On("DailyBonus")); }
         Play.Run("press MenuPage OpenWorldSelection false", "press SelectWorld OpenLevelSelection 1");
         Assert.True(On("LevelSelection") && On("LevelSlider") && !On("SelectWorld") && !On("MenuPage"));
         Assert.Equal("null", AllMenuController_BikeMaster.Gamestate_str);

@@ -1,7 +1,9 @@
 // Runs the game through the start's own scenes and commands, each test in a fresh world with
 // its own PlayerPrefs file.
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -9,8 +11,24 @@ using Xunit;
 
 public static class Play
 {
+    // The game's static fields as a fresh process has them: each test begins as a new start would.
+    static List<KeyValuePair<FieldInfo, object>> statics;
+
+    static object Copy(object v) { return v is Array a ? a.Clone() : v; }
+
     public static void Boot()
     {
+        if (statics == null)
+        {
+            statics = new List<KeyValuePair<FieldInfo, object>>();
+            foreach (Assembly asm in new[] { typeof(pregameScreen).Assembly, typeof(GameObject).Assembly })
+                foreach (Type t in asm.GetTypes())
+                    if (!t.IsGenericTypeDefinition)
+                        foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                            if (!f.IsLiteral && !f.IsInitOnly) statics.Add(new KeyValuePair<FieldInfo, object>(f, Copy(f.GetValue(null))));
+        }
+        else
+            foreach (var kv in statics) kv.Key.SetValue(null, Copy(kv.Value));
         Environment.SetEnvironmentVariable("UNITY_PREFS", Path.Combine(Path.GetTempPath(), "bikeprefs-" + Guid.NewGuid() + ".txt"));
         Scenes.Boot();
     }

@@ -97,7 +97,7 @@ namespace UnityStandIn
             scenes.Clear(); sceneNames.Clear(); prefabs.Clear(); assets.Clear(); hosts.Clear();
             levelIndex = -1; levelName = ""; pendingLoad = null; asyncOp = null; suspend = 0; assetMode = 0;
             Engine.FrameCount = 0;
-            Time.t = 0; Time.scale = 1f; Time.dt = Engine.FrameTime;
+            Time.t = 0; Time.scale = 1f; Time.dt = Engine.FrameTime; UnityEngine.Random.rng = new System.Random(12345);
             Input.Clear();
             PlayerPrefs.Load();
         }

@@ -1,7 +1,7 @@
 // Part of the Unity engine stand-in: bodies, colliders, joints and ray casts. No physics simulation: bodies
 // keep what the scripts set (AddForce/AddTorque change the velocities as one 0.02 s physics step would),
-// ray casts hit nothing but Raycast(ray, out hit) (the touch controls' ray), which enters colliders as boxes,
-// and contacts come from the start's `hit` command (UnityStandIn.Engine.Hit).
+// a Ray cast hits the unit boxes of 3D colliders (other casts hit nothing), and contacts come from the
+// start's `hit` command (UnityStandIn.Engine.Hit).
 using System;
 
 namespace UnityEngine
@@ -179,38 +179,26 @@ namespace UnityEngine
 
     public class Physics
     {
-        // the nearest enabled collider the ray enters, each a box of its object's scale around its position
         public static bool Raycast(Ray ray, out RaycastHit hitInfo)
         {
-            hitInfo = default(RaycastHit);
-            float best = float.MaxValue;
-            foreach (Collider c in Object.FindObjectsOfType<Collider>())
-            {
-                Vector3 p = c.transform.position, s = c.transform.localScale, o = ray.origin, d = ray.direction;
-                float[] t = { 0f, best };
-                if (!c.enabled || !Slab(o.x, d.x, p.x, s.x, t) || !Slab(o.y, d.y, p.y, s.y, t) || !Slab(o.z, d.z, p.z, s.z, t)) continue;
-                best = t[0];
-                hitInfo.m_Collider = c;
-                hitInfo.m_Point = o + d * best;
-            }
-            return !(hitInfo.m_Collider is null);
+            return Raycast(ray, out hitInfo, Mathf.Infinity);
         }
 
-        // narrows the ray's span t to where it is within the box along one axis; false if that leaves none
-        static bool Slab(float o, float d, float p, float s, float[] t)
-        {
-            float lo = p - Math.Abs(s) / 2, hi = p + Math.Abs(s) / 2;
-            if (Math.Abs(d) < 1e-6f) return o >= lo && o <= hi;
-            float a = (lo - o) / d, b = (hi - o) / d;
-            t[0] = Math.Max(t[0], Math.Min(a, b));
-            t[1] = Math.Min(t[1], Math.Max(a, b));
-            return t[0] <= t[1];
-        }
-
+        // the nearest enabled Collider on an active object whose box (one unit, times its localScale) the ray crosses
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {
             hitInfo = default(RaycastHit);
-            return false;
+            foreach (Collider c in Object.FindObjectsOfType<Collider>())
+            {
+                Vector3 p = c.transform.position, s = c.transform.localScale;
+                float t = ray.direction.z == 0f ? -1f : (p.z - ray.origin.z) / ray.direction.z;
+                Vector3 q = ray.origin + ray.direction * t;
+                if (!c.enabled || t < 0f || t > maxDistance || Mathf.Abs(q.x - p.x) > Mathf.Abs(s.x) / 2f || Mathf.Abs(q.y - p.y) > Mathf.Abs(s.y) / 2f) continue;
+                maxDistance = t;
+                hitInfo.m_Collider = c;
+                hitInfo.m_Point = q;
+            }
+            return hitInfo.m_Collider != null;
         }
 
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
