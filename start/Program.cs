@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UnityStandIn;
 
@@ -99,8 +100,7 @@ public static class Commands
     // A button press: the method on the scripts of the active object, as a uGUI onClick calls it (private ones too).
     static void Press(string obj, string method, string arg)
     {
-        GameObject go = GameObject.Find(obj);
-        if (go == null) throw new ArgumentException("no active object " + obj);
+        GameObject go = GameObject.Find(obj) ?? Need(obj);   // an onClick may target a page that is still hidden
         foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
         {
             foreach (MethodInfo m in mb.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
@@ -151,7 +151,12 @@ public static class Commands
         Engine.MouseMove(x, y);
         Engine.Touches(new Vector2(x, y));
         Engine.MouseButton(0, true);
-        if (target != null) Message(target, "OnMouseDown");
+        if (target != null)
+        {
+            Message(target, "OnMouseDown");
+            // the EventSystem's click on a UI element
+            foreach (IPointerClickHandler h in target.GetComponents<IPointerClickHandler>()) h.OnPointerClick(new PointerEventData());
+        }
         Engine.Frame();
         Engine.MouseButton(0, false);
         Engine.Touches();
