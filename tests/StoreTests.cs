@@ -108,7 +108,8 @@ public class StoreTests
         Assert.True(Commands.Need("day0").transform.GetChild(0).gameObject.activeSelf);
         Assert.Equal(0, RCCoins.CheckDailyCoins());
         DailyBonus_BM.dailyBonusOpened = false;
-        Play.Run("load MENU_BIKEMASTER", "wait 1.5");
+        Application.LoadLevel("MENU_BIKEMASTER");
+        Play.Run("wait 1.5");
         Assert.False(On("DailyBonus"));
         Assert.Equal(1500, Coins());
     }
@@ -117,8 +118,7 @@ public class StoreTests
     public void J13_DailyChallengePaysOnFinish()
     {
         Menu("press DailyBonus Close");
-        AllMenuController_BikeMaster.Instance.dailyChallangeRef.Open();
-        Play.Run("wait 0.5");
+        Play.Run("press DailyChallenge Open", "wait 0.5");
         Assert.True(On("YesPop") && !On("NoPop") && !On("MenuPage"));
         int level = LevelSelection_BikeMaster.SelectedLevel;
         Play.Run("press DailyChallenge OpenUpgrade", "wait 1.5");
