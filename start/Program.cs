@@ -131,7 +131,9 @@ public static class Commands
 
     static void Type(string obj, string text)
     {
-        Need(obj).GetComponent<InputField>().text = text;
+        InputField f = Need(obj).GetComponent<InputField>();
+        if (f != null) f.text = text;
+        else Engine.TypeText(text);   // the object's IMGUI text field (OnGUI) takes it
     }
 
     // Screen position of an object: its GUI rect's centre, else where its own root's camera or the main camera sees it.

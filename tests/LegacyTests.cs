@@ -28,10 +28,11 @@ public class LegacyTests
 
         Play.Run("tap UserlvlBtn", "wait 2", "tap Download", "wait 1");
         Assert.Equal(0f, Y("DownloadlvPage"), 3);
-        Downloadlvlbtn.meee.LevelNametext = "ABCDEF1";
-        Play.Run("tap Downloadlvlbtn");
+        Play.Run("type Downloadlvlbtn ABCDEF1", "tap Downloadlvlbtn");
+        Assert.Equal("ABCDEF1", Downloadlvlbtn.meee.LevelNametext);
         Assert.True(LevelParser.mee.loadingscreen.activeSelf);
-        LevelParser.mee.HideLoading();
+        Play.Run("wait 1");   // the level server has no such level
+        Assert.False(LevelParser.mee.loadingscreen.activeSelf);
         Play.Run("tap Downloadlvlback", "wait 2");
         Assert.True(Y("DownloadlvPage") < -1 && Math.Abs(GameObject.Find("UserlvlPage").transform.position.x) < 0.001f);
         Play.Run("tap uselvlpopupclose", "wait 2", "tap DialyChallengeBtn", "wait 1", "tap DialychallengePlaylvlBtn");

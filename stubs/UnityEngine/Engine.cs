@@ -36,6 +36,7 @@ namespace UnityStandIn
         public static void MouseMove(float x, float y) { Input.queue.Add(new Input.Ev { kind = 0, x = x, y = y }); }
         public static void MouseButton(int button, bool down) { Input.queue.Add(new Input.Ev { kind = 1, button = button, down = down }); }
         public static void Touches(params Vector2[] positions) { Input.queue.Add(new Input.Ev { kind = 2, pts = positions ?? new Vector2[0] }); }
+        public static void TypeText(string text) { GUI.typed = text; }   // into the next IMGUI text field
         public static void KeyDown(KeyCode key) { Input.queue.Add(new Input.Ev { kind = 3, key = key }); }
 
         public static void Hit(GameObject a, GameObject b)

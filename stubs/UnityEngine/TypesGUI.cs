@@ -67,6 +67,12 @@ namespace UnityEngine
 
         public static bool Button(Rect position, Texture image) { return Clicked(position); }
 
-        public static string TextField(Rect position, string text, int maxLength, GUIStyle style) { return text; }
+        // keyboard text the start typed goes into the next text field drawn, cut to its maximum length
+        internal static string typed;
+        public static string TextField(Rect position, string text, int maxLength, GUIStyle style)
+        {
+            if (typed != null) { text = typed.Length > maxLength ? typed.Substring(0, maxLength) : typed; typed = null; }
+            return text;
+        }
     }
 }
