@@ -6,23 +6,16 @@ using Xunit;
 
 public class EditorTests
 {
-    // gameConfigs, then the menu's new-level popup on an object made here (MENU_BIKEMASTER is another area's).
-    static CreateNewLevel_BM Popup(string name, bool tutorialSeen)
+    // The menu's new-level popup, reached as the player does (user levels -> created levels -> new).
+    static CreateNewLevel_BM Popup(string name, bool tutorialSeen, int lastLength = 1)
     {
-        if (Application.loadedLevelName != "") Engine.LoadScene("splash");  // the last test's editor unloads (OnDisable drops its event handlers)
         Play.Boot();
-        Play.Run("wait 3");
-        prevCreated.lvledit = false;  // as the menu's Start sets it
-        Tutorialhelp.HelpNum = 0;     // as a fresh run has it
+        Play.Run("wait 2.5", "press MenuAdHandler Close", "wait 1.7", "press UI_Manager ButtonClick apply", "wait 2");
         if (tutorialSeen) PlayerPrefs.SetString("Onceshow", "true");
-        GameObject go = new GameObject("CreateNewLevel");
-        go.SetActive(false);
-        CreateNewLevel_BM pop = go.AddComponent<CreateNewLevel_BM>();
-        pop.distanceBtns = Enumerable.Range(0, 3).Select(i => new GameObject("distance" + i).AddComponent<Button>()).ToArray();
-        Scenes.Fill(pop);
-        go.SetActive(true);
-        pop.inputVal.text = name;
-        return pop;
+        Menu.lvldistance = lastLength;  // the last level's length
+        Play.Run("press MenuPage OpenUserLevels", "wait 1", "press UserLevels OpenCreatedLvlPop", "wait 1",
+            "press CreatedLevels OpenCreateNewPop", "wait 1", "type inputVal " + name);
+        return GameObject.Find("CreateNewLevel").GetComponent<CreateNewLevel_BM>();
     }
 
     // A piece from the inventory palette (InventoryObj is item 0, InventoryObj<i> item i+1), dropped by a tap at x, y.
@@ -36,8 +29,7 @@ public class EditorTests
     [Fact]
     public void J15_ANewLevelIsBuiltEditedAndSavedOnTheDevice()
     {
-        Menu.lvldistance = 3;  // the last level's length
-        CreateNewLevel_BM pop = Popup("Hills", false);
+        CreateNewLevel_BM pop = Popup("Hills", false, 3);
         Assert.Equal(1, Menu.lvldistance);  // the popup opens on 250
         pop.SelectedDistance(500);
         pop.OpenEditor();  // the first time offers the tutorial; declining opens the editor
