@@ -1,31 +1,31 @@
-// J5-J8 in Game_Main, reached from gameConfigs as the menu hands a level on (the menu scene is built
-// elsewhere; a load of MENU_BIKEMASTER is seen as the load requested).
+// J5-J8 in Game_Main, reached from the menu as a player does.
 using UnityEngine;
 using UnityStandIn;
 using Xunit;
 
 public class GameTests
 {
-    static void Boot(int unlocked, int coins)
+    // The menu, with the given progress and coins.
+    static void Menu(int unlocked, int coins)
     {
         Play.Boot();
-        Play.Run("wait 3");
+        Play.Run("wait 2.5", "press MenuAdHandler Close", "wait 1.7", "press UI_Manager ButtonClick apply", "wait 2", "press DailyBonus Close");
         MoveCamera.StartPrev = false;
-        GameController.savepoint = Vector3.one;
-        StoreManager.totalCoins = 0;
         PlayerPrefs.SetInt("levelsUnlocked_WA", unlocked);
         PlayerPrefs.SetInt("totalCoins_BM", coins);
     }
 
-    // Level n as the _m level page hands it on (LevelDetails_m.OnPointerClick), then "race".
+    // Level n from the _m level page: its tile, then "race" on the level page and on the bike page.
     static void Race(int n, int unlocked = 1, int coins = 0)
     {
-        Boot(unlocked, coins);
-        GameController.levelscores[n - 1] = GameController.fixedscores[n - 1];
-        StaticVariables_m.CurrentLevelNo = n - 1;
-        PlayerPrefs.SetInt(StaticVariables_m.LastPlayedLevel, n - 1);
-        loading.LoadTheLevel("Game_Main");
-        Play.Run("wait 1");
+        Menu(unlocked, coins);
+        Play.Run("press UI_Manager ButtonClick levelpage", "wait 1.5");
+        RaceFromLevelPage(n);
+    }
+
+    static void RaceFromLevelPage(int n)
+    {
+        Play.Run("tap Level(" + (n - 1) + ")", "press UI_Manager ButtonClick race", "wait 1.5", "press UI_Manager ButtonClick race", "wait 2");
     }
 
     static string Text(string name) { return GameObject.Find(name).GetComponent<UnityEngine.UI.Text>().text; }
@@ -33,29 +33,29 @@ public class GameTests
     [Fact]
     public void J5_RaceALevelToTheFinish()
     {
-        Boot(2, 0);
-        GameController.levelscores[1] = 1500;
-        LevelSelection_BikeMaster.SelectedLevel = 2;  // the focused tile, then the upgrade page's play
-        GameObject page = new GameObject("UpgradePage");
-        page.SetActive(false);
-        UpgradePage_BikeMaster up = page.AddComponent<UpgradePage_BikeMaster>();
-        up.upgradeCtrScriptRef = page.AddComponent<UpgradeController_BM>();
-        up.GotoLevel();
-        Play.Run("wait 1", "hit Star0 BikeCollisionBody", "hit Star1 BikeCollisionBody", "hit Finish BikeCollisionBody", "wait 1.6");
+        // The _BM pages: a world, its first tile, the upgrade page's play.
+        Menu(1, 0);
+        Play.Run("press MenuPage OpenWorldSelection false", "press SelectWorld OpenLevelSelection 1", "wait 1",
+            "press LevelSelection OpenUpgrade", "press UpgradePage GotoLevel", "wait 2",
+            "hit Star0 BikeCollisionBody", "hit Star1 BikeCollisionBody", "hit Finish BikeCollisionBody", "wait 1.6");
         Assert.Equal("Game_Main", Application.loadedLevelName);
-        Assert.Equal(1, StaticVariables_m.CurrentLevelNo);
         Assert.NotNull(GameObject.Find("LevelComplte_BikeMaster"));
-        Assert.Equal(1500, PlayerPrefs.GetInt("totalScore_BM"));
-        Assert.Equal(1500, PlayerPrefs.GetInt("totalCoins_BM"));
-        Assert.Equal(3, PlayerPrefs.GetInt("levelsUnlocked_WA"));
-        Assert.Equal(2, PlayerPrefs.GetInt("LevelStars1"));
+        Assert.Equal(1000, PlayerPrefs.GetInt("totalScore_BM"));
+        Assert.Equal(1000, PlayerPrefs.GetInt("totalCoins_BM"));
+        Assert.Equal(2, PlayerPrefs.GetInt("levelsUnlocked_WA"));
+        Assert.Equal(2, PlayerPrefs.GetInt("LevelStars0"));
         Assert.NotNull(GameObject.Find("star1"));
         Assert.Null(GameObject.Find("star2"));
-        Assert.Equal("1500", Text("summaryTxt2"));
-        Play.Run("press LevelComplte_BikeMaster NextLevel");
-        Assert.Equal(2, PlayerPrefs.GetInt("LastPlayedLevel"));
-        Assert.Equal(eMenuState.LevelPage, StaticVariables_m.mMenustate);
-        Assert.Equal("MENU_BIKEMASTER", loading.sceneName);
+        Assert.Equal("1000", Text("summaryTxt2"));
+        // Next: back to the level page, where the _m path races level 2.
+        Play.Run("press LevelComplte_BikeMaster NextLevel", "wait 2");
+        Assert.Equal(1, PlayerPrefs.GetInt("LastPlayedLevel"));
+        Assert.True(GameObject.Find("LevelPage"));
+        RaceFromLevelPage(2);
+        Assert.Equal(1, StaticVariables_m.CurrentLevelNo);
+        Play.Run("hit Finish BikeCollisionBody", "wait 1.6");
+        Assert.Equal(2500, PlayerPrefs.GetInt("totalScore_BM"));
+        Assert.Equal(3, PlayerPrefs.GetInt("levelsUnlocked_WA"));
     }
 
     [Fact]
@@ -72,8 +72,7 @@ public class GameTests
         Assert.Equal("500", Text("mtext_rewardFail"));
         Assert.Equal(10000, PlayerPrefs.GetInt("totalCoins_BM"));
         Assert.Equal(900, GameController.levelscores[0]);
-        Commands.Need("SkipLevel_BM").SetActive(true);  // the fail page's skip button
-        Play.Run("press SkipLevel_BM SkipLevel");
+        Play.Run("press SkipLevel_BM Open", "press SkipLevel_BM SkipLevel");  // the fail page's skip button
         Assert.Equal(0, PlayerPrefs.GetInt("totalCoins_BM"));
         Assert.Equal(2, PlayerPrefs.GetInt("levelsUnlocked_WA"));
         Assert.Equal(1, PlayerPrefs.GetInt("LastPlayedLevel"));
