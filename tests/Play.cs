@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Text;
 using UnityEngine;
 using Xunit;
 
@@ -15,6 +16,23 @@ public static class Play
     static List<KeyValuePair<FieldInfo, object>> statics;
 
     static object Copy(object v) { return v is Array a ? a.Clone() : v; }
+
+    // What the game printed since the last Boot, a line each (it still goes to the console too).
+    public static List<string> Log = new List<string>();
+    static Tee tee;
+
+    class Tee : TextWriter
+    {
+        public TextWriter inner;
+        StringBuilder line = new StringBuilder();
+        public override Encoding Encoding { get { return inner.Encoding; } }
+        public override void Write(char c)
+        {
+            inner.Write(c);
+            if (c == '\n') { Log.Add(line.ToString().TrimEnd('\r')); line.Clear(); }
+            else line.Append(c);
+        }
+    }
 
     public static void Boot()
     {
@@ -29,6 +47,8 @@ public static class Play
         }
         else
             foreach (var kv in statics) kv.Key.SetValue(null, Copy(kv.Value));
+        if (tee == null) Console.SetOut(tee = new Tee { inner = Console.Out });
+        Log.Clear();
         Environment.SetEnvironmentVariable("UNITY_PREFS", Path.Combine(Path.GetTempPath(), "bikeprefs-" + Guid.NewGuid() + ".txt"));
         Scenes.Boot();
     }

@@ -1,6 +1,6 @@
 // J23-J26, J28-J30: ads, Play Games, share/rate, push, Arabic text, log viewer, photos, through
-// gameConfigs' services; the pages of the menu and the race are built by their own areas, so their
-// scripts are put on objects made here. What the stand-ins were asked is read from the log viewer.
+// gameConfigs' services and the menu; scripts that no scene here holds are put on objects made here.
+// What the stand-ins were asked is read from what the game prints.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -9,12 +9,12 @@ using Xunit;
 
 public class ServiceTests
 {
-    // gameConfigs with its services, and its log viewer's lines from here on.
+    // gameConfigs with its services, and what the game prints from here on.
     static List<string> Boot()
     {
         Play.Boot();
         Play.Run("wait 3");
-        return Object.FindObjectOfType<Reporter>().logs;
+        return Play.Log;
     }
 
     // A script on a new object, its unset fields filled as a scene's would be.
@@ -47,38 +47,58 @@ public class ServiceTests
         Assert.Equal(2, log.Count(l => l == "AdsManager.ShowMoreGames"));
     }
 
+    // The menu as a player reaches it, and the log viewer's lines from there on.
+    static List<string> Menu()
+    {
+        List<string> log = Boot();
+        Play.Run("press MenuAdHandler Close", "wait 1.7", "press UI_Manager ButtonClick apply", "wait 2", "press DailyBonus Close");
+        return log;
+    }
+
     [Fact]
     public void J24_SignInAchievementsAndLeaderboard()
     {
-        Boot();
-        Play.Run("press MyAdsManager MenuAd 0");
-        Assert.True(PlayGameServicesHandler.Instance.IsSignedIn);
+        List<string> log = Menu();
+        Assert.True(PlayGameServicesHandler.Instance.IsSignedIn);   // the first menu visit signs in
         Assert.Equal("Done", PlayerPrefs.GetString("FirstTime"));
+        Play.Run("press UI_Manager ButtonClick ach", "press UI_Manager ButtonClick ldr", "press UI_Manager ButtonClick signin", "wait 5.5");
+        Assert.Contains("PlayGameServicesHandler.ShowAchievements: unlocked=", log);
+        Assert.Contains("PlayGameServicesHandler.ShowLeaderBoard: scores=", log);
+        UI_mananger_m ui = UI_mananger_m.Instance;
+        Assert.Same(ui.msprite_SignIn, ui.mImg_signIn.sprite);   // signed out: the icon offers sign-in
+        Play.Run("press UI_Manager ButtonClick signin", "wait 5.5");
+        Assert.Same(ui.msprite_SignOut, ui.mImg_signIn.sprite);
+        // A finished level pushes the total score.
+        Play.Run("press MenuPage OpenWorldSelection false", "press SelectWorld OpenLevelSelection 1", "wait 1",
+            "press LevelSelection OpenUpgrade", "press UpgradePage GotoLevel", "wait 2", "hit Finish BikeCollisionBody", "wait 1.6");
+        Assert.Equal(new long[] { 1000 }, PlayGameServicesHandler.Instance.leaderBoardScores);
+    }
+
+    // Achievements count levels from 1 (CurrentLevelNo counts from 0); all bikes unlocked by video is one too.
+    [Fact]
+    public void AchievementsCountLevelsFromOne()
+    {
+        Boot();
         AchievementHandler ach = Make<AchievementHandler>();
         foreach (int level in new[] { 1, 4, 9 })
         {
             StaticVariables_m.CurrentLevelNo = level;
             ach.CompleteSecondLevel(); ach.CompleteBonus(); ach.CompleteAllBonus(); ach.CompleteTenLevels();
         }
-        // The last bike unlocked by its last video.
         PlayerPrefs.SetString(StaticVariables_m.UnlockedBikeStatus, "1110");
         PlayerPrefs.SetInt("BikeNumber_3", 1);
         StaticVariables_m.PlayerBikeNo = 3;
         Make<BikeRotation_m>();
         Make<WatchVideoUnlockBikes>();
-        Play.Run("press BtnAct_AdsRelated Call_RewardVideo Unlock", "press MyAdsManager Push_LB 5400");
-        StaticVariables_m.CurrentLevelNo = StaticVariables_m.PlayerBikeNo = 0;
+        Play.Run("press BtnAct_AdsRelated Call_RewardVideo Unlock");
         Assert.Equal(new[] { 0, 1, 4, 6, 2 }, PlayGameServicesHandler.Instance.unlockedAchievements);
-        Assert.Equal(new long[] { 5400 }, PlayGameServicesHandler.Instance.leaderBoardScores);
     }
 
     [Fact]
     public void J25_ShareAndRate()
     {
-        List<string> log = Boot();
-        Make<Share_BM>();
+        List<string> log = Menu();
         Make<prevCreated>().levelName = "AB12";
-        Make<RateUs_BM>();
         AdsManager.Instance.rateLevels.Add(3);
         MyAdsManager.myScript.CheckRate(3, 0.5f);
         Play.Run("press Share_BM ShareUs", "press prevCreated Share", "press RateUs_BM RateUs", "wait 0.6");
