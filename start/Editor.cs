@@ -83,6 +83,7 @@ public static partial class Scenes
         et.PauseObject = Obj("PausePage", et.gameObject, false);
         Obj("LevelEditorController", null, true, "LevelEditorController");
         Obj("LevelComplete", null, false, "LevelComplte_BikeMaster");
+        Obj("PublishPop", null, false, "publishPop_BM");
         GameEffectsControler fx = Obj("GameEffects", null, true, "GameEffectsControler").GetComponent<GameEffectsControler>();
         fx.particleSystems = Objs("burst", fx.gameObject, 1, false);
         fx.EndParticleEffects = Objs("endEffect", fx.gameObject, 3, false);

@@ -22,6 +22,7 @@ public static partial class Scenes
     static void MenuBikeMaster()
     {
         GameObject[] scenery = { (GameObject)Resources.Load("MenuRoad"), (GameObject)Resources.Load("MenuScenery") };
+        GameObject createdRow = (GameObject)Resources.Load("Createlvlgroup");   // prefabs are built before this scene's objects
         GameObject cam = Camera("Main Camera");
         cam.AddComponent<SmoothFollowCs>().enabled = false;   // UpgradePage_BikeMaster.Open sets its target; the menu camera does not follow
         Obj("loadObj", null, true, "loadObj").GetComponent<loadObj>().myobj = scenery;
@@ -142,6 +143,23 @@ public static partial class Scenes
         ul.createPop2 = ul.createPop1.GetComponent<CreatedLevels_BM>().cretePop2 = Page("CreateNewLevel", uiGo, "CreateNewLevel_BM");
         ul.createPop2.GetComponent<CreateNewLevel_BM>().distanceBtns = Parts<Button>("distance", ul.createPop2, 3);
         ul.downloadPop = Page("DownloadLevels", uiGo, "DownloadLevels_BM");
+        SlidercreatelvlControlHorizontal created = ul.createPop1.GetComponent<SlidercreatelvlControlHorizontal>();
+        created.refObj = createdRow;
+        created.aa = Parts<Sprite>("themeSkin", null, 2);
+        // The online board: the editor-level ladder (levelObj: child 0 its button, 4 its label) and the
+        // server's levels (refObj rows): hidden tiles it copies into their scroll views' pages.
+        SliderControlVertical board = Obj("SliderControlVertical", ul.userLevelsPop, true, "SliderControlVertical").GetComponent<SliderControlVertical>();
+        board.rows = 2;
+        board.sortListObject = Obj("tabs", board.gameObject, true);
+        board.allBtns = Parts<Button>("tab", board.sortListObject, 2);
+        board.TopBtns = Parts<Button>("topTab", board.gameObject, 2);
+        board.levelObj = Obj("LevelTile", Obj("page", Obj("LevelScroll", board.gameObject, true), true), false);
+        Obj("button", board.levelObj, true, "Button");
+        Objs("part", board.levelObj, 5, true, "Text");
+        board.refObj = Obj("UserLevel", Obj("page", Obj("UserLevelScroll", board.gameObject, true), true), false, "UserLevel_BM");
+        board.refObj.GetComponent<UserLevel_BM>().tick = Obj("tick", board.refObj, false);
+        board.sliderpage = board.levelObj.transform.parent.gameObject;
+        board.newusersliderPage = board.refObj.transform.parent.gameObject;
         userLevels.GetComponent<downloadlevelsscroll>().downloadbuttonsholder = Obj("downloadbuttonsholder", ul.downloadPop, true);
 
         DailyBonus_BM db = Page("DailyBonus", uiGo, "DailyBonus_BM").GetComponent<DailyBonus_BM>();
