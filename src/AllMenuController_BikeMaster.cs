@@ -107,16 +107,16 @@ public class AllMenuController_BikeMaster : MonoBehaviour {
 	void Open(float _delay=1f)
 	{
 	}
-	/// <summary>
-	/// When a popup consumed the back press, page navigation is skipped. Pages are tested in order
-	/// and the first active one wins.
-	/// </summary>
 	void Update()
 	{
 		// The phone's Back key.
 		if (Input.GetKeyDown(KeyCode.Escape)) CheckBack();
 	}
 
+	/// <summary>
+	/// When a popup consumed the back press, page navigation is skipped. Pages are tested in order
+	/// and the first active one wins.
+	/// </summary>
 	public void CheckBack()
 	{
         Debug.Log(" -- CheckBack ");

@@ -326,7 +326,7 @@ public class MyAdsManager : MonoBehaviour {
 
 	public void InAppSucces(int _inAppId) {
 
-		// Ids 0–2 unlock content, 3–7 add coins, and 8 or any unknown id grants nothing here.
+		// Ids 0–2 unlock content, 3–7 add coins, 8 removes the ads; any unknown id grants nothing here.
 		switch (_inAppId) {
 		case 0:
 			UnlockAll_Levels();
