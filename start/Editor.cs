@@ -50,7 +50,6 @@ public static partial class Scenes
         Objs("control", Obj("Playarecontrols", null, true), 2, true, "GUITexture");
         Obj("spublish", null, true, "GUITexture");
         Obj("Soundmanager", null, true);
-        Obj("BtnAct_AdsRelated", null, true, "BtnAct_AdsRelated");
 
         // The gizmo: a press on the piece or TranslatingPlane moves it, on RotatingPlane (2 units right) turns it.
         GameObject rt = Obj("RTControllers", null, true, "RTController");

@@ -31,8 +31,6 @@ public static partial class Scenes
         GameController gc = Obj("GameController", null, true, "GameController").GetComponent<GameController>();
         Obj("Skybox_Handler", null, true, "Skybox_Handler");
         Obj("Menu_BikeMaster", null, true, "Menu_BikeMaster");
-        Obj("BtnAct_AdsRelated", null, true, "BtnAct_AdsRelated");
-        Obj("PlayGameServicesHandler", null, true, "PlayGameServicesHandler");
         Obj("Playerpos", null, true);
         Obj("helmet", null, true, "ButtonClick", "BoxCollider").GetComponent<BoxCollider>().isTrigger = true;
         GameEffectsControler fx = Obj("GameEffectsControler", null, true, "GameEffectsControler").GetComponent<GameEffectsControler>();
