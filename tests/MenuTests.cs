@@ -9,7 +9,6 @@ public class MenuTests
     static void Menu(params string[] then)
     {
         Play.Boot();
-        StaticVariables_m.mMenustate = eMenuState.none;   // as in a fresh process
         Play.Run("wait 2.5", "press MenuAdHandler Close", "wait 1.7");
         Play.Run(then);
     }

@@ -3,16 +3,13 @@ using UnityEngine.UI;
 using Xunit;
 
 // J22: the multiplayer race against the game's AI opponent (the server stand-in finds no other player).
-public class MultiplayerTests : System.IDisposable
+public class MultiplayerTests
 {
-    // The race flags are statics: later tests of other areas race single-player.
-    public void Dispose() { Menu_BikeMaster.IsMultiPlayer = Menu_BikeMaster.Is_Ai = false; }
 
     // The menu up with the given coins, then the multiplayer page.
     static void Menu(int coins)
     {
         Play.Boot();
-        StaticVariables_m.mMenustate = eMenuState.none;
         MoveCamera.StartPrev = true;
         GameController.savepoint = Vector3.one;
         Play.Run("wait 2.5", "press MenuAdHandler Close", "wait 1.7", "press UI_Manager ButtonClick apply", "wait 2");

@@ -7,8 +7,6 @@ public class StoreTests
     static void Menu(params string[] then)
     {
         Play.Boot();
-        StaticVariables_m.mMenustate = eMenuState.none;
-        DailyBonus_BM.dailyBonusOpened = false;
         Play.Run("wait 2.5", "press MenuAdHandler Close", "wait 1.7", "press UI_Manager ButtonClick apply", "wait 2");
         Play.Run(then);
     }
