@@ -5,7 +5,6 @@ using Xunit;
 // J22: the multiplayer race against the game's AI opponent (the server stand-in finds no other player).
 public class MultiplayerTests
 {
-
     // The menu up with the given coins, then the multiplayer page.
     static void Menu(int coins)
     {
