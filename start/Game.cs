@@ -15,6 +15,7 @@ public static partial class Scenes
         Engine.RegisterPrefab("UICamera(Controls)", Controls);
         Engine.RegisterPrefab("FireExplosion", () => { GameObject g = Obj("FireExplosion", null, true, "ParticleSystem"); Wire(); return g; });
         Engine.RegisterPrefab("Pause", () => new Texture2D(1, 1));
+        Engine.RegisterPrefab("calibrib", () => new Font());   // the HUD's font (Editortarget)
     }
 
     static void GameMain()
