@@ -15,7 +15,7 @@ public static partial class Scenes
         foreach (string n in InventoryList.objectNames)
         {
             string name = n;
-            Engine.RegisterPrefab("OBJECTS/" + name, () => Piece(name));
+            Prefab("OBJECTS/" + name, () => Piece(name));
         }
     }
 

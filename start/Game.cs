@@ -11,9 +11,9 @@ public static partial class Scenes
     {
         Engine.RegisterScene("Game_Main", GameMain);
         Engine.RegisterScene("BikeTestingScene", BikeTesting);
-        Engine.RegisterPrefab("modified_arj5_3_orgnew", Bike);
-        Engine.RegisterPrefab("UICamera(Controls)", Controls);
-        Engine.RegisterPrefab("FireExplosion", () => { GameObject g = Obj("FireExplosion", null, true, "ParticleSystem"); Wire(); return g; });
+        Prefab("modified_arj5_3_orgnew", Bike);
+        Prefab("UICamera(Controls)", Controls);
+        Prefab("FireExplosion", () => { GameObject g = Obj("FireExplosion", null, true, "ParticleSystem"); Wire(); return g; });
         Engine.RegisterPrefab("Pause", () => new Texture2D(1, 1));
         Engine.RegisterPrefab("calibrib", () => new Font());   // the HUD's font (Editortarget)
     }

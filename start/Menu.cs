@@ -12,17 +12,16 @@ public static partial class Scenes
     {
         Engine.RegisterScene("MENU_BIKEMASTER", MenuBikeMaster);
         // loadObj spawns these after the scene is up: its camera, then its entries (the scenery).
-        Engine.RegisterPrefab("Camera", () => Prefab(Obj("Camera", null, true, "Camera")));
-        Engine.RegisterPrefab("MenuRoad", () => Prefab(Obj("MenuRoad", null, true, "menuCartRide")));
-        Engine.RegisterPrefab("MenuScenery", () => Prefab(Obj("MenuScenery", null, true)));
+        Prefab("Camera", () => Wired(Obj("Camera", null, true, "Camera")));
+        Prefab("MenuRoad", () => Wired(Obj("MenuRoad", null, true, "menuCartRide")));
+        Prefab("MenuScenery", () => Wired(Obj("MenuScenery", null, true)));
     }
 
-    static GameObject Prefab(GameObject go) { Wire(); return go; }
+    static GameObject Wired(GameObject go) { Wire(); return go; }
 
     static void MenuBikeMaster()
     {
         GameObject[] scenery = { (GameObject)Resources.Load("MenuRoad"), (GameObject)Resources.Load("MenuScenery") };
-        GameObject createdRow = (GameObject)Resources.Load("Createlvlgroup");   // prefabs are built before this scene's objects
         GameObject cam = Camera("Main Camera");
         cam.AddComponent<SmoothFollowCs>().enabled = false;   // UpgradePage_BikeMaster.Open sets its target; the menu camera does not follow
         Obj("loadObj", null, true, "loadObj").GetComponent<loadObj>().myobj = scenery;
@@ -144,7 +143,7 @@ public static partial class Scenes
         ul.createPop2.GetComponent<CreateNewLevel_BM>().distanceBtns = Parts<Button>("distance", ul.createPop2, 3);
         ul.downloadPop = Page("DownloadLevels", uiGo, "DownloadLevels_BM");
         SlidercreatelvlControlHorizontal created = ul.createPop1.GetComponent<SlidercreatelvlControlHorizontal>();
-        created.refObj = createdRow;
+        created.refObj = (GameObject)Resources.Load("Createlvlgroup");
         created.aa = Parts<Sprite>("themeSkin", null, 2);
         // The online board: the editor-level ladder (levelObj: child 0 its button, 4 its label) and the
         // server's levels (refObj rows): hidden tiles it copies into their scroll views' pages.

@@ -30,6 +30,19 @@ public static partial class Scenes
         Engine.LoadScene("splash");
     }
 
+    // Registers a prefab built in code: its objects are wired apart from any scene that is being built
+    // when it is first loaded.
+    static void Prefab(string path, Func<Object> make)
+    {
+        Engine.RegisterPrefab(path, () =>
+        {
+            var outer = made;
+            made = new List<KeyValuePair<GameObject, bool>>();
+            try { return make(); }
+            finally { made = outer; }
+        });
+    }
+
     // Each registers its scenes and the prefabs they load, in its own file.
     static partial void MenuScenes();       // MENU_BIKEMASTER
     static partial void GameScenes();       // Game_Main, BikeTestingScene

@@ -10,8 +10,8 @@ public static partial class Scenes
     {
         Engine.RegisterHost("levels.example", LevelServer.Answer);
         Engine.RegisterScene("LEVEL_USERS", LevelUsers);
-        Engine.RegisterPrefab("Createlvlgroup", () => Row("Createlvlgroup", "prevCreated"));
-        Engine.RegisterPrefab("Downloadlevelsicon", () => Row("Downloadlevelsicon", "prevDonloaded"));
+        Prefab("Createlvlgroup", () => Row("Createlvlgroup", "prevCreated"));
+        Prefab("Downloadlevelsicon", () => Row("Downloadlevelsicon", "prevDonloaded"));
     }
 
     static GameObject Row(string name, string script)
