@@ -10,7 +10,6 @@ public class MultiplayerTests
     {
         Play.Boot();
         MoveCamera.StartPrev = true;
-        GameController.savepoint = Vector3.one;
         Play.Run("wait 2.5", "press MenuAdHandler Close", "wait 1.7", "press UI_Manager ButtonClick apply", "wait 2");
         PlayerPrefs.SetInt("totalCoins_BM", coins);
         Play.Run("press UI_Manager ButtonClick multiplayer", "wait 1.5");

@@ -127,7 +127,6 @@ public class StoreTests
         Assert.True(On("dailyChallangeObject"));
         Assert.Equal(2000, Coins() - PlayerPrefs.GetInt("totalScore_BM"));
         Assert.False(DailyChallengeTimer.DailyChallangeActive);
-        DailyChallangePage_BM.isDailyChalLevelPlaying = false;
     }
 
     [Fact]
