@@ -33,6 +33,7 @@ public static partial class Scenes
         ui.ProfileImages = Parts<Sprite>("profile", null, 5);
         GameObject coins = Obj("Coins", uiGo, true, "Text", "CoinsStatus");
         coins.GetComponent<CoinsStatus>().txt = coins.GetComponent<Text>();
+        Obj("AchievementHandler", null, true, "AchievementHandler");   // the bike and outfit unlocks, as in Game_Main
 
         // The _m pages.
         ui._MenuPage = Page("MenuPage", uiGo, "MenuTitleAnimation", "Menu_BikeMaster");
@@ -82,6 +83,9 @@ public static partial class Scenes
         TakeButtonNo_m tb = ui._CharacterPage.GetComponent<TakeButtonNo_m>();
         tb.Selected_Hal = Obj("Selected_Hal", ui._CharacterPage, true, "RectTransform");
         tb.Selected_Jac = Obj("Selected_Jac", ui._CharacterPage, true, "RectTransform");
+        // The outfit prices: the first four helmet and jersey prices of the _BM garage (UpgradeController_BM).
+        tb.i_Helmat1_Cost = 0; tb.i_Helmat2_Cost = 100; tb.i_Helmat3_Cost = 200; tb.i_Helmat4_Cost = 250;
+        tb.i_Jacket1_Cost = 0; tb.i_Jacket2_Cost = 200; tb.i_Jacket3_Cost = 400; tb.i_Jacket4_Cost = 600;
 
         ui._LevelPage = Page("LevelPage", uiGo, "MenuPopupAnimationEffect", "LevelSelectionManager_m");
         LevelDetails_m[] buttons = new LevelDetails_m[15];

@@ -39,6 +39,23 @@ public class StoreTests
         Assert.Same(BikeUpgrade.Instance.jackets[1], RBike.obj.anim_jacket.material.mainTexture);
     }
 
+    // The _m character page: an outfit costs its garage price, too few coins refuse it, and a buy unlocks
+    // the outfit achievement (the menu's AchievementHandler).
+    [Fact]
+    public void J9_OutfitsOnTheCharacterPageCostCoins()
+    {
+        Menu("press DailyBonus Close", "press UI_Manager ButtonClick characterpage", "wait 1.5",
+            "press CharacterPage ButtonClick Helmet_3", "press CharacterPage ButtonClick buyhel",
+            "press CharacterPage ButtonClick Jacket_4", "press CharacterPage ButtonClick buyjac");
+        Assert.Equal(200, Coins());
+        Assert.Equal("1010", PlayerPrefs.GetString("Bike_Helmat"));
+        Assert.Equal("1001", PlayerPrefs.GetString("Bike_Jacket"));
+        Assert.Equal(new[] { 5, 5 }, PlayGameServicesHandler.Instance.unlockedAchievements);
+        Play.Run("press CharacterPage ButtonClick Jacket_3", "press CharacterPage ButtonClick buyjac");
+        Assert.Equal(200, Coins());
+        Assert.Equal("1001", PlayerPrefs.GetString("Bike_Jacket"));
+    }
+
     [Fact]
     public void PriceAgainstBalance_TooFewCoinsOpensTheStore()
     {
