@@ -45,7 +45,8 @@ public static partial class Scenes
         Profile_manager pm = ui._Profilepage.GetComponent<Profile_manager>();
         pm._myprofile = Objs("pic", ui._Profilepage, 5, true);
         foreach (GameObject p in pm._myprofile) Obj("selected", p, false);
-        pm.myName = Obj("myName", Obj("NameInput", ui._Profilepage, true, "InputField"), true, "Text").GetComponent<Text>();
+        GameObject nameInput = Obj("NameInput", ui._Profilepage, true, "InputField");
+        pm.myName = nameInput.GetComponent<InputField>().textComponent = Obj("myName", nameInput, true, "Text").GetComponent<Text>();
         pm._ApplyButton = Obj("ApplyButton", ui._Profilepage, true, "Button");
 
         ui._SettingsPage = Page("SettingsPage", uiGo, "MenuPopupAnimationEffect", "Settings_BikeMaster", "languagePanel");

@@ -214,6 +214,8 @@ public static class Commands
         sb.Append(new string(' ', depth * 2)).Append(go.name);
         string text = TextOf(go);
         if (text != null) sb.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
+        Selectable sel = go.GetComponent<Selectable>();
+        if (sel != null && !sel.interactable) sb.Append(" (not interactable)");
         sb.AppendLine();
         for (int i = 0; i < t.childCount; i++)
             if (t.GetChild(i).gameObject.activeSelf) Tree(sb, t.GetChild(i), depth + 1);

@@ -45,6 +45,18 @@ public class MenuTests
     }
 
     [Fact]
+    public void J2_ApplyIsGreyedWhileTheNameIsEmpty()
+    {
+        Menu();
+        Button apply = Commands.Need("ApplyButton").GetComponent<Button>();
+        Assert.False(apply.interactable);
+        Play.Run("type NameInput Zed");
+        Assert.True(apply.interactable);
+        Play.Run("type NameInput");
+        Assert.False(apply.interactable);
+    }
+
+    [Fact]
     public void J3_EveryPageOpensAndGoesBack()
     {
         Menu("press UI_Manager ButtonClick apply", "wait 2");

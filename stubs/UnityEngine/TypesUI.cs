@@ -72,7 +72,16 @@ namespace UnityEngine.UI
 
     public class InputField : Selectable
     {
-        public string text { get; set; } = "";
+        string m_Text = "";
+
+        // the Text that shows what is typed
+        public Text textComponent { get; set; }
+
+        public string text
+        {
+            get { return m_Text; }
+            set { m_Text = value; if (textComponent != null) textComponent.text = m_Text; }
+        }
     }
 
     public class ScrollRect : UIBehaviour
