@@ -59,6 +59,7 @@ public static partial class Scenes
         Editortarget hud = Obj("HUD", ui, true, "Editortarget").GetComponent<Editortarget>();
         hud.pauseBtn = Obj("PauseBtn", ui, true);
         hud.PauseObject = Obj("Pause_BikeMaster", ui, false, "Pause_BikeMaster");
+        Obj("Profile", ui, true, "InGameProfile_Update").GetComponent<InGameProfile_Update>().msprite_profile = Parts<Sprite>("profile", null, 5);
         LevelComplte_BikeMaster lc = Obj("LevelComplte_BikeMaster", ui, false, "LevelComplte_BikeMaster").GetComponent<LevelComplte_BikeMaster>();
         lc.mg_buttons = Objs("lcButton", lc.gameObject, 5, true);
         lc.star_obj = Objs("star", lc.gameObject, 3, false);
