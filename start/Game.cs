@@ -40,7 +40,7 @@ public static partial class Scenes
         // The opponent (held inactive; BikeUpgrade shows it in multiplayer) and the riders BikeUpgrade shows:
         // the one rig stands for the chosen bike.
         BikeUpgrade bu = Obj("BikeUpgrade", null, true, "BikeUpgrade").GetComponent<BikeUpgrade>();
-        bu.bikes = Objs("bike", bu.gameObject, 7, false);
+        bu.bikes = Objs("bike", bu.gameObject, 10, false);
         bu.bikes[StaticVariables_m.PlayerBikeNo] = rig.transform.Find("BikeCollisionBody").gameObject;
         bu.helmets = Parts<Texture>("helmet", null, 10);
         bu.jackets = Parts<Texture>("jacket", null, 10);

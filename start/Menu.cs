@@ -137,7 +137,7 @@ public static partial class Scenes
         uc.trans_particles = Obj("trans_particles", up, false, "ParticleEmitter");
         for (int i = 0; i < 5; i++) uc.priceDetailsList[i] = new UpgradeController_BM.PricesDetals();
         BikeUpgrade_Menu preview = Obj("BikePreview", null, true, "BikeUpgrade_Menu", "ObjectOrbitRotator").GetComponent<BikeUpgrade_Menu>();
-        preview.bikes = Objs("PreviewBike", preview.gameObject, 7, true, "RBike_Upgrade");
+        preview.bikes = Objs("PreviewBike", preview.gameObject, 10, true, "RBike_Upgrade");
         up.GetComponent<UpgradePage_BikeMaster>().bikeObjectRef = preview.gameObject;
 
         GameObject userLevels = Obj("UserLevels", uiGo, true, "UserLevels_BM", "downloadlevelsscroll");
