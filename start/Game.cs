@@ -97,7 +97,8 @@ public static partial class Scenes
     }
 
     // A level (held inactive; Skybox_Handler places a copy): finish, save point, stars, a bomb, ground,
-    // camera zones and track objects, with the reset of the moved one.
+    // camera zones, a booster, a trigger that releases its held pieces, and track objects, with the
+    // reset of the moved one.
     static GameObject Level(string name, GameObject parent)
     {
         GameObject lv = Obj(name, parent, false, "LevelResetHandler");
@@ -109,6 +110,12 @@ public static partial class Scenes
         Obj("Ground", lv, true, "BoxCollider2D");
         Trig("CamZone0", lv, 20, "Checkcamtrigger").tag = "Longview4";
         Trig("CamZone1", lv, 60, "Checkcamtrigger").tag = "Normalview";
+        Trig("Booster", lv, 50, "Checkcamtrigger").tag = "Booster";
+        GameObject pieces = Obj("Pieces", lv, true);
+        foreach (GameObject p in Objs("piece", pieces, 2, true, "Rigidbody2D")) p.GetComponent<Rigidbody2D>().isKinematic = true;
+        Checkcamtrigger release = Trig("Release", lv, 120, "Checkcamtrigger").GetComponent<Checkcamtrigger>();
+        release.tag = "moveObj";
+        release._refObj = pieces;
         GameObject track0 = Obj("Track0", lv, true);
         Trig("Trigger0", track0, 40, "Checktriggeraction").GetComponent<Checktriggeraction>().Refobj = Obj("Bouncer", track0, true, "Bounceobj", "Rigidbody2D");
         GameObject track1 = Obj("Track1", lv, true);

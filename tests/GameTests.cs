@@ -88,7 +88,9 @@ public class GameTests
         Assert.True(RBike.obj.backwheel.angularVelocity < 0);
         Assert.Equal(8f, RBike.obj.GetComponent<Rigidbody2D>().angularVelocity);
         Assert.True(SmoothFollowCs.mee.Islongview4);
-        Play.Run("hit Trigger0 coll_front_wheel", "hit Trigger1 coll_front_wheel", "wait 1.2");
+        Play.Run("hit Trigger0 coll_front_wheel", "hit Trigger1 coll_front_wheel", "hit Booster coll_front_wheel", "hit Release coll_front_wheel", "wait 1.2");
+        Assert.DoesNotContain(Play.Log, l => l.StartsWith("ERROR: hit"));   // the booster and the release are in the level and reached
+        Assert.False(GameObject.Find("piece0").GetComponent<Rigidbody2D>().isKinematic);
         Transform mover = GameObject.Find("Mover").transform;
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(3f, mover.localPosition.x, 3);
