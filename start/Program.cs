@@ -97,6 +97,9 @@ public static class Commands
         return null;
     }
 
+    // What only the billing service's answer to a paid purchase calls: no button reaches these, so press refuses them.
+    static readonly string[] PaidOnly = { "InAppSucces", "InAppPacks_Succes", "UnlockAll_Levels", "UnlockAll_Upgrades", "UnlockAll_UpgradesnLevels" };
+
     // A button press: the method on the scripts of the active object, as a uGUI onClick calls it (private ones too).
     static void Press(string obj, string method, string arg)
     {
@@ -108,6 +111,11 @@ public static class Commands
                 if (m.Name != method) continue;
                 ParameterInfo[] ps = m.GetParameters();
                 if (ps.Length != (arg == null ? 0 : 1)) continue;
+                if (mb is MyAdsManager && PaidOnly.Contains(method))
+                {
+                    Console.WriteLine("press refused: MyAdsManager." + method + " is called only by a paid purchase, not by a button");
+                    return;
+                }
                 object[] a = arg == null ? new object[0] : new object[] { Convert(arg, ps[0].ParameterType) };
                 Console.WriteLine("press " + obj + " " + mb.GetType().Name + "." + method + (arg == null ? "" : "(" + arg + ")"));
                 m.Invoke(mb, a);

@@ -88,6 +88,7 @@ public class StoreTests
         Menu("press DailyBonus Close", "press UI_Manager ButtonClick store", "wait 1.5");
         Assert.True(On("StorePage"));
         Play.Run("press UI_Manager ButtonClick unlockall", "press UI_Manager ButtonClick noads");
+        Play.Run("press MyAdsManager InAppSucces 0", "press MyAdsManager InAppSucces 8", "press MyAdsManager InAppPacks_Succes 100000");   // press refuses them
         Assert.False(PlayerPrefs.HasKey("levelsUnlocked_WA") || PlayerPrefs.HasKey("NoAdsRequired"));   // unpaid
         Assert.Equal("1000", PlayerPrefs.GetString(StaticVariables_m.UnlockedBikeStatus));
         Assert.Equal(1000, Coins());
