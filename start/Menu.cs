@@ -33,6 +33,7 @@ public static partial class Scenes
         ui.ProfileImages = Parts<Sprite>("profile", null, 5);
         GameObject coins = Obj("Coins", uiGo, true, "Text", "CoinsStatus");
         coins.GetComponent<CoinsStatus>().txt = coins.GetComponent<Text>();
+        Obj("AchievementHandler", null, true, "AchievementHandler");   // the bike and outfit unlocks, as in Game_Main
 
         // The _m pages.
         ui._MenuPage = Page("MenuPage", uiGo, "MenuTitleAnimation", "Menu_BikeMaster");
@@ -44,7 +45,8 @@ public static partial class Scenes
         Profile_manager pm = ui._Profilepage.GetComponent<Profile_manager>();
         pm._myprofile = Objs("pic", ui._Profilepage, 5, true);
         foreach (GameObject p in pm._myprofile) Obj("selected", p, false);
-        pm.myName = Obj("myName", Obj("NameInput", ui._Profilepage, true, "InputField"), true, "Text").GetComponent<Text>();
+        GameObject nameInput = Obj("NameInput", ui._Profilepage, true, "InputField");
+        pm.myName = nameInput.GetComponent<InputField>().textComponent = Obj("myName", nameInput, true, "Text").GetComponent<Text>();
         pm._ApplyButton = Obj("ApplyButton", ui._Profilepage, true, "Button");
 
         ui._SettingsPage = Page("SettingsPage", uiGo, "MenuPopupAnimationEffect", "Settings_BikeMaster", "languagePanel");
@@ -82,6 +84,9 @@ public static partial class Scenes
         TakeButtonNo_m tb = ui._CharacterPage.GetComponent<TakeButtonNo_m>();
         tb.Selected_Hal = Obj("Selected_Hal", ui._CharacterPage, true, "RectTransform");
         tb.Selected_Jac = Obj("Selected_Jac", ui._CharacterPage, true, "RectTransform");
+        // The outfit prices: the first four helmet and jersey prices of the _BM garage (UpgradeController_BM).
+        tb.i_Helmat1_Cost = 0; tb.i_Helmat2_Cost = 100; tb.i_Helmat3_Cost = 200; tb.i_Helmat4_Cost = 250;
+        tb.i_Jacket1_Cost = 0; tb.i_Jacket2_Cost = 200; tb.i_Jacket3_Cost = 400; tb.i_Jacket4_Cost = 600;
 
         ui._LevelPage = Page("LevelPage", uiGo, "MenuPopupAnimationEffect", "LevelSelectionManager_m");
         LevelDetails_m[] buttons = new LevelDetails_m[15];
@@ -132,7 +137,7 @@ public static partial class Scenes
         uc.trans_particles = Obj("trans_particles", up, false, "ParticleEmitter");
         for (int i = 0; i < 5; i++) uc.priceDetailsList[i] = new UpgradeController_BM.PricesDetals();
         BikeUpgrade_Menu preview = Obj("BikePreview", null, true, "BikeUpgrade_Menu", "ObjectOrbitRotator").GetComponent<BikeUpgrade_Menu>();
-        preview.bikes = Objs("PreviewBike", preview.gameObject, 7, true, "RBike_Upgrade");
+        preview.bikes = Objs("PreviewBike", preview.gameObject, 10, true, "RBike_Upgrade");
         up.GetComponent<UpgradePage_BikeMaster>().bikeObjectRef = preview.gameObject;
 
         GameObject userLevels = Obj("UserLevels", uiGo, true, "UserLevels_BM", "downloadlevelsscroll");
