@@ -57,7 +57,7 @@ public class publishPop_BM : MonoBehaviour
     {
         Close();
         // Close runs first so the reloaded scene starts at normal time scale.
-        Application.LoadLevel(Application.loadedLevel);
+        LevelParser.mee.getLevelDataAt(LevelParser._FileName.Replace("#", ""), true);
 
     }
     public void GoHome()

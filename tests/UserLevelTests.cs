@@ -82,6 +82,21 @@ public class UserLevelTests
         Assert.Equal(PlayerPrefs.GetString(id), File.ReadAllText(Path.Combine(serverDir, id.Replace("#", "") + ".xml")));
     }
 
+    // Replay on the publish popup reopens the level just published, as it was published: made in this run, then with a piece added.
+    [Fact]
+    public void J19_ReplayReopensThePublishedLevelInTheEditor()
+    {
+        Menu();
+        Build("Rider", "InventoryObj", "InventoryObj0");
+        Play.Run("press LevelComplete Publish", "wait 0.5", "press PublishPop Replay", "wait 1.5");
+        Assert.Equal("LevelEditor", Application.loadedLevelName);
+        Assert.Equal(new[] { "Long1", "Long2" }, MainView.allobjs.Where(o => o).Select(o => o.name));
+        Play.Run("press InventoryObj1 OpenSubTypes", "press InvSubObj selectObject", "tap 1040 300", "press MainView gotoTestScene", "wait 2.1",
+            "hit BikeCollisionBody LevelComplete_End", "wait 1.6", "press LevelComplete Publish", "wait 0.5", "press PublishPop Replay", "wait 1.5");
+        Assert.Equal(new[] { "Long1", "Long2", "Long3" }, MainView.allobjs.Where(o => o).Select(o => o.name));
+        Assert.Equal(PlayerPrefs.GetString("createulevels"), LevelParser._FileName);
+    }
+
     [Fact]
     public void J20_DownloadByCodePlayFinishCrashAndReplayFromTheList()
     {
