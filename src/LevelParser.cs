@@ -117,18 +117,19 @@ public class LevelParser : MonoBehaviour {
 
         loadingscreen.gameObject.SetActive(false);
     }
-    public void getOneLevelFromParse(String namee) {
-        StartCoroutine(getOneLevel(namee));
+    public void getOneLevelFromParse(String namee, bool display = false) {
+        StartCoroutine(getOneLevel(namee, display));
     }
-    IEnumerator getOneLevel(String namee) {
+    IEnumerator getOneLevel(String namee, bool display) {
         WWW www = new WWW(levelURL + namee);
         yield return www;
         Onelevel = null;
         if (www.error == null) {
             Onelevel = new XmlDocument();
             Onelevel.LoadXml(www.text);
+            if (display) GetPlayerData_display(Onelevel);
         }
-        parseOneLevelReady = true;
+        parseOneLevelReady = !display;
     }
    // read level xml callback
     public void readDataOneLevelready() {

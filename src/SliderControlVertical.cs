@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine.UI;
 
 /// <summary>
@@ -369,6 +370,7 @@ public class SliderControlVertical : MonoBehaviour {
         // Strips the 5-character "Level" prefix from the tile name, e.g. "Level12" gives 12.
         int levlnumberrr = int.Parse(butn.name.Substring(5, butn.name.Length - 5));
         lvlnum = levlnumberrr;
+        LevelParser.mee.getOneLevelFromParse(levelsCode.ElementAtOrDefault(lvlnum - 1), true);
     }
 
 

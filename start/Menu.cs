@@ -157,6 +157,8 @@ public static partial class Scenes
         Objs("part", board.levelObj, 5, true, "Text");
         board.refObj = Obj("UserLevel", Obj("page", Obj("UserLevelScroll", board.gameObject, true), true), false, "UserLevel_BM");
         board.refObj.GetComponent<UserLevel_BM>().tick = Obj("tick", board.refObj, false);
+        board.levelBoard = Page("levelBoard", board.gameObject);
+        Objs("part", board.levelBoard, 8, true, "Text");   // Openpoplevel writes 5 (code) and 7 (maker), refreshpage 1 to 4
         board.sliderpage = board.levelObj.transform.parent.gameObject;
         board.newusersliderPage = board.refObj.transform.parent.gameObject;
         userLevels.GetComponent<downloadlevelsscroll>().downloadbuttonsholder = Obj("downloadbuttonsholder", ul.downloadPop, true);

@@ -150,6 +150,27 @@ public class UserLevelTests
         Assert.Equal("1", File.ReadAllText(Path.Combine(serverDir, code1 + ".plays")));
     }
 
+    // The ladder: tile n shows the server's n-th level on the board and plays it; clearing it opens tile n+1; a tile past the
+    // server's levels shows no board, and nothing throws.
+    [Fact]
+    public void J21_LadderTileOpensTheServerLevelAndClearingItOpensTheNext()
+    {
+        Menu();
+        string[] codes = { Publish("Rider", "InventoryObj"), Publish("Hills", "InventoryObj0") }, makers = { "Rider", "Hills" };
+        for (int n = 1; n <= 3; n++)
+        {
+            Play.Run("press MenuPage OpenUserLevels", "wait 0.5");
+            Assert.True(GameObject.Find("Level" + n + "/Level" + n).GetComponent<Button>().interactable);
+            Play.Run("press SliderControlVertical OpenLevel Level" + n + "/Level" + n, "wait 0.5");
+            if (n == 3) break;
+            Assert.Equal(new[] { codes[n - 1], makers[n - 1] }, new[] { Get<Text>("levelBoard/part5").text, Get<Text>("levelBoard/part7").text });
+            Play.Run("press SliderControlVertical StartCreatedlevelGame levelBoard/part5", "wait 1", "hit BikeCollisionBody LevelComplete_End", "wait 2",
+                "press LevelComplte_BikeMaster GoHome", "wait 2");
+        }
+        Assert.False(GameObject.Find("levelBoard"));
+        Assert.DoesNotContain(Play.Log, l => l.Contains("Exception"));
+    }
+
     [Fact]
     public void J27_AnotherServerVersionSlidesInTheUpdatePopup()
     {
