@@ -269,6 +269,7 @@ public class AdsManagerOld : MonoBehaviour {
         {
             inviteText = "This is so cool! I have created a customised level code: " + LevelParser._FileName + " Try this challenge and tap to Play this level now!";
         }
+        FacebookHandler.Instance.Share(string.Empty, string.Empty, inviteText);
 
         isFromInvite = false;
 

@@ -97,6 +97,17 @@ public class UserLevelTests
         Assert.Equal(PlayerPrefs.GetString("createulevels"), LevelParser._FileName);
     }
 
+    // Invite (J25) from the level-complete page (no text: the share's default) and from the publish popup (the level's code).
+    [Fact]
+    public void J25_InviteHandsItsTextToTheShare()
+    {
+        Menu();
+        Build("Rider", "InventoryObj");
+        Play.Run("press LevelComplete InviteFriends", "press LevelComplete Publish", "wait 0.5", "press PublishPop InviteFriends");
+        Assert.Equal(new[] { "", "This is so cool! I have created a customised level code: " + PlayerPrefs.GetString("createulevels")
+            + " Try this challenge and tap to Play this level now!" }, CaltaVoLibHandler.Instance.shared);
+    }
+
     [Fact]
     public void J20_DownloadByCodePlayFinishCrashAndReplayFromTheList()
     {
