@@ -82,6 +82,32 @@ public class UserLevelTests
         Assert.Equal(PlayerPrefs.GetString(id), File.ReadAllText(Path.Combine(serverDir, id.Replace("#", "") + ".xml")));
     }
 
+    // Replay on the publish popup reopens the level just published, as it was published: made in this run, then with a piece added.
+    [Fact]
+    public void J19_ReplayReopensThePublishedLevelInTheEditor()
+    {
+        Menu();
+        Build("Rider", "InventoryObj", "InventoryObj0");
+        Play.Run("press LevelComplete Publish", "wait 0.5", "press PublishPop Replay", "wait 1.5");
+        Assert.Equal("LevelEditor", Application.loadedLevelName);
+        Assert.Equal(new[] { "Long1", "Long2" }, MainView.allobjs.Where(o => o).Select(o => o.name));
+        Play.Run("press InventoryObj1 OpenSubTypes", "press InvSubObj selectObject", "tap 1040 300", "press MainView gotoTestScene", "wait 2.1",
+            "hit BikeCollisionBody LevelComplete_End", "wait 1.6", "press LevelComplete Publish", "wait 0.5", "press PublishPop Replay", "wait 1.5");
+        Assert.Equal(new[] { "Long1", "Long2", "Long3" }, MainView.allobjs.Where(o => o).Select(o => o.name));
+        Assert.Equal(PlayerPrefs.GetString("createulevels"), LevelParser._FileName);
+    }
+
+    // Invite (J25) from the level-complete page (no text: the share's default) and from the publish popup (the level's code).
+    [Fact]
+    public void J25_InviteHandsItsTextToTheShare()
+    {
+        Menu();
+        Build("Rider", "InventoryObj");
+        Play.Run("press LevelComplete InviteFriends", "press LevelComplete Publish", "wait 0.5", "press PublishPop InviteFriends");
+        Assert.Equal(new[] { "", "This is so cool! I have created a customised level code: " + PlayerPrefs.GetString("createulevels")
+            + " Try this challenge and tap to Play this level now!" }, CaltaVoLibHandler.Instance.shared);
+    }
+
     [Fact]
     public void J20_DownloadByCodePlayFinishCrashAndReplayFromTheList()
     {
@@ -133,6 +159,27 @@ public class UserLevelTests
         Play.Run("press UserLevel(Clone) LoadThisLevel", "wait 1");
         Assert.Equal("LEVEL_USERS", Application.loadedLevelName);
         Assert.Equal("1", File.ReadAllText(Path.Combine(serverDir, code1 + ".plays")));
+    }
+
+    // The ladder: tile n shows the server's n-th level on the board and plays it; clearing it opens tile n+1; a tile past the
+    // server's levels shows no board, and nothing throws.
+    [Fact]
+    public void J21_LadderTileOpensTheServerLevelAndClearingItOpensTheNext()
+    {
+        Menu();
+        string[] codes = { Publish("Rider", "InventoryObj"), Publish("Hills", "InventoryObj0") }, makers = { "Rider", "Hills" };
+        for (int n = 1; n <= 3; n++)
+        {
+            Play.Run("press MenuPage OpenUserLevels", "wait 0.5");
+            Assert.True(GameObject.Find("Level" + n + "/Level" + n).GetComponent<Button>().interactable);
+            Play.Run("press SliderControlVertical OpenLevel Level" + n + "/Level" + n, "wait 0.5");
+            if (n == 3) break;
+            Assert.Equal(new[] { codes[n - 1], makers[n - 1] }, new[] { Get<Text>("levelBoard/part5").text, Get<Text>("levelBoard/part7").text });
+            Play.Run("press SliderControlVertical StartCreatedlevelGame levelBoard/part5", "wait 1", "hit BikeCollisionBody LevelComplete_End", "wait 2",
+                "press LevelComplte_BikeMaster GoHome", "wait 2");
+        }
+        Assert.False(GameObject.Find("levelBoard"));
+        Assert.DoesNotContain(Play.Log, l => l.Contains("Exception"));
     }
 
     [Fact]
