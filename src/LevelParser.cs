@@ -67,7 +67,9 @@ public class LevelParser : MonoBehaviour {
         if (!PlayerPrefs.HasKey("createulevels")) {
             PlayerPrefs.SetString("createulevels", string.Empty);
         }
-        if (!PlayerPrefs.HasKey("playfabuserName")) PlayerPrefs.SetString("playfabuserName", MironoJsonListParser.RandomString(6));
+        if (!PlayerPrefs.HasKey("playfabuserName")) {
+            PlayerPrefs.SetString("playfabuserName", MironoJsonListParser.RandomString(6));
+        }
         print("facebook Inteddd..");
         StartCoroutine("getCurrentVerion");
     }
@@ -127,7 +129,9 @@ public class LevelParser : MonoBehaviour {
         if (www.error == null) {
             Onelevel = new XmlDocument();
             Onelevel.LoadXml(www.text);
-            if (display) GetPlayerData_display(Onelevel);
+            if (display) {
+                GetPlayerData_display(Onelevel);
+            }
         }
         parseOneLevelReady = !display;
     }

@@ -33,7 +33,10 @@ public class LevelSelection_BikeMaster : MonoBehaviour {
 		rateScriptRef.AssignText("Rate to support");
     }
 	public void Open () {
-        foreach (GameObject obj in objs) obj.SetActive(true);
+        foreach (GameObject obj in objs)
+        {
+            obj.SetActive(true);
+        }
     }
 
     void OnEnable()

@@ -120,7 +120,7 @@ public class EditorTests
         }
         Assert.Equal(8, Tutorialhelp.Helpcount);
         Assert.True(GameObject.Find("okBtn"));
-        Play.Run("press Tutorialhelp gotoEditor");
-        Assert.Equal("MENU_BIKEMASTER", loading.sceneName);  // requested; that scene is not registered on this branch
+        Play.Run("press Tutorialhelp gotoEditor", "wait 2");
+        Assert.Equal("MENU_BIKEMASTER", Application.loadedLevelName);
     }
 }

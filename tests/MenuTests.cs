@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// J1-J4: start, profile, menu pages and back, settings (jobs.md), in MENU_BIKEMASTER.
+// J1-J4: start, profile, menu pages and back, settings, in MENU_BIKEMASTER.
 public class MenuTests
 {
     // Splash -> gameConfigs -> the in-house menu ad's Close -> MENU_BIKEMASTER, then the given commands.

@@ -34,10 +34,16 @@ public static class Play
         }
     }
 
+    // The files the tests make (PlayerPrefs, level-server folders): one folder of this run, removed when it ends.
+    public static readonly string Temp = Path.Combine(Path.GetTempPath(), "biketests-" + Guid.NewGuid());
+
     public static void Boot()
     {
         if (statics == null)
         {
+            Directory.CreateDirectory(Temp);
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => Directory.Delete(Temp, true);
+            Environment.SetEnvironmentVariable("LEVEL_SERVER_DIR", Path.Combine(Temp, "levelserver"));
             statics = new List<KeyValuePair<FieldInfo, object>>();
             foreach (Assembly asm in new[] { typeof(pregameScreen).Assembly, typeof(GameObject).Assembly })
                 foreach (Type t in asm.GetTypes())
@@ -49,7 +55,7 @@ public static class Play
             foreach (var kv in statics) kv.Key.SetValue(null, Copy(kv.Value));
         if (tee == null) Console.SetOut(tee = new Tee { inner = Console.Out });
         Log.Clear();
-        Environment.SetEnvironmentVariable("UNITY_PREFS", Path.Combine(Path.GetTempPath(), "bikeprefs-" + Guid.NewGuid() + ".txt"));
+        Environment.SetEnvironmentVariable("UNITY_PREFS", Path.Combine(Temp, "prefs-" + Guid.NewGuid() + ".txt"));
         Scenes.Boot();
     }
 

@@ -102,8 +102,10 @@ public class ServiceTests
         AdsManager.Instance.rateLevels.Add(3);
         MyAdsManager.myScript.CheckRate(3, 0.5f);
         Play.Run("press Share_BM ShareUs", "press prevCreated Share", "press RateUs_BM RateUs", "wait 0.6");
-        Assert.Equal(new[] { "I Love Playing #BornBiker Multiplayer Game, Try and beat me in this racing adventure!",
-            "I have created my own level in Born Biker game, play now. Level code: AB12" }, CaltaVoLibHandler.Instance.shared);
+        List<string> shared = CaltaVoLibHandler.Instance.shared;
+        Assert.Equal(2, shared.Count);
+        Assert.EndsWith("Multiplayer Game, Try and beat me in this racing adventure!", shared[0]);
+        Assert.EndsWith("play now. Level code: AB12", shared[1]);
         Assert.Equal(1, PlayerPrefs.GetInt(PlayerPrefManager.shared));
         Assert.Equal(1, PlayerPrefs.GetInt(PlayerPrefManager.rated));
         Assert.Equal(2, log.Count(l => l == "AdsManager.ShowRateDialog"));

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J9-J14: garage, bike unlock by video, store and purchases, daily bonus, daily challenge, free coins (jobs.md).
+// J9-J14: garage, bike unlock by video, store and purchases, daily bonus, daily challenge, free coins.
 public class StoreTests
 {
     static void Menu(params string[] then)

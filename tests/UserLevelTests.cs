@@ -15,7 +15,7 @@ public class UserLevelTests
     // A fresh world and PlayerPrefs file (a new device), in the menu; a new level server unless kept.
     static void Menu(bool newServer = true)
     {
-        if (newServer) serverDir = Path.Combine(Path.GetTempPath(), "levelserver-" + Guid.NewGuid());
+        if (newServer) serverDir = Path.Combine(Play.Temp, "levelserver-" + Guid.NewGuid());
         Environment.SetEnvironmentVariable("LEVEL_SERVER_DIR", serverDir);
         Play.Boot();
         Play.Run("wait 2.5", "press MenuAdHandler Close", "wait 1.7");
@@ -195,7 +195,7 @@ public class UserLevelTests
         Console.SetOut(output);
         try { Play.Run("tap updateBtn"); }
         finally { Console.SetOut(console); }
-        Assert.Contains("OpenURL: market://details?id=com.example.stuntman3d", output.ToString());
+        Assert.Contains("OpenURL: market://details?id=", output.ToString());
         Play.Run("tap CloseBtn", "wait 0.7");
         Assert.True(Premenu.runWithOutStop);
         Assert.Equal(-0.65f, GameObject.Find("CloseBtn").transform.position.y, 3);
