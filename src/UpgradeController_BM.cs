@@ -474,7 +474,7 @@ public class UpgradeController_BM : MonoBehaviour
 	/// </summary>
 	public bool isItemLocked()
 	{
-		bool result = true;
+		bool result = false;
 		if (this.currentItemSelectedIndex == 0 || this.currentItemSelectedIndex == 1 || UpgradeController_BM.itemsLocksStatus[this.currentItemSelectedIndex - 1] == 0)
 		{
 			result = false;

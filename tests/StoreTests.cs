@@ -27,11 +27,11 @@ public class StoreTests
     public void J9_GarageBuysHelmetAndJerseyAndRacesWithThem()
     {
         Upgrade("press UpgradePage SelectCategory Helmet", "press UpgradePage chooseItem 3", "press UpgradePage BuyItemYes",
-            "press UpgradePage SelectCategory Jersey", "press UpgradePage chooseItem 2", "press UpgradePage GotoLevel");
+            "press UpgradePage SelectCategory Jersey", "press UpgradePage chooseItem 2", "press UpgradePage GotoLevel");   // buys the jersey and races
         Assert.Equal(600, Coins());
         Assert.Equal("1,1,0,1,1,1,1,1,1,1", Pref("helmetsUnlocked_BM"));
         Assert.Equal("1,0,1,1,1,1,1,1,1,1", Pref("shirtsUnlocked_BM"));
-        Play.Run("press UpgradePage GotoLevel", "wait 1.5");
+        Play.Run("wait 1.5");
         Assert.Equal("Game_Main", Application.loadedLevelName);
         Assert.Equal(3, StaticVariables_m.HelmatNo);
         Assert.Equal(2, StaticVariables_m.JacketNo);
