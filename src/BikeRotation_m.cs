@@ -21,7 +21,8 @@ public class BikeRotation_m : MonoBehaviour {
 	// True while the camera shows a close-up of the bike: the turntable holds still.
 	public bool mbHit;
 	Quaternion mStartRotation;
-	// Last owned bike shown; a race never starts on a bike still for sale.
+	// Last owned bike shown; a bike left for sale on this page never races. The _BM garage's
+	// choice (BikeUpgrade.current_bike, one-based) is owned there and races.
 	int mLastOwnedBike;
 
 	void Awake()
@@ -51,7 +52,7 @@ public class BikeRotation_m : MonoBehaviour {
 
 	void OnDisable()
 	{
-		if (!IsUnlocked(StaticVariables_m.PlayerBikeNo))
+		if (!IsUnlocked(StaticVariables_m.PlayerBikeNo) && StaticVariables_m.PlayerBikeNo != BikeUpgrade.current_bike - 1)
 		{
 			StaticVariables_m.PlayerBikeNo = mLastOwnedBike;
 		}

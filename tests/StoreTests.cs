@@ -24,15 +24,19 @@ public class StoreTests
     static int Coins() { return PlayerPrefs.GetInt("totalCoins_BM"); }
 
     [Fact]
-    public void J9_GarageBuysHelmetAndJerseyAndRacesWithThem()
+    public void J9_GarageBuysBikeHelmetAndJerseyAndRacesWithThem()
     {
-        Upgrade("press UpgradePage SelectCategory Helmet", "press UpgradePage chooseItem 3", "press UpgradePage BuyItemYes",
+        Upgrade();
+        PlayerPrefs.SetInt("totalCoins_BM", 11000);
+        Play.Run("press UpgradePage SelectCategory Bike", "press UpgradePage chooseItem 3", "press UpgradePage BuyItemYes",
+            "press UpgradePage SelectCategory Helmet", "press UpgradePage chooseItem 3", "press UpgradePage BuyItemYes",
             "press UpgradePage SelectCategory Jersey", "press UpgradePage chooseItem 2", "press UpgradePage GotoLevel");   // buys the jersey and races
         Assert.Equal(600, Coins());
         Assert.Equal("1,1,0,1,1,1,1,1,1,1", Pref("helmetsUnlocked_BM"));
         Assert.Equal("1,0,1,1,1,1,1,1,1,1", Pref("shirtsUnlocked_BM"));
         Play.Run("wait 1.5");
         Assert.Equal("Game_Main", Application.loadedLevelName);
+        Assert.Equal(2, StaticVariables_m.PlayerBikeNo);
         Assert.Equal(3, StaticVariables_m.HelmatNo);
         Assert.Equal(2, StaticVariables_m.JacketNo);
         Assert.Same(BikeUpgrade.Instance.helmets[2], RBike.obj.anim_helmet.material.mainTexture);
