@@ -34,11 +34,16 @@ public class TakeButtonNo_m : MonoBehaviour {
     void OnEnable() {
         SetValuesOfHelmetBasedOnPurchase();
 
-        Selected_Hal.transform.parent = CharacterSelectionScript_m.Instance.ArrayHelmatPosition[StaticVariables_m.HelmatNo - 1].transform;
-        Selected_Hal.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
+        // The _BM garage's outfits (1 to 10) go past these four slots; they have no marker here.
+        if (StaticVariables_m.HelmatNo <= CharacterSelectionScript_m.Instance.ArrayHelmatPosition.Length) {
+            Selected_Hal.transform.parent = CharacterSelectionScript_m.Instance.ArrayHelmatPosition[StaticVariables_m.HelmatNo - 1].transform;
+            Selected_Hal.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
+        }
 
-        Selected_Jac.transform.parent = CharacterSelectionScript_m.Instance.ArrayJacketPOsition[StaticVariables_m.JacketNo - 1].transform;
-        Selected_Jac.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
+        if (StaticVariables_m.JacketNo <= CharacterSelectionScript_m.Instance.ArrayJacketPOsition.Length) {
+            Selected_Jac.transform.parent = CharacterSelectionScript_m.Instance.ArrayJacketPOsition[StaticVariables_m.JacketNo - 1].transform;
+            Selected_Jac.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
+        }
     }
 
     public void ButtonClick(string btnName) {

@@ -48,6 +48,7 @@ public class MenuTests
     public void J3_EveryPageOpensAndGoesBack()
     {
         Menu("press UI_Manager ButtonClick apply", "wait 2");
+        StaticVariables_m.HelmatNo = 5;   // a _BM garage helmet, past the character page's four slots
         foreach (string[] p in new[] { new[] { "settings", "SettingsPage", "back" }, new[] { "store", "StorePage", "back" },
             new[] { "shop", "ShopPage", "back" }, new[] { "bikepage", "BikePage", "backpage" },
             new[] { "characterpage", "CharacterPage", "backpage" }, new[] { "levelpage", "LevelPage", "backpage" },
@@ -58,6 +59,7 @@ public class MenuTests
             Play.Run("press UI_Manager ButtonClick " + p[2], "wait 2.2");
             Assert.True(!On(p[1]) && On("MenuPage") && StaticVariables_m.mMenustate == eMenuState.MenuPage, p[1]);
         }
+        Assert.DoesNotContain(Play.Log, l => l.Contains("Exception"));
         // The _BM pages; the Back key closes a popup (the day's bonus) or goes up one page.
         if (On("DailyBonus")) { Play.Run("key Escape"); Assert.False(On("DailyBonus")); }
         Play.Run("press MenuPage OpenWorldSelection false", "press SelectWorld OpenLevelSelection 1");
