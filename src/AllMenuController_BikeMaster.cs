@@ -109,8 +109,13 @@ public class AllMenuController_BikeMaster : MonoBehaviour {
 	}
 	void Update()
 	{
-		// The phone's Back key.
-		if (Input.GetKeyDown(KeyCode.Escape)) CheckBack();
+		// The phone's Back key. The _BM pages open over the menu page, and the day's bonus over any
+		// page; on another _m page (UI_mananger_m's state) Back does what its own back button does.
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			if (StaticVariables_m.mMenustate == eMenuState.MenuPage || dailyBonusRef.gameObject.activeSelf) CheckBack();
+			else { UI_mananger_m.Instance.ButtonClick("back"); UI_mananger_m.Instance.ButtonClick("backpage"); }
+		}
 	}
 
 	/// <summary>

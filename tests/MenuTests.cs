@@ -48,20 +48,21 @@ public class MenuTests
     public void J3_EveryPageOpensAndGoesBack()
     {
         Menu("press UI_Manager ButtonClick apply", "wait 2");
+        // The Back key closes a popup (the day's bonus) first; on an _m page it is the page's back.
+        if (On("DailyBonus")) { Play.Run("key Escape"); Assert.False(On("DailyBonus")); }
         StaticVariables_m.HelmatNo = 5;   // a _BM garage helmet, past the character page's four slots
-        foreach (string[] p in new[] { new[] { "settings", "SettingsPage", "back" }, new[] { "store", "StorePage", "back" },
+        foreach (string[] p in new[] { new[] { "settings", "SettingsPage", "Escape" }, new[] { "store", "StorePage", "Escape" },
             new[] { "shop", "ShopPage", "back" }, new[] { "bikepage", "BikePage", "backpage" },
             new[] { "characterpage", "CharacterPage", "backpage" }, new[] { "levelpage", "LevelPage", "backpage" },
-            new[] { "multiplayer", "MultiplayerPage", "back" }, new[] { "profile", "ProfilePage", "apply" } })
+            new[] { "multiplayer", "MultiplayerPage", "Escape" }, new[] { "profile", "ProfilePage", "apply" } })
         {
             Play.Run("press UI_Manager ButtonClick " + p[0], "wait 1.5");
             Assert.True(On(p[1]) && !On("MenuPage"), p[1]);
-            Play.Run("press UI_Manager ButtonClick " + p[2], "wait 2.2");
+            Play.Run(p[2] == "Escape" ? "key Escape" : "press UI_Manager ButtonClick " + p[2], "wait 2.2");
             Assert.True(!On(p[1]) && On("MenuPage") && StaticVariables_m.mMenustate == eMenuState.MenuPage, p[1]);
         }
         Assert.DoesNotContain(Play.Log, l => l.Contains("Exception"));
-        // The _BM pages; the Back key closes a popup (the day's bonus) or goes up one page.
-        if (On("DailyBonus")) { Play.Run("key Escape"); Assert.False(On("DailyBonus")); }
+        // The _BM pages; the Back key goes up one page.
         Play.Run("press MenuPage OpenWorldSelection false", "press SelectWorld OpenLevelSelection 1");
         Assert.True(On("LevelSelection") && On("LevelSlider") && !On("SelectWorld") && !On("MenuPage"));
         Assert.Equal("null", AllMenuController_BikeMaster.Gamestate_str);
