@@ -24,6 +24,8 @@ public class LevelSelectionManager_m : MonoBehaviour {
 		}
 		// The last played level is stored zero-based.
 		setPositionOfLevelProfilePic(PlayerPrefs.GetInt(StaticVariables_m.LastPlayedLevel) + 1, false);
+		// A level chosen here is no daily challenge: its lock holds (as on the _BM level page).
+		DailyChallangePage_BM.isDailyChalLevelPlaying = false;
 	}
 
 	/// <summary>

@@ -124,6 +124,21 @@ public class GameTests
         Assert.Equal("MENU_BIKEMASTER", loading.sceneName);
     }
 
+    // Only the daily challenge's own race passes the level lock; one left unfinished opens no locked level.
+    [Fact]
+    public void LockedLevelStaysLockedAfterAnUnfinishedDailyChallenge()
+    {
+        Menu(1, 0);
+        Play.Run("press DailyChallenge Open", "wait 0.5", "press DailyChallenge OpenUpgrade", "wait 2");
+        Assert.NotNull(GameObject.Find("MotoBikeRacing_Levels"));
+        Play.Run("hit coll_head Ground", "wait 0.6", "press LevelFail_BikeMaster GoHome", "wait 3",
+            "press UI_Manager ButtonClick levelpage", "wait 1.5");
+        RaceFromLevelPage(9);
+        Assert.Equal("Game_Main", Application.loadedLevelName);
+        Assert.Equal(8, PlayerPrefs.GetInt("LastPlayedLevel"));
+        Assert.Null(GameObject.Find("MotoBikeRacing_Levels"));
+    }
+
     // The score earned is the level's current (lowered) score, which then returns to full; replaying an
     // older level unlocks nothing and keeps better stars.
     [Fact]
