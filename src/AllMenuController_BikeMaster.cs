@@ -113,8 +113,15 @@ public class AllMenuController_BikeMaster : MonoBehaviour {
 		// page; on another _m page (UI_mananger_m's state) Back does what its own back button does.
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			if (StaticVariables_m.mMenustate == eMenuState.MenuPage || dailyBonusRef.gameObject.activeSelf) CheckBack();
-			else { UI_mananger_m.Instance.ButtonClick("back"); UI_mananger_m.Instance.ButtonClick("backpage"); }
+			if (StaticVariables_m.mMenustate == eMenuState.MenuPage || dailyBonusRef.gameObject.activeSelf)
+			{
+				CheckBack();
+			}
+			else
+			{
+				UI_mananger_m.Instance.ButtonClick("back");
+				UI_mananger_m.Instance.ButtonClick("backpage");
+			}
 		}
 	}
 

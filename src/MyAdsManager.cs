@@ -124,7 +124,7 @@ public class MyAdsManager : MonoBehaviour {
 
 	public void InAppPacks_Succes(int CoinsCount) {
 		//7) to add Coins to CurrentCash
-		StoreManager.AddCoins(CoinsCount, true);
+		Add_Coins(CoinsCount);
 	}
 
 	public void UnlockAll_Levels() {

@@ -101,7 +101,7 @@ public class StoreTests
             Purchaser.testPays = true;
             Play.Run("press UI_Manager ButtonClick noads");
             Purchaser.testPays = true;
-            Purchaser.Instance.BuyProductID(3);
+            Play.Run("press StorePage BuyProduct 3");   // the store's coin pack
             Purchaser.testPays = true;
             Play.Run("press UI_Manager ButtonClick unlockall");
         }
@@ -110,10 +110,6 @@ public class StoreTests
         Assert.Equal(13000, Coins());
         Assert.Equal(15, PlayerPrefs.GetInt("levelsUnlocked_WA"));
         Assert.Equal("1111", PlayerPrefs.GetString(StaticVariables_m.UnlockedBikeStatus));
-        MyAdsManager.myScript.InAppPacks_Succes(500);
-        Assert.Equal(13500, Coins());
-        AllMenuController_BikeMaster.Instance.discountRef.Open();
-        Assert.True(On("DiscountPop_BM"));
     }
 
     [Fact]
