@@ -39,6 +39,8 @@ public class GameTests
             "press LevelSelection OpenUpgrade", "press UpgradePage GotoLevel", "wait 2",
             "hit Star0 BikeCollisionBody", "hit Star1 BikeCollisionBody", "hit Finish BikeCollisionBody", "wait 1.6");
         Assert.Equal("Game_Main", Application.loadedLevelName);
+        InGameProfile_Update profile = Object.FindObjectOfType<InGameProfile_Update>();   // the player's picture in the race
+        Assert.Same(profile.msprite_profile[0], profile.ProfilePic.sprite);
         Assert.NotNull(GameObject.Find("LevelComplte_BikeMaster"));
         Assert.Equal(1000, PlayerPrefs.GetInt("totalScore_BM"));
         Assert.Equal(1000, PlayerPrefs.GetInt("totalCoins_BM"));

@@ -27,8 +27,8 @@ public class StoreTests
     public void J9_GarageBuysBikeHelmetAndJerseyAndRacesWithThem()
     {
         Upgrade();
-        PlayerPrefs.SetInt("totalCoins_BM", 11000);
-        Play.Run("press UpgradePage SelectCategory Bike", "press UpgradePage chooseItem 3", "press UpgradePage BuyItemYes",
+        PlayerPrefs.SetInt("totalCoins_BM", 1501000);
+        Play.Run("press UpgradePage SelectCategory Bike", "press UpgradePage chooseItem 10", "press UpgradePage BuyItemYes",
             "press UpgradePage SelectCategory Helmet", "press UpgradePage chooseItem 3", "press UpgradePage BuyItemYes",
             "press UpgradePage SelectCategory Jersey", "press UpgradePage chooseItem 2", "press UpgradePage GotoLevel");   // buys the jersey and races
         Assert.Equal(600, Coins());
@@ -36,7 +36,7 @@ public class StoreTests
         Assert.Equal("1,0,1,1,1,1,1,1,1,1", Pref("shirtsUnlocked_BM"));
         Play.Run("wait 1.5");
         Assert.Equal("Game_Main", Application.loadedLevelName);
-        Assert.Equal(2, StaticVariables_m.PlayerBikeNo);
+        Assert.Equal(9, StaticVariables_m.PlayerBikeNo);   // the last of the garage's ten bikes
         Assert.Equal(3, StaticVariables_m.HelmatNo);
         Assert.Equal(2, StaticVariables_m.JacketNo);
         Assert.Same(BikeUpgrade.Instance.helmets[2], RBike.obj.anim_helmet.material.mainTexture);
