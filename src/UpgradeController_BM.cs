@@ -474,7 +474,7 @@ public class UpgradeController_BM : MonoBehaviour
 	/// </summary>
 	public bool isItemLocked()
 	{
-		bool result = false;
+		bool result = true;
 		if (this.currentItemSelectedIndex == 0 || this.currentItemSelectedIndex == 1 || UpgradeController_BM.itemsLocksStatus[this.currentItemSelectedIndex - 1] == 0)
 		{
 			result = false;
@@ -490,6 +490,7 @@ public class UpgradeController_BM : MonoBehaviour
 			if (this.priceDetailsList[this.currentCategoryIndex].price[this.currentItemSelectedIndex - 1] <= StoreManager.totalCoins)
 			{
 				this.BuyItemYes();
+				result = false;
 			}
 			else
 			{
