@@ -47,6 +47,7 @@ public static partial class Scenes
         foreach (GameObject p in pm._myprofile) Obj("selected", p, false);
         GameObject nameInput = Obj("NameInput", ui._Profilepage, true, "InputField");
         pm.myName = nameInput.GetComponent<InputField>().textComponent = Obj("myName", nameInput, true, "Text").GetComponent<Text>();
+        nameInput.GetComponent<InputField>().onEndEdit = pm.UserNameChange;   // the scene's end-edit listener
         pm._ApplyButton = Obj("ApplyButton", ui._Profilepage, true, "Button");
 
         ui._SettingsPage = Page("SettingsPage", uiGo, "MenuPopupAnimationEffect", "Settings_BikeMaster", "languagePanel");

@@ -140,7 +140,7 @@ public static class Commands
     static void Type(string obj, string text)
     {
         InputField f = Need(obj).GetComponent<InputField>();
-        if (f != null) f.text = text;
+        if (f != null) { f.text = text; if (f.onEndEdit != null) f.onEndEdit(text); }
         else Engine.TypeText(text);   // the object's IMGUI text field (OnGUI) takes it
     }
 

@@ -32,7 +32,7 @@ public class MenuTests
     [Fact]
     public void J2_ProfileIsStoredAndShown()
     {
-        Menu("press ProfilePage OnButtonClick 3", "type NameInput Rider", "press ProfilePage UserNameChange Rider",
+        Menu("press ProfilePage OnButtonClick 3", "type NameInput Rider",
             "press UI_Manager ButtonClick apply", "wait 2", "press UI_Manager ButtonClick settings", "wait 1.2");
         Assert.Equal(2, PlayerPrefs.GetInt(StaticVariables_m.ProfilePicNo));
         Assert.Equal(2, PlayerPrefs.GetInt(StaticVariables_m.ProfileSetval));

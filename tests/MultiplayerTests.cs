@@ -38,6 +38,8 @@ public class MultiplayerTests
         Assert.Equal(1, PlayerPrefs.GetInt("mul_wins"));
         Play.Run("press MultiPlayerFinish OpenStore");
         Assert.NotNull(GameObject.Find("StorePage_BM"));
+        Play.Run("press StorePage_BM Close");   // the popup's close button
+        Assert.Null(GameObject.Find("StorePage_BM"));
     }
 
     [Fact]

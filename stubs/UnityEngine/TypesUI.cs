@@ -77,6 +77,9 @@ namespace UnityEngine.UI
         // the Text that shows what is typed
         public Text textComponent { get; set; }
 
+        // the handler the scene wires to the end of an edit (Unity's onEndEdit); the start calls it once the text is typed
+        public System.Action<string> onEndEdit;
+
         public string text
         {
             get { return m_Text; }
