@@ -179,7 +179,7 @@ public class BikeUpgrade : MonoBehaviour
 		// Outfit numbers are one-based, so 1 selects element 0.
 		obj.SetHelmetTexture(helmets[StaticVariables_m.HelmatNo-1]);
 		obj.SetCharJacketTexture(jackets[StaticVariables_m.JacketNo-1]);
-		obj.SetCharPantTexture(pants[StaticVariables_m.JacketNo-1]);
+		obj.SetCharPantTexture(pants[current_pant-1]);
 			
 	     	RBike.obj=obj;
     }

@@ -196,6 +196,7 @@ public class TakeButtonNo_m : MonoBehaviour {
     }
     void OnEqipJacket() {
         StaticVariables_m.JacketNo = jacSelected;
+        BikeUpgrade.current_pant = jacSelected;
         buy_Jac.SetActive(false);
         SetValuesOfHelmetBasedOnPurchase();
     }

@@ -30,9 +30,11 @@ public class StoreTests
         PlayerPrefs.SetInt("totalCoins_BM", 1501000);
         Play.Run("press UpgradePage SelectCategory Bike", "press UpgradePage chooseItem 10", "press UpgradePage BuyItemYes",
             "press UpgradePage SelectCategory Helmet", "press UpgradePage chooseItem 3", "press UpgradePage BuyItemYes",
+            "press UpgradePage SelectCategory Pants", "press UpgradePage chooseItem 4", "press UpgradePage BuyItemYes",
             "press UpgradePage SelectCategory Jersey", "press UpgradePage chooseItem 2", "press UpgradePage GotoLevel");   // buys the jersey and races
-        Assert.Equal(600, Coins());
+        Assert.Equal(300, Coins());
         Assert.Equal("1,1,0,1,1,1,1,1,1,1", Pref("helmetsUnlocked_BM"));
+        Assert.Equal("1,1,1,0,1,1,1,1,1,1", Pref("pantsUnlocked_BM"));
         Assert.Equal("1,0,1,1,1,1,1,1,1,1", Pref("shirtsUnlocked_BM"));
         Play.Run("wait 1.5");
         Assert.Equal("Game_Main", Application.loadedLevelName);
@@ -41,6 +43,7 @@ public class StoreTests
         Assert.Equal(2, StaticVariables_m.JacketNo);
         Assert.Same(BikeUpgrade.Instance.helmets[2], RBike.obj.anim_helmet.material.mainTexture);
         Assert.Same(BikeUpgrade.Instance.jackets[1], RBike.obj.anim_jacket.material.mainTexture);
+        Assert.Same(BikeUpgrade.Instance.pants[3], RBike.obj.anim_pant.material.mainTexture);
     }
 
     // The _m character page: an outfit costs its garage price, too few coins refuse it, and a buy unlocks
