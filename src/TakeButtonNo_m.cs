@@ -73,7 +73,7 @@ public class TakeButtonNo_m : MonoBehaviour {
 
         //Buy Or equip Helmat
 
-        if (btnName == "helmet" && StaticVariables_m.HelmatNo != helSelected) {
+        if (btnName == "helmet" && (StaticVariables_m.HelmatNo != helSelected || buy_Hel.activeSelf)) {
             // The selection marker moves under the clicked slot before ownership is checked. The
             // marker then shows the choice even when a purchase is still pending.
             Selected_Hal.transform.parent = CharacterSelectionScript_m.Instance.ArrayHelmatPosition[helSelected - 1].transform;
@@ -91,7 +91,7 @@ public class TakeButtonNo_m : MonoBehaviour {
 
         //Buy Or equip Jacket
 
-        if (btnName == "jacket" && StaticVariables_m.JacketNo != jacSelected) {
+        if (btnName == "jacket" && (StaticVariables_m.JacketNo != jacSelected || buy_Jac.activeSelf)) {
             Selected_Jac.transform.parent = CharacterSelectionScript_m.Instance.ArrayJacketPOsition[jacSelected - 1].transform;
             Selected_Jac.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
 

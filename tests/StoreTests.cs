@@ -55,6 +55,10 @@ public class StoreTests
             "press CharacterPage ButtonClick Helmet_3", "press CharacterPage ButtonClick buyhel",
             "press CharacterPage ButtonClick Jacket_4", "press CharacterPage ButtonClick buyjac");
         Assert.Equal(200, Coins());
+        // An unowned helmet's prompt, then the equipped one again: the prompt closes and the marker goes back.
+        Play.Run("press CharacterPage ButtonClick Helmet_4", "press CharacterPage ButtonClick Helmet_3");
+        Assert.False(On("buy_Hel"));
+        Assert.Equal("Helmet_2", GameObject.Find("Selected_Hal").transform.parent.name);
         Assert.Equal("1010", PlayerPrefs.GetString("Bike_Helmat"));
         Assert.Equal("1001", PlayerPrefs.GetString("Bike_Jacket"));
         Assert.Equal(new[] { 5, 5 }, PlayGameServicesHandler.Instance.unlockedAchievements);
