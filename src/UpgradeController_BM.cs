@@ -788,7 +788,7 @@ public class UpgradeController_BM : MonoBehaviour
 
 	/// <summary>
 	/// Clamps currentItem to 1 through typeButtons.Length and shows only that bike. The next button
-	/// hides at Length - 1, one before the clamp limit.
+	/// hides at Length, the clamp limit.
 	/// </summary>
 	public void CheckPNBtnsStatus()
 	{
@@ -797,7 +797,7 @@ public class UpgradeController_BM : MonoBehaviour
 		this.AllBikes[this.currentItem].SetActive(true);
 		this.nxtBtn.SetActive(true);
 		this.PrevBtn.SetActive(true);
-		if (this.currentItem >= this.typeButtons.Length - 1)
+		if (this.currentItem >= this.typeButtons.Length)
 		{
 			this.nxtBtn.SetActive(false);
 		}

@@ -46,6 +46,18 @@ public class StoreTests
         Assert.Same(BikeUpgrade.Instance.pants[3], RBike.obj.anim_pant.material.mainTexture);
     }
 
+    // Next browses the garage's bikes up to the last one, and hides there.
+    [Fact]
+    public void NextItemReachesTheLastBike()
+    {
+        Upgrade("press UpgradePage SelectCategory Bike");
+        for (int i = 0; i < 8; i++) Play.Run("press UpgradePage NextItem", "wait 1.2");
+        Assert.True(On("nxtBtn"));
+        Play.Run("press UpgradePage NextItem", "wait 1.2");
+        Assert.Equal("Blizz Ride", GameObject.Find("_NameTxt").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.False(On("nxtBtn"));
+    }
+
     // The _m character page: an outfit costs its garage price, too few coins refuse it, and a buy unlocks
     // the outfit achievement (the menu's AchievementHandler).
     [Fact]
