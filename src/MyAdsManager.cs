@@ -97,7 +97,7 @@ public class MyAdsManager : MonoBehaviour {
 		
 		if (AdsManager.Instance != null) {
 			// Same extra second as completion, added to levelFailAdDelay.
-			AdsManager.Instance.SetStatusWithDelay (ReachedPage.LevelComplete, AdsManager.Instance.levelFailAdDelay + 1, CurrentLevel);
+			AdsManager.Instance.SetStatusWithDelay (ReachedPage.LevelFail, AdsManager.Instance.levelFailAdDelay + 1, CurrentLevel);
 		}
 
 		ShowGPlusBtn ();

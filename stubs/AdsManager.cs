@@ -12,7 +12,8 @@ public enum ReachedPage
 {
 	Menu,
 	InGame,
-	LevelComplete
+	LevelComplete,
+	LevelFail
 }
 
 public class AdsManager : MonoBehaviour {

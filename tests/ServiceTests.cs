@@ -33,7 +33,7 @@ public class ServiceTests
     {
         List<string> log = Boot();
         int coins = StoreManager.totalCoins;
-        Play.Run("press MyAdsManager LevelCompAd 3", "press BtnAct_AdsRelated Call_RewardVideo ExtraReward",
+        Play.Run("press MyAdsManager LevelCompAd 3", "press MyAdsManager LevelFailAd 4", "press BtnAct_AdsRelated Call_RewardVideo ExtraReward",
             "press MenuAdHandler ClickOnAd");
         // The editor's More buttons (their pages are the editor's).
         GameObject editor = new GameObject("editor");
@@ -41,6 +41,7 @@ public class ServiceTests
         editor.AddComponent<LevelEditorController>().moreGames();
         editor.AddComponent<Editortarget>().moreGames();
         Assert.Contains("AdsManager.SetStatusWithDelay: page=LevelComplete delay=2 level=3", log);
+        Assert.Contains("AdsManager.SetStatusWithDelay: page=LevelFail delay=2 level=4", log);
         Assert.Equal(coins + 2000, PlayerPrefs.GetInt(PlayerPrefManager.totalCoinsHave));
         Assert.Contains("OpenURL: market://details?id=com.example.promoted", log);
         Assert.Contains("AdsManager.LoadNextLevel: delay=1 scene=MENU_BIKEMASTER", log);
