@@ -52,8 +52,8 @@ public class oneTimeShare : MonoBehaviour
         if (AdsManagerOld.mee)
         {
             AdsManagerOld.ShareNumm = 5;
+            AdsManagerOld.mee.ShareFBMatch3(5, "");
         }
-        AdsManagerOld.mee.ShareFBMatch3(5, "");
         Close();
     }
 }
