@@ -249,9 +249,10 @@ public class UpgradeController_BM : MonoBehaviour
 	private void Start()
 	{
 		UpgradeController_BM.mee = this;
-		// Disables the tab for the starting category (Pack) so it shows as selected.
+		// Disables the tab for the starting category (Pack) and the button of the item shown so they
+		// show as selected.
 		this.buttons[this.currentCategoryIndex].interactable = false;
-		this.typeButtons[this.currentCategoryIndex].interactable = false;
+		this.typeButtons[this.currentItem - 1].interactable = false;
 		base.Invoke("SetScrolValToStart", 0.5f);
 		// Result is only logged; getLocksStatus below is what actually loads itemsLocksStatus.
 		int[] intArrayVal = PlayerPrefManager.getIntArrayVal(this.getCurrentCategoryKey(), 1, 10);
