@@ -303,8 +303,8 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 			1
 		}));
 		this.bikeUpgradeEffect.SetActive(true);
-		// hidebikeEffect cancels pending calls so repeated selections do not leave a stray hide
-		// queued.
+		// A pending hide is cancelled first, so the effect stays one second after the last selection.
+		base.CancelInvoke("hidebikeEffect");
 		base.Invoke("hidebikeEffect", 1f);
 	}
 
