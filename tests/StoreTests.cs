@@ -30,9 +30,11 @@ public class StoreTests
         PlayerPrefs.SetInt("totalCoins_BM", 1501000);
         Play.Run("press UpgradePage SelectCategory Bike", "press UpgradePage chooseItem 10", "press UpgradePage BuyItemYes",
             "press UpgradePage SelectCategory Helmet", "press UpgradePage chooseItem 3", "press UpgradePage BuyItemYes",
+            "press UpgradePage SelectCategory Pants", "press UpgradePage chooseItem 4", "press UpgradePage BuyItemYes",
             "press UpgradePage SelectCategory Jersey", "press UpgradePage chooseItem 2", "press UpgradePage GotoLevel");   // buys the jersey and races
-        Assert.Equal(600, Coins());
+        Assert.Equal(300, Coins());
         Assert.Equal("1,1,0,1,1,1,1,1,1,1", Pref("helmetsUnlocked_BM"));
+        Assert.Equal("1,1,1,0,1,1,1,1,1,1", Pref("pantsUnlocked_BM"));
         Assert.Equal("1,0,1,1,1,1,1,1,1,1", Pref("shirtsUnlocked_BM"));
         Play.Run("wait 1.5");
         Assert.Equal("Game_Main", Application.loadedLevelName);
@@ -41,6 +43,19 @@ public class StoreTests
         Assert.Equal(2, StaticVariables_m.JacketNo);
         Assert.Same(BikeUpgrade.Instance.helmets[2], RBike.obj.anim_helmet.material.mainTexture);
         Assert.Same(BikeUpgrade.Instance.jackets[1], RBike.obj.anim_jacket.material.mainTexture);
+        Assert.Same(BikeUpgrade.Instance.pants[3], RBike.obj.anim_pant.material.mainTexture);
+    }
+
+    // Next browses the garage's bikes up to the last one, and hides there.
+    [Fact]
+    public void NextItemReachesTheLastBike()
+    {
+        Upgrade("press UpgradePage SelectCategory Bike");
+        for (int i = 0; i < 8; i++) Play.Run("press UpgradePage NextItem", "wait 1.2");
+        Assert.True(On("nxtBtn"));
+        Play.Run("press UpgradePage NextItem", "wait 1.2");
+        Assert.Equal("Blizz Ride", GameObject.Find("_NameTxt").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.False(On("nxtBtn"));
     }
 
     // The _m character page: an outfit costs its garage price, too few coins refuse it, and a buy unlocks
@@ -52,6 +67,10 @@ public class StoreTests
             "press CharacterPage ButtonClick Helmet_3", "press CharacterPage ButtonClick buyhel",
             "press CharacterPage ButtonClick Jacket_4", "press CharacterPage ButtonClick buyjac");
         Assert.Equal(200, Coins());
+        // An unowned helmet's prompt, then the equipped one again: the prompt closes and the marker goes back.
+        Play.Run("press CharacterPage ButtonClick Helmet_4", "press CharacterPage ButtonClick Helmet_3");
+        Assert.False(On("buy_Hel"));
+        Assert.Equal("Helmet_2", GameObject.Find("Selected_Hal").transform.parent.name);
         Assert.Equal("1010", PlayerPrefs.GetString("Bike_Helmat"));
         Assert.Equal("1001", PlayerPrefs.GetString("Bike_Jacket"));
         Assert.Equal(new[] { 5, 5 }, PlayGameServicesHandler.Instance.unlockedAchievements);
