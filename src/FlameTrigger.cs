@@ -13,10 +13,10 @@ public class FlameTrigger : MonoBehaviour
 		void Start ()
 		{
 				box_colDeath = gameObject.GetComponent<BoxCollider2D> ();
-				StartCoroutine (FlameOn (mf_DelayInFire));
-				// This runs after FlameOn's first step has already called Play, so the flame is
-				// stopped while the death collider stays enabled for the first period.
+				// Stopped before FlameOn's first step calls Play, so the flame shows while the death
+				// collider is on.
 				part_flameEffect.Stop ();
+				StartCoroutine (FlameOn (mf_DelayInFire));
 		}
 		void OnTriggerEnter2D (Collider2D _enterTrig)
 		{

@@ -25,7 +25,7 @@ public class Moveinpath : MonoBehaviour {
 			{
 				return;
 			}
-			Vector3 pos=transform.position;
+			Vector3 pos=transform.localPosition;
 			// Lifts the object by Heightvalue over 0.15 s, then the world-space move below starts
 			// after the same 0.15 s delay.
 			iTween.MoveTo(gameObject,iTween.Hash("y",pos.y+Heightvalue,"time",0.15,"easetype","Linear","islocal",true));

@@ -55,6 +55,7 @@ public class truckCarrier : MonoBehaviour {
 						targetReference.transform.parent.parent.parent = RBike.obj.BikeParent.transform;
 						
 						iTween.MoveTo (frontGate, iTween.Hash ("y", frontGate.transform.position.y - posToIncrease, "time", 0.2f, "delay", 0,"easetype", "spring"));
+						frontGateOpen = true;
 					}
 				}
 			}
