@@ -5,6 +5,7 @@ public class Bikejump : MonoBehaviour {
 
 	GameObject obj;
 	bool isjump;
+	Coroutine jump;
 
 	// Use this for initialization
 	void Start () {
@@ -14,8 +15,7 @@ public class Bikejump : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// For 3 s after a collision, the last object hit is pushed up every frame. It must have a
-		// Rigidbody.
+		// For 3 s after the last collision with a body, the object hit is pushed up every frame.
 		if (isjump) {
 			obj.GetComponent<Rigidbody>().AddForce(Vector3.up * 2000f);
 		}
@@ -35,8 +35,14 @@ public class Bikejump : MonoBehaviour {
 
 	void OnCollisionEnter(Collision col){
 		print ("force");
+		if (!col.gameObject.GetComponent<Rigidbody>()) {
+			return;
+		}
 		obj = col.gameObject;
-		StartCoroutine(waitforforce());
+		if (jump != null) {
+			StopCoroutine(jump);
+		}
+		jump = StartCoroutine(waitforforce());
 
 	}
 

@@ -5,17 +5,19 @@ public class fallingObjectTrigger : MonoBehaviour {
 	public GameObject objtoFall;
 	public Vector3 forceVals;
 	float randomForce;
+	bool fell;
 	// Use this for initialization
 	void Start () {
 		
 	}
 	/// <summary>
-	/// Only 3D wheels named front wheel or rear wheel start it.
+	/// Only 3D wheels named front wheel or rear wheel start it, and only the first touch does.
 	/// </summary>
 	void OnCollisionEnter(Collision cols){
 		
-		if(cols.gameObject.name == "front wheel" || cols.gameObject.name == "rear wheel" ){
+		if((cols.gameObject.name == "front wheel" || cols.gameObject.name == "rear wheel") && !fell){
 
+			fell=true;
 			StartCoroutine("delaytoFall");
 			
 		}

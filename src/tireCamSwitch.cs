@@ -17,6 +17,8 @@ public class tireCamSwitch : MonoBehaviour {
 	public static bool savedPoint;
 	void Start () {
 		obj=GameObject.Find("body");
+		if(explosion1)
+			objex=explosion1.gameObject;
 	}
 	
 
@@ -95,11 +97,12 @@ public class tireCamSwitch : MonoBehaviour {
 			boostValue =cols.transform.eulerAngles.z;
 		}
 		if(cols.gameObject.name=="Dynamite"){
-			// objex is used before the null check that comes after it.
-			objex.transform.position=cols.gameObject.transform.position;
+			// objex is the explosion1 the scene gives; without one there is no blast to place.
+			if(objex)
+				objex.transform.position=cols.gameObject.transform.position;
           Motorcycle_Controller.crash = true;
 			bombblasted=true;
-			print(gameObject.transform.parent.tag+":: BombTag");
+			print(gameObject.transform.root.tag+":: BombTag");
 			if(objex &&!objex.GetComponent<ParticleSystem>().isPlaying){
 				objex.GetComponent<ParticleSystem>().Play();
 			}

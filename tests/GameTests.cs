@@ -147,6 +147,32 @@ public class GameTests
         Assert.Equal(-1f, carrier.frontGate.transform.position.y, 3);
     }
 
+    // The legacy 3D level: the bike touching Dynamite crashes and blasts; a jump pushes only what has a
+    // body, not the rock it hits; a falling trigger both wheels touch drops its pieces once.
+    [Fact]
+    public void LegacyTrackDynamiteJumpAndFall()
+    {
+        Play.Boot();
+        Play.Run("wait 3");
+        Application.LoadLevel("LEVEL1");
+        Play.Run("wait 1");
+        new GameObject("Dynamite").AddComponent<BoxCollider>().isTrigger = true;
+        Play.Run("hit Dynamite bike");
+        Assert.True(Motorcycle_Controller.crash);
+        Assert.True(GameObject.Find("bike").GetComponent<tireCamSwitch>().explosion1.isPlaying);
+        GameObject.Find("bike").AddComponent<Bikejump>();
+        Play.Run("hit bike rock", "wait 0.2");
+        Assert.DoesNotContain(Play.Log, l => l.Contains("Bikejump"));
+        fallingObjectTrigger fall = Put<fallingObjectTrigger>("Falling");
+        fall.objtoFall = new GameObject("Rocks");
+        Transform piece = new GameObject("piece").transform;
+        piece.parent = fall.objtoFall.transform;
+        Engine.Hit(fall.gameObject, GameObject.Find("front wheel"));
+        Engine.Hit(fall.gameObject, GameObject.Find("rear wheel"));
+        Play.Run("wait 0.5");
+        Assert.Equal(0.2f, piece.GetComponent<Rigidbody>().angularVelocity.y, 3);
+    }
+
     [Fact]
     public void J8_PauseResumeAndGoHome()
     {
