@@ -7,14 +7,16 @@ public class Rotatetrack : MonoBehaviour {
 	public string axisname;
 	public float rotationvalue;
 	public float tweentime;
-	Quaternion startrot;
+	Quaternion[] startrot;
 	// Use this for initialization
 	void Start () {
 	
-		// startrot ends up holding the last child's rotation; the reset applies it to every child.
+		// Each child's own start rotation, which the reset gives back to it.
+		startrot=new Quaternion[parent.childCount];
+		int i=0;
 		foreach(Transform child in parent)
 		{
-			startrot=child.rotation;
+			startrot[i++]=child.rotation;
 		}
 	}
 
@@ -41,9 +43,10 @@ public class Rotatetrack : MonoBehaviour {
 	IEnumerator waitforreset()
 	{
 		yield return new WaitForSeconds(10);
+		int i=0;
 		foreach(Transform child in parent)
 		{
-		child.rotation=startrot;
+		child.rotation=startrot[i++];
 		}
 	}
 }
