@@ -7,12 +7,11 @@ public class FallInWaterFail : MonoBehaviour
 	
 	}
 	/// <summary>
-	/// Any collider entering is logged. Its transform must have a parent, or the log line throws
-	/// before the tag check.
+	/// Any collider entering is logged by the name of its root object.
 	/// </summary>
 	void OnTriggerEnter (Collider _enterTrig)
 	{
-		Debug.Log("Object Dropped: "+ _enterTrig.gameObject.transform.parent.root.gameObject.name);
+		Debug.Log("Object Dropped: "+ _enterTrig.gameObject.transform.root.gameObject.name);
 			if(_enterTrig.gameObject.CompareTag("Player"))
 			{			
 				// Same crash sequence as the other hazards: switch the body to 3D, then switch the

@@ -24,7 +24,7 @@ public class ObstacleMovementHandler : MonoBehaviour
 		{				 
 				if (enum_moveType == MovementType.Rotate && mb_Zaxis) {					
 						// About 10 degrees per second around the object's own forward axis.
-						transform.Rotate (transform.forward * Time.deltaTime * 10);
+						transform.Rotate (Vector3.forward * Time.deltaTime * 10);
 				}
 				
 		}
