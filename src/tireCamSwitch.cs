@@ -102,7 +102,7 @@ public class tireCamSwitch : MonoBehaviour {
 				objex.transform.position=cols.gameObject.transform.position;
           Motorcycle_Controller.crash = true;
 			bombblasted=true;
-			print(gameObject.transform.root.tag+":: BombTag");
+			print(gameObject.transform.parent.tag+":: BombTag");
 			if(objex &&!objex.GetComponent<ParticleSystem>().isPlaying){
 				objex.GetComponent<ParticleSystem>().Play();
 			}

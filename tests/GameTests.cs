@@ -157,6 +157,7 @@ public class GameTests
         Application.LoadLevel("LEVEL1");
         Play.Run("wait 1");
         new GameObject("Dynamite").AddComponent<BoxCollider>().isTrigger = true;
+        GameObject.Find("bike").transform.parent = new GameObject("Bikes").transform;   // the bike rides in a holder
         Play.Run("hit Dynamite bike");
         Assert.True(Motorcycle_Controller.crash);
         Assert.True(GameObject.Find("bike").GetComponent<tireCamSwitch>().explosion1.isPlaying);
