@@ -144,10 +144,10 @@ public class AI_Controller : MonoBehaviour
         // forward of the bike.
         rgb_hipRagDoll.velocity = new Vector3(body.velocity.x * 3, body.velocity.y, 0.0f);
 
-        rightLeg.GetComponent<HingeJoint>().gameObject.SetActive(false);
-        leftleg.GetComponent<HingeJoint>().gameObject.SetActive(false);
-        righthand.GetComponent<HingeJoint>().gameObject.SetActive(false);
-        lefthand.GetComponent<HingeJoint>().gameObject.SetActive(false);
+        Destroy(rightLeg.GetComponent<HingeJoint>());
+        Destroy(leftleg.GetComponent<HingeJoint>());
+        Destroy(righthand.GetComponent<HingeJoint>());
+        Destroy(lefthand.GetComponent<HingeJoint>());
         // Unparenting keeps the ragdoll from following the bike transform once the limbs are
         // loose.
         PhChar.transform.parent = null;

@@ -175,10 +175,10 @@ public class RBike : MonoBehaviour {
 		// The ragdoll starts with three times the bike's horizontal speed, so the rider flies
 		// ahead of the bike.
 		rgb_hipRagDoll.velocity = new Vector3(body.velocity.x * 3, body.velocity.y, 0);
-        rightLeg.GetComponent<HingeJoint>().gameObject.SetActive(false);
-        leftleg.GetComponent<HingeJoint>().gameObject.SetActive(false);
-        righthand.GetComponent<HingeJoint>().gameObject.SetActive(false);
-        lefthand.GetComponent<HingeJoint>().gameObject.SetActive(false);
+        Destroy(rightLeg.GetComponent<HingeJoint>());
+        Destroy(leftleg.GetComponent<HingeJoint>());
+        Destroy(righthand.GetComponent<HingeJoint>());
+        Destroy(lefthand.GetComponent<HingeJoint>());
        
         PhChar.transform.parent = null;
     }

@@ -169,5 +169,8 @@ public class GameTests
         Play.Run("hit coll_head Ground", "wait 0.6");
         Assert.Equal(540, PlayerPrefs.GetInt("totalCoins_BM"));
         Assert.Equal(500, GameController.levelscores[0]);
+        GameObject leg = RBike.obj.rightLeg;   // the crash loosens the rider's limbs, which stay on show
+        Assert.True(leg.activeInHierarchy);
+        Assert.Null(leg.GetComponent<HingeJoint>());
     }
 }
