@@ -525,9 +525,8 @@ public void Exploid(){
     }
     IEnumerator AddBForce()
     {
-        // BoostSpeed sets both the loop count and the force, so the default 50000 means 50000
-        // steps 0.02 s apart.
-        for (int i = 0; i < BoostSpeed; i++)
+        // BoostSpeed sets the force; the boost lasts 100 steps 0.02 s apart, two seconds.
+        for (int i = 0; i < 100; i++)
         {
             if (rayHit_back.collider != null)
             {

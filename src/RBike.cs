@@ -621,13 +621,13 @@ public class RBike : MonoBehaviour {
 	public float BoostSpeed =50000 ;
 	bool Isbooster = false;
     /// <summary>
-    /// Runs up to BoostSpeed iterations, 0.02 seconds apart, adding force only while the back wheel
-    /// touches ground; Isbooster blocks a second boost and normal drive until the loop ends.
+    /// Runs 100 iterations, 0.02 seconds apart (two seconds), adding BoostSpeed force only while the
+    /// back wheel touches ground; Isbooster blocks a second boost and normal drive until the loop ends.
     /// </summary>
     IEnumerator AddBForce()
     {
        
-        for (int i = 0; i < BoostSpeed; i++)
+        for (int i = 0; i < 100; i++)
         {
             if (rayHit_back.collider != null)
             {
