@@ -274,8 +274,8 @@ public class GameController : MonoBehaviour {
 	public static string WonedReward="0";
 	public void UnlockNextLevel ()
 	{
-		// For worlds 1 and 2 the count comes from the world key, and the write below always uses
-		// that key.
+		// For worlds 1 and 2 the count comes from the world's own key, and the write below uses
+		// that key (world 1's for any other world).
 		int a = PlayerPrefManager.getIntVal (PlayerPrefManager.levelsUnlocked, 1);
 
 		if (SelectWorld_BM.selectedWorld == 1) {
@@ -284,10 +284,10 @@ public class GameController : MonoBehaviour {
 						print (" world 1 Levels Unlock   ;;;;;;;;;" + a);
 						CreateLevelButtons_BM.totalLevelsInGame = CreateLevelButtons_BM.totalLevelsInGameW1;
 				} else if (SelectWorld_BM.selectedWorld == 2) {
-						a = PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wa_Unlocked, 1);
+						a = PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wb_Unlocked, 1);
 
-						print (" world 1 Levels Unlock   ;;;;;;;;;" + a);
-						CreateLevelButtons_BM.totalLevelsInGame = CreateLevelButtons_BM.totalLevelsInGameW1;
+						print (" world 2 Levels Unlock   ;;;;;;;;;" + a);
+						CreateLevelButtons_BM.totalLevelsInGame = CreateLevelButtons_BM.totalLevelsInGameW2;
 				}
 
 		// Unlocks only when the level just won is the highest unlocked one, with level numbers
@@ -295,7 +295,7 @@ public class GameController : MonoBehaviour {
 		if (a == StaticVariables_m.CurrentLevelNo + 1&&a<30) {
 			print ("My level value +  ::::::" + StaticVariables_m.CurrentLevelNo);
 			a = a + 1;
-			PlayerPrefManager.setIntVal(PlayerPrefManager.levels_Wa_Unlocked, a);
+			PlayerPrefManager.setIntVal(SelectWorld_BM.selectedWorld == 2 ? PlayerPrefManager.levels_Wb_Unlocked : PlayerPrefManager.levels_Wa_Unlocked, a);
 			PlayerPrefs.SetInt( StaticVariables_m.LastPlayedLevel,StaticVariables_m.CurrentLevelNo);
 		}
 		

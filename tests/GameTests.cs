@@ -173,4 +173,15 @@ public class GameTests
         Assert.True(leg.activeInHierarchy);
         Assert.Null(leg.GetComponent<HingeJoint>());
     }
+
+    // World 2 keeps its own unlocked levels.
+    [Fact]
+    public void World2UnlocksItsOwnNextLevel()
+    {
+        Menu(1, 0);
+        Play.Run("press MenuPage OpenWorldSelection false", "press SelectWorld OpenLevelSelection 2", "wait 1",
+            "press LevelSelection OpenUpgrade", "press UpgradePage GotoLevel", "wait 2", "hit Finish BikeCollisionBody", "wait 1.6");
+        Assert.Equal(2, PlayerPrefs.GetInt("levelsUnlocked_WB"));
+        Assert.Equal(1, PlayerPrefs.GetInt("levelsUnlocked_WA"));
+    }
 }
