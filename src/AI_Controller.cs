@@ -166,7 +166,7 @@ public class AI_Controller : MonoBehaviour
     }
     public void HideControls()
     {
-        UiControls.SetActive(false);
+        UICamera.gameObject.SetActive(false);
     }
     /// <summary>
     /// val is the delay in seconds before NotifyLevelFail; editor levels always use 0.5.
@@ -285,7 +285,10 @@ public void Exploid(){
 
         else if (_horizontal < 0)
         {
-            CharController.obj.LeanBackWard();
+            if (CharController.obj)
+            {
+                CharController.obj.LeanBackWard();
+            }
       }
         else if (body.transform.localEulerAngles.z > 45 && body.transform.localEulerAngles.z < 90)
           {
@@ -539,9 +542,6 @@ public void Exploid(){
     }
     public IEnumerator Addangularforce()
     {
-        // With timeScale at 0 the scaled WaitForSeconds below does not finish until timeScale is
-        // restored.
-        Time.timeScale = 0.0f;
         for (int i = 0; i < 100; i++)
         {
             if (rayHit_back.collider != null)

@@ -184,4 +184,24 @@ public class GameTests
         Assert.Equal(2, PlayerPrefs.GetInt("levelsUnlocked_WB"));
         Assert.Equal(1, PlayerPrefs.GetInt("levelsUnlocked_WA"));
     }
+
+    // AI_Controller on the race's bike: a backward lean with no rider pose script, its bounce and its
+    // controls' hiding.
+    [Fact]
+    public void AiControllerLeansBackBouncesAndHidesItsControls()
+    {
+        Race(1);
+        AI_Controller ai = RBike.obj.gameObject.AddComponent<AI_Controller>();
+        ai.frontwheel = RBike.obj.frontwheel;
+        ai.Hipp = RBike.obj.Hipp;
+        Scenes.Fill(ai);
+        ai._horizontal = -1;
+        Play.Run("press MainCamera SkipIntro", "wait 0.5");
+        Assert.DoesNotContain(Play.Log, l => l.StartsWith("ERROR: NullReferenceException"));
+        ai.StartCoroutine(ai.Addangularforce());
+        Play.Run("wait 0.1");
+        Assert.Equal(1f, Time.timeScale);
+        ai.HideControls();
+        Assert.False(ai.UICamera.gameObject.activeSelf);
+    }
 }
