@@ -18,6 +18,7 @@ public class BodyTriggerCs : MonoBehaviour
     // Use this for initialization
     void Start () {
         Islevelcompleted = false;
+        EditorlevelComplete = false;
         finish = false;
         mee = this;
         coinEffectObject = GameObject.Find("coinParticlesEffect");
@@ -167,8 +168,8 @@ public class BodyTriggerCs : MonoBehaviour
         }
     }
     /// <summary>
-    /// This is static and is set only by this class, so it stays true across scenes until the
-    /// tutorial button clears it.
+    /// This is static and only this class sets it true; Start clears it for each level, as the
+    /// menus' Start and the tutorial button do.
     /// </summary>
     public static bool EditorlevelComplete = false;
 }

@@ -55,4 +55,18 @@ public class LegacyTests
         biketexturechange bt = GameObject.Find("BikeBody").GetComponent<biketexturechange>();
         Assert.Same(bt.biketextures[1], bt.bikerenderer.material.mainTexture);
     }
+
+    // The legacy level LEVEL1: after an editor level's end is reached, the next level still counts a crash.
+    [Fact]
+    public void Level1CountsACrashAfterALevelsEnd()
+    {
+        Play.Boot();
+        Application.LoadLevel("LEVEL1");
+        Play.Run("wait 0.1");
+        new GameObject("LevelComplete_End").AddComponent<BoxCollider>();
+        Play.Run("hit rider LevelComplete_End");
+        Application.LoadLevel("LEVEL1");
+        Play.Run("wait 0.1", "hit rider rock");
+        Assert.True(Motorcycle_Controller.crash);
+    }
 }
