@@ -129,8 +129,7 @@ public class MultiPlayerFinish : MonoBehaviour
 
     void OnDisable()
     {
-        // GoHomeEvent subscribes in OnEnable but is not removed here, so every enable adds another
-        // Home handler.
+        MPEvents.GoHomeEvent -= this.Home;
         MPEvents.GotRematchEvent -= GotRematchRequest;
     }
 

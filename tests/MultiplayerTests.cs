@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -40,6 +41,11 @@ public class MultiplayerTests
         Assert.NotNull(GameObject.Find("StorePage_BM"));
         Play.Run("press StorePage_BM Close");   // the popup's close button
         Assert.Null(GameObject.Find("StorePage_BM"));
+        // The decline popup's answer goes home once, from the open finish page alone.
+        new GameObject("MPEvents").AddComponent<MPEvents>().PopupFor = MPEvents.PopupShownEvent.Decline;
+        int n = Play.Log.Count;
+        Play.Run("press MPEvents OnPopupClicked yes");
+        Assert.Single(Play.Log.Skip(n), l => l == "MENU_BIKEMASTER");
     }
 
     [Fact]
