@@ -43,7 +43,7 @@ public class GameController : MonoBehaviour {
 	/// Current award per level, lowered by 100 on each fail; static, so it lasts for the whole
 	/// session.
 	/// </summary>
-	public static int[] levelscores=new int[]{1000,1500,2000,2500,5000,3500,4000,4500,5000,10000,6000,6500,7000,7500,8000,8500,9000,9500,10000,10500,11000,11500,12000,12500,13000,13500,14000,14500,15000,15500};
+	public static int[] levelscores=new int[]{1000,1500,2000,2500,3000,3500,4000,4500,5000,5500,6000,6500,7000,7500,8000,8500,9000,9500,10000,10500,11000,11500,12000,12500,13000,13500,14000,14500,15000,15500};
 	
 	static public int starsCollected=0;
 	/// <summary>
@@ -389,13 +389,12 @@ public class GameController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// After the double reward the score is added again from levelscores, which at this point holds
-	/// the full value.
+	/// After the double reward the score earned (LvlScore, read at completion) is added again;
+	/// levelscores at this point already holds the full value.
 	/// </summary>
 	public void CashMultiplier ()
 	{
 		lvlCompleteScriptRef.DoubleRewardBtn ();
-		LvlScore = levelscores [StaticVariables_m.CurrentLevelNo];	
 		levelscores [StaticVariables_m.CurrentLevelNo] = fixedscores [StaticVariables_m.CurrentLevelNo];	
 		TotalScore = PlayerPrefManager.getIntVal (PlayerPrefManager.totalScore, 0);
 		TotalScore += LvlScore;
