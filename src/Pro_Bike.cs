@@ -100,10 +100,9 @@ public class Pro_Bike : MonoBehaviour
 		ApplyLocalPositionToVisuals(coll_frontWheel);
 		ApplyLocalPositionToVisuals(coll_rearWheel);
 
-		rearPendRotation = rearPendulumn.localRotation;
-		// The swingarm follows the rear wheel's height. A wheel local y of 0.05 sets the x
-		// component to -8 + 5 = -3.
-		rearPendRotation.x = -8f + meshRearWheel.transform.localPosition.y * 100;
+		// The swingarm follows the rear wheel's height. A wheel local y of 0.05 sets its x angle
+		// to -8 + 5 = -3 degrees.
+		rearPendRotation = Quaternion.Euler(-8f + meshRearWheel.transform.localPosition.y * 100, rearPendulumn.localEulerAngles.y, rearPendulumn.localEulerAngles.z);
 		rearPendulumn.localRotation = rearPendRotation;
 		temPos = suspensionFront_down.transform.localPosition;
 		// The lower fork tracks the front wheel, 0.15 below it.
@@ -224,7 +223,7 @@ public class Pro_Bike : MonoBehaviour
 		velocityDirection.Normalize();
 		Vector3 transformDirection = transform.forward;
 		transformDirection.Normalize();
-		float dotBalance = velocityDirection.x * transformDirection.x + velocityDirection.y * transformDirection.y;
+		float dotBalance = velocityDirection.x * transformDirection.x + velocityDirection.y * transformDirection.y + velocityDirection.z * transformDirection.z;
 		
 
 		// With the rear wheel grounded and a positive balance value, velocity loses 5% every step.
