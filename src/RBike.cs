@@ -85,8 +85,8 @@ public class RBike : MonoBehaviour {
 			SafePointPos_MultiPlayer = transform.position;
 		}
 
-        // The control UI is loaded two seconds late; UICamera is read in FixedUpdate, so touches
-        // before then reach a null camera unless one is assigned in the inspector.
+        // The control UI is loaded two seconds late; until then, with no UICamera assigned in the
+        // inspector, FixedUpdate takes no touch input.
         Invoke("ControlSetup", 2f);
 		
 		obj = this;
@@ -309,7 +309,7 @@ public class RBike : MonoBehaviour {
 
         #region All User inPut For Botton
 
-        if (Input.touchCount > 0)
+        if (Input.touchCount > 0 && UICamera)
         {
 			// Every touch is checked each step, and each held button moves its axis by 0.1, so
 			// full input takes ten physics steps; two fingers on the same button ramp twice as
@@ -360,8 +360,8 @@ public class RBike : MonoBehaviour {
         }
         else
         {
-            // Only releasing all touches resets the axes; lifting one finger while another is down
-            // leaves the axes at their last values.
+            // Only releasing all touches (or touching before the controls exist) resets the axes;
+            // lifting one finger while another is down leaves the axes at their last values.
             _vertical = 0.0f;
             _horizontal = 0.0f;
             onPress = false;
