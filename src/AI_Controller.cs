@@ -144,10 +144,10 @@ public class AI_Controller : MonoBehaviour
         // forward of the bike.
         rgb_hipRagDoll.velocity = new Vector3(body.velocity.x * 3, body.velocity.y, 0.0f);
 
-        rightLeg.GetComponent<HingeJoint>().gameObject.SetActive(false);
-        leftleg.GetComponent<HingeJoint>().gameObject.SetActive(false);
-        righthand.GetComponent<HingeJoint>().gameObject.SetActive(false);
-        lefthand.GetComponent<HingeJoint>().gameObject.SetActive(false);
+        Destroy(rightLeg.GetComponent<HingeJoint>());
+        Destroy(leftleg.GetComponent<HingeJoint>());
+        Destroy(righthand.GetComponent<HingeJoint>());
+        Destroy(lefthand.GetComponent<HingeJoint>());
         // Unparenting keeps the ragdoll from following the bike transform once the limbs are
         // loose.
         PhChar.transform.parent = null;
@@ -166,7 +166,7 @@ public class AI_Controller : MonoBehaviour
     }
     public void HideControls()
     {
-        UiControls.SetActive(false);
+        UICamera.gameObject.SetActive(false);
     }
     /// <summary>
     /// val is the delay in seconds before NotifyLevelFail; editor levels always use 0.5.
@@ -285,7 +285,10 @@ public void Exploid(){
 
         else if (_horizontal < 0)
         {
-            CharController.obj.LeanBackWard();
+            if (CharController.obj)
+            {
+                CharController.obj.LeanBackWard();
+            }
       }
         else if (body.transform.localEulerAngles.z > 45 && body.transform.localEulerAngles.z < 90)
           {
@@ -525,9 +528,8 @@ public void Exploid(){
     }
     IEnumerator AddBForce()
     {
-        // BoostSpeed sets both the loop count and the force, so the default 50000 means 50000
-        // steps 0.02 s apart.
-        for (int i = 0; i < BoostSpeed; i++)
+        // BoostSpeed sets the force; the boost lasts 100 steps 0.02 s apart, two seconds.
+        for (int i = 0; i < 100; i++)
         {
             if (rayHit_back.collider != null)
             {
@@ -540,9 +542,6 @@ public void Exploid(){
     }
     public IEnumerator Addangularforce()
     {
-        // With timeScale at 0 the scaled WaitForSeconds below does not finish until timeScale is
-        // restored.
-        Time.timeScale = 0.0f;
         for (int i = 0; i < 100; i++)
         {
             if (rayHit_back.collider != null)

@@ -43,7 +43,7 @@ public class GameController : MonoBehaviour {
 	/// Current award per level, lowered by 100 on each fail; static, so it lasts for the whole
 	/// session.
 	/// </summary>
-	public static int[] levelscores=new int[]{1000,1500,2000,2500,5000,3500,4000,4500,5000,10000,6000,6500,7000,7500,8000,8500,9000,9500,10000,10500,11000,11500,12000,12500,13000,13500,14000,14500,15000,15500};
+	public static int[] levelscores=new int[]{1000,1500,2000,2500,3000,3500,4000,4500,5000,5500,6000,6500,7000,7500,8000,8500,9000,9500,10000,10500,11000,11500,12000,12500,13000,13500,14000,14500,15000,15500};
 	
 	static public int starsCollected=0;
 	/// <summary>
@@ -274,8 +274,8 @@ public class GameController : MonoBehaviour {
 	public static string WonedReward="0";
 	public void UnlockNextLevel ()
 	{
-		// For worlds 1 and 2 the count comes from the world key, and the write below always uses
-		// that key.
+		// For worlds 1 and 2 the count comes from the world's own key, and the write below uses
+		// that key (world 1's for any other world).
 		int a = PlayerPrefManager.getIntVal (PlayerPrefManager.levelsUnlocked, 1);
 
 		if (SelectWorld_BM.selectedWorld == 1) {
@@ -284,10 +284,10 @@ public class GameController : MonoBehaviour {
 						print (" world 1 Levels Unlock   ;;;;;;;;;" + a);
 						CreateLevelButtons_BM.totalLevelsInGame = CreateLevelButtons_BM.totalLevelsInGameW1;
 				} else if (SelectWorld_BM.selectedWorld == 2) {
-						a = PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wa_Unlocked, 1);
+						a = PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wb_Unlocked, 1);
 
-						print (" world 1 Levels Unlock   ;;;;;;;;;" + a);
-						CreateLevelButtons_BM.totalLevelsInGame = CreateLevelButtons_BM.totalLevelsInGameW1;
+						print (" world 2 Levels Unlock   ;;;;;;;;;" + a);
+						CreateLevelButtons_BM.totalLevelsInGame = CreateLevelButtons_BM.totalLevelsInGameW2;
 				}
 
 		// Unlocks only when the level just won is the highest unlocked one, with level numbers
@@ -295,7 +295,7 @@ public class GameController : MonoBehaviour {
 		if (a == StaticVariables_m.CurrentLevelNo + 1&&a<30) {
 			print ("My level value +  ::::::" + StaticVariables_m.CurrentLevelNo);
 			a = a + 1;
-			PlayerPrefManager.setIntVal(PlayerPrefManager.levels_Wa_Unlocked, a);
+			PlayerPrefManager.setIntVal(SelectWorld_BM.selectedWorld == 2 ? PlayerPrefManager.levels_Wb_Unlocked : PlayerPrefManager.levels_Wa_Unlocked, a);
 			PlayerPrefs.SetInt( StaticVariables_m.LastPlayedLevel,StaticVariables_m.CurrentLevelNo);
 		}
 		
@@ -389,13 +389,12 @@ public class GameController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// After the double reward the score is added again from levelscores, which at this point holds
-	/// the full value.
+	/// After the double reward the score earned (LvlScore, read at completion) is added again;
+	/// levelscores at this point already holds the full value.
 	/// </summary>
 	public void CashMultiplier ()
 	{
 		lvlCompleteScriptRef.DoubleRewardBtn ();
-		LvlScore = levelscores [StaticVariables_m.CurrentLevelNo];	
 		levelscores [StaticVariables_m.CurrentLevelNo] = fixedscores [StaticVariables_m.CurrentLevelNo];	
 		TotalScore = PlayerPrefManager.getIntVal (PlayerPrefManager.totalScore, 0);
 		TotalScore += LvlScore;

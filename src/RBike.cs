@@ -85,8 +85,8 @@ public class RBike : MonoBehaviour {
 			SafePointPos_MultiPlayer = transform.position;
 		}
 
-        // The control UI is loaded two seconds late; UICamera is read in FixedUpdate, so touches
-        // before then reach a null camera unless one is assigned in the inspector.
+        // The control UI is loaded two seconds late; until then, with no UICamera assigned in the
+        // inspector, FixedUpdate takes no touch input.
         Invoke("ControlSetup", 2f);
 		
 		obj = this;
@@ -175,10 +175,10 @@ public class RBike : MonoBehaviour {
 		// The ragdoll starts with three times the bike's horizontal speed, so the rider flies
 		// ahead of the bike.
 		rgb_hipRagDoll.velocity = new Vector3(body.velocity.x * 3, body.velocity.y, 0);
-        rightLeg.GetComponent<HingeJoint>().gameObject.SetActive(false);
-        leftleg.GetComponent<HingeJoint>().gameObject.SetActive(false);
-        righthand.GetComponent<HingeJoint>().gameObject.SetActive(false);
-        lefthand.GetComponent<HingeJoint>().gameObject.SetActive(false);
+        Destroy(rightLeg.GetComponent<HingeJoint>());
+        Destroy(leftleg.GetComponent<HingeJoint>());
+        Destroy(righthand.GetComponent<HingeJoint>());
+        Destroy(lefthand.GetComponent<HingeJoint>());
        
         PhChar.transform.parent = null;
     }
@@ -309,7 +309,7 @@ public class RBike : MonoBehaviour {
 
         #region All User inPut For Botton
 
-        if (Input.touchCount > 0)
+        if (Input.touchCount > 0 && UICamera)
         {
 			// Every touch is checked each step, and each held button moves its axis by 0.1, so
 			// full input takes ten physics steps; two fingers on the same button ramp twice as
@@ -360,8 +360,8 @@ public class RBike : MonoBehaviour {
         }
         else
         {
-            // Only releasing all touches resets the axes; lifting one finger while another is down
-            // leaves the axes at their last values.
+            // Only releasing all touches (or touching before the controls exist) resets the axes;
+            // lifting one finger while another is down leaves the axes at their last values.
             _vertical = 0.0f;
             _horizontal = 0.0f;
             onPress = false;
@@ -621,13 +621,13 @@ public class RBike : MonoBehaviour {
 	public float BoostSpeed =50000 ;
 	bool Isbooster = false;
     /// <summary>
-    /// Runs up to BoostSpeed iterations, 0.02 seconds apart, adding force only while the back wheel
-    /// touches ground; Isbooster blocks a second boost and normal drive until the loop ends.
+    /// Runs 100 iterations, 0.02 seconds apart (two seconds), adding BoostSpeed force only while the
+    /// back wheel touches ground; Isbooster blocks a second boost and normal drive until the loop ends.
     /// </summary>
     IEnumerator AddBForce()
     {
        
-        for (int i = 0; i < BoostSpeed; i++)
+        for (int i = 0; i < 100; i++)
         {
             if (rayHit_back.collider != null)
             {

@@ -235,5 +235,39 @@ public class GameTests
         Play.Run("hit coll_head Ground", "wait 0.6");
         Assert.Equal(540, PlayerPrefs.GetInt("totalCoins_BM"));
         Assert.Equal(500, GameController.levelscores[0]);
+        GameObject leg = RBike.obj.rightLeg;   // the crash loosens the rider's limbs, which stay on show
+        Assert.True(leg.activeInHierarchy);
+        Assert.Null(leg.GetComponent<HingeJoint>());
+    }
+
+    // World 2 keeps its own unlocked levels.
+    [Fact]
+    public void World2UnlocksItsOwnNextLevel()
+    {
+        Menu(1, 0);
+        Play.Run("press MenuPage OpenWorldSelection false", "press SelectWorld OpenLevelSelection 2", "wait 1",
+            "press LevelSelection OpenUpgrade", "press UpgradePage GotoLevel", "wait 2", "hit Finish BikeCollisionBody", "wait 1.6");
+        Assert.Equal(2, PlayerPrefs.GetInt("levelsUnlocked_WB"));
+        Assert.Equal(1, PlayerPrefs.GetInt("levelsUnlocked_WA"));
+    }
+
+    // AI_Controller on the race's bike: a backward lean with no rider pose script, its bounce and its
+    // controls' hiding.
+    [Fact]
+    public void AiControllerLeansBackBouncesAndHidesItsControls()
+    {
+        Race(1);
+        AI_Controller ai = RBike.obj.gameObject.AddComponent<AI_Controller>();
+        ai.frontwheel = RBike.obj.frontwheel;
+        ai.Hipp = RBike.obj.Hipp;
+        Scenes.Fill(ai);
+        ai._horizontal = -1;
+        Play.Run("press MainCamera SkipIntro", "wait 0.5");
+        Assert.DoesNotContain(Play.Log, l => l.StartsWith("ERROR: NullReferenceException"));
+        ai.StartCoroutine(ai.Addangularforce());
+        Play.Run("wait 0.1");
+        Assert.Equal(1f, Time.timeScale);
+        ai.HideControls();
+        Assert.False(ai.UICamera.gameObject.activeSelf);
     }
 }
