@@ -293,14 +293,15 @@ public class RTController : MonoBehaviour
             if (Input.mousePosition.x >= MainView.closeBtnBox.x)
             {
 
-                if (Input.mousePosition.x <= w1 && points.y >= MainView.closeBtnBox.y && points.y <= h1)
+                // The box is there only while a piece is selected, so a press there with none deletes nothing.
+                if (Input.mousePosition.x <= w1 && points.y >= MainView.closeBtnBox.y && points.y <= h1 && selectedObject != null)
                 {
                     
                         
                     Debug.Log("obj check..." + Tutorialhelp.HelpNum);
                     DeleteObject();
 
-                    if (Tutorialhelp.HelpNum >= 2)
+                    if (Tutorialhelp.Obj && Tutorialhelp.HelpNum >= 2)
                     {
                         Tutorialhelp.Obj.ShowHelp(1, -579 , 72,0);
                     }

@@ -122,5 +122,20 @@ public class EditorTests
         Assert.True(GameObject.Find("okBtn"));
         Play.Run("press Tutorialhelp gotoEditor", "wait 2");
         Assert.Equal("MENU_BIKEMASTER", Application.loadedLevelName);
+        // A level made after the tutorial deletes its piece by the delete box, with no trace of the tutorial's help.
+        Play.Run(new[] { "press MenuPage OpenUserLevels", "wait 1", "press UserLevels OpenCreatedLvlPop", "wait 1", "press CreatedLevels OpenCreateNewPop",
+            "wait 1", "type inputVal Next", "press CreateNewLevel OpenEditor", "wait 1.2" }.Concat(Place("InventoryObj", 640, 300)).Concat(new[] { "tap 640 300", "tap 1220 300" }).ToArray());
+        Assert.Empty(Pieces());
+        Assert.DoesNotContain(Play.Log, l => l.Contains("Exception"));
+    }
+
+    // A press on the delete box's place with no piece selected deletes nothing and throws nothing.
+    [Fact]
+    public void TheDeleteBoxWithNothingSelectedDoesNothing()
+    {
+        Popup("Box", true).OpenEditor();
+        Play.Run(new[] { "wait 1.2", "tap 1250 550" }.Concat(Place("InventoryObj", 640, 300)).Concat(new[] { "tap 640 300", "tap 1220 300", "tap 1220 300" }).ToArray());
+        Assert.Empty(Pieces());
+        Assert.DoesNotContain(Play.Log, l => l.Contains("Exception"));
     }
 }
