@@ -267,9 +267,8 @@ public class MainView :MonoBehaviour {
 	{
 		isEnd=false;
 		isStart=false;
-		// This also cancels every other pending Invoke on this component, including stopcamera and
-		// switchButtons.
-		CancelInvoke();
+		// Only the pans' own pending Makefalse calls are cancelled; stopcamera still ends the drift.
+		CancelInvoke("Makefalse");
 	}
 
 	public void ZoomIn(){

@@ -78,10 +78,11 @@ public class RTCameraController : MonoBehaviour
             }
         }
         
-        if (Input.GetMouseButtonUp(0))
+        if (Input.GetMouseButtonUp(0) && mouseDown)
         {
-            // Release turns the last per-frame delta into coast speed, e.g. a 50 px final delta
-            // gives 50 * 0.03 = 1.5 world units on the next frame.
+            // Release of a drag turns its last per-frame delta into coast speed, e.g. a 50 px final
+            // delta gives 50 * 0.03 = 1.5 world units on the next frame; a press that started no
+            // drag leaves the coast alone.
             XoutSpeed = xdiff * moveOffset;
             YoutSpeed = ydiff * moveOffset; // when user is stopping take into account the last speed values to continue the movement.
             mouseDown = false;

@@ -138,4 +138,17 @@ public class EditorTests
         Assert.Empty(Pieces());
         Assert.DoesNotContain(Play.Log, l => l.Contains("Exception"));
     }
+
+    // The view panned after an end-point press in the first seconds stays put (the start's drift ends), and a click that starts
+    // no drag (in the bottom strip while paused) sets off no coast of the last pan.
+    [Fact]
+    public void APanHoldsAfterAnEarlyEndPointPressAndAPausedClick()
+    {
+        Popup("Pan", true).OpenEditor();
+        Play.Run("wait 1.2", "press MainView gotoEndPoint", "wait 4", "drag 600 150 400 150", "wait 2");
+        float x = Camera.main.transform.position.x;
+        Assert.True(x > 26);
+        Play.Run("press Editortarget PauseGame", "tap 640 50", "press Editortarget continueGame", "wait 1");
+        Assert.Equal(x, Camera.main.transform.position.x, 1);
+    }
 }
