@@ -583,13 +583,14 @@ public class RTController : MonoBehaviour
 
                     curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z - cameraUsing.transform.position.z);
 
-                    curPosition = cameraUsing.ScreenToWorldPoint(curScreenPoint) + offset;
+                    // The grab offset is added once, before rounding, so the piece lands on the grid.
+                    curPosition = cameraUsing.ScreenToWorldPoint(curScreenPoint) + (Vector3)transOffset;
                     // Rounds to whole units before scaling by gridSize, e.g. 3.6 becomes 4 with
                     // gridSize 1.
                     curPosition.x = Mathf.Round(curPosition.x) * gridSize;
                     curPosition.y = Mathf.Round(curPosition.y) * gridSize;
 
-                    highLightedObject.transform.position = new Vector3(transOffset.x + curPosition.x, transOffset.y + curPosition.y, 0);
+                    highLightedObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0);
                     gameObject.transform.position = highLightedObject.transform.position;
                     prepos = mpos;
                 }
@@ -657,7 +658,7 @@ public class RTController : MonoBehaviour
     }
 
     /// <summary>
-    /// Stores the grab offset used by snapped dragging.
+    /// Stores the gizmo's screen point, whose depth snapped dragging uses.
     /// </summary>
     private void OnMouseDown()
     {

@@ -151,4 +151,19 @@ public class EditorTests
         Play.Run("press Editortarget PauseGame", "tap 640 50", "press Editortarget continueGame", "wait 1");
         Assert.Equal(x, Camera.main.transform.position.x, 1);
     }
+
+    // With snapping on, a piece grabbed off its centre moves with the pointer and lands on the grid.
+    [Fact]
+    public void ASnappedDragLandsOnTheGrid()
+    {
+        Popup("Snap", true).OpenEditor();
+        Play.Run(new[] { "wait 4" }.Concat(Place("InventoryObj", 640, 300)).ToArray());
+        RTController.SnapOn = true;
+        Vector3 before = Pieces()[0].transform.position;
+        Play.Run("drag 660 320 960 620");  // 3 units up and right, grabbed 0.2 off the centre
+        Vector3 after = Pieces()[0].transform.position;
+        Assert.Equal(new Vector2(Mathf.Round(after.x), Mathf.Round(after.y)), (Vector2)after);
+        Assert.InRange(after.x - before.x, 2.5f, 3.5f);
+        Assert.InRange(after.y - before.y, 2.5f, 3.5f);
+    }
 }
