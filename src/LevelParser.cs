@@ -3,6 +3,7 @@ using System.Xml;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -203,10 +204,10 @@ public class LevelParser : MonoBehaviour {
             string y = xNd.Attributes.GetNamedItem("yy").Value;
             string rot = xNd.Attributes.GetNamedItem("rotz").Value;
             string scaleX = xNd.Attributes.GetNamedItem("scalex").Value;
-            GameObject obt = Instantiate(Resources.Load("OBJECTS/" + name), new Vector3(float.Parse(x), float.Parse(y), 0), Quaternion.identity) as GameObject;
-            obt.transform.eulerAngles = new Vector3(0, 0, float.Parse(rot));
+            GameObject obt = Instantiate(Resources.Load("OBJECTS/" + name), new Vector3(float.Parse(x, CultureInfo.InvariantCulture), float.Parse(y, CultureInfo.InvariantCulture), 0), Quaternion.identity) as GameObject;
+            obt.transform.eulerAngles = new Vector3(0, 0, float.Parse(rot, CultureInfo.InvariantCulture));
             // Only the x scale comes from the XML. The prefab's own y and z scale are kept.
-            obt.transform.localScale = new Vector3(float.Parse(scaleX), obt.transform.localScale.y, obt.transform.localScale.z);
+            obt.transform.localScale = new Vector3(float.Parse(scaleX, CultureInfo.InvariantCulture), obt.transform.localScale.y, obt.transform.localScale.z);
             // Strips the "(Clone)" suffix. getallobj_str writes obj.name back out, and that name
             // must still match the resource path.
             obt.name = name;
@@ -439,12 +440,14 @@ public class LevelParser : MonoBehaviour {
         if (!_FileName.Contains("#")) {
             _FileName=_FileName.Insert(6, "#");
         }
-        string XmlizedString = "<levels skyno='" + Menu.skyboxnumber + "_" + Menu.lvldistance + "' levelcode='" + _FileName + "' levelname='" + PlayerPrefs.GetString(PlayerPrefManager.Last_UserName) + "'>";
+        string XmlizedString = "<levels skyno='" + Menu.skyboxnumber + "_" + Menu.lvldistance + "' levelcode='" + _FileName + "' levelname='" + System.Security.SecurityElement.Escape(PlayerPrefs.GetString(PlayerPrefManager.Last_UserName)) + "'>";
         print("getAllObjs=" + MainView.allobjs + "_" + MainView.allobjs.Count);
         foreach (GameObject obj in MainView.allobjs) {
             // Destroyed objects test false and are left out of the file.
             if (obj) {
-                XmlizedString += ("<el name='" + obj.name + "' xx='" + obj.transform.position.x + "' yy='" + obj.transform.position.y + "' rotz='" + obj.transform.eulerAngles.z + "' scalex='" + obj.transform.localScale.x + "' />");
+                // Numbers are written culture-free, so a level saved on any device reads back on every other.
+                XmlizedString += ("<el name='" + obj.name + "' xx='" + obj.transform.position.x.ToString(CultureInfo.InvariantCulture) + "' yy='" + obj.transform.position.y.ToString(CultureInfo.InvariantCulture)
+                    + "' rotz='" + obj.transform.eulerAngles.z.ToString(CultureInfo.InvariantCulture) + "' scalex='" + obj.transform.localScale.x.ToString(CultureInfo.InvariantCulture) + "' />");
             }
         }
         XmlizedString += "</levels>";

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -165,5 +166,25 @@ public class EditorTests
         Assert.Equal(new Vector2(Mathf.Round(after.x), Mathf.Round(after.y)), (Vector2)after);
         Assert.InRange(after.x - before.x, 2.5f, 3.5f);
         Assert.InRange(after.y - before.y, 2.5f, 3.5f);
+    }
+
+    // A level saved on a device with comma decimals, by a maker whose name has an apostrophe and a bracket, opens on another device.
+    [Fact]
+    public void ALevelSavedUnderCommaDecimalsWithAQuotedNameOpensElsewhere()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        try
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            Popup("Rider's <b>", true).OpenEditor();
+            Play.Run(new[] { "wait 1.5" }.Concat(Place("InventoryObj", 640, 300)).Concat(new[] { "press Editortarget PauseGame", "press Editortarget continueGame" }).ToArray());
+            Vector3 saved = Pieces()[0].transform.position;
+            Assert.NotEqual(Mathf.Round(saved.y), saved.y);
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            LevelParser.mee.getLevelDataAt(PlayerPrefs.GetString("createulevels").Replace("#", ""), true);
+            Play.Run("wait 0.5");
+            Assert.Equal(saved, Pieces()[0].transform.position);
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
     }
 }
