@@ -275,8 +275,9 @@ public class LevelParser : MonoBehaviour {
             if (min == 0) {
                 hou = hou - 1;
 
-                // The hours are clamped at 0. While hours remain, the minutes refill to 60.
-                if (hou <= 0) {
+                // Taking an hour, the last one too, refills the minutes to 60; below 0 the hours are
+                // clamped at 0.
+                if (hou < 0) {
                     hou = 0;
                 }
                 else {
