@@ -226,7 +226,7 @@ public class LevelParser : MonoBehaviour {
         }
         //store downloaded level codes
         print(PlayerPrefs.GetString("ulevelss") + "...levelpath" + levelpath + "   : " + DownloadLevels_BM.downloadlevel_m);
-        if (!PlayerPrefs.GetString("ulevelss").Contains(levelpath) && DownloadLevels_BM.downloadlevel_m) {
+        if (!("_" + PlayerPrefs.GetString("ulevelss") + "_").Contains("_" + levelpath + "_") && DownloadLevels_BM.downloadlevel_m) {
             print("loadMyObjectsAfterSceneLoad saved levelcodes in local database=" + PlayerPrefs.GetString("ulevelss"));
             print(PlayerPrefs.GetString("ulevelss").Length + "    Length");
             // The first code is written with no separator and later ones get "_" in front, giving
