@@ -83,7 +83,7 @@ public class SliderControlVertical : MonoBehaviour {
 
         EditorLevelsUnlocked = PlayerPrefManager.getIntVal(PlayerPrefManager.Editor_levelsplayed, 1);
         // Tile count rounds the unlocked count up to a bracket, e.g. 120 unlocked gives 151 tiles.
-        // Above 600 the field keeps its initial value of 2.
+        // Above 600 there is one tile past the unlocked count.
         if (EditorLevelsUnlocked <= 29)
         {
             totalButtons = 30;
@@ -115,6 +115,10 @@ public class SliderControlVertical : MonoBehaviour {
         else if (EditorLevelsUnlocked <= 600)
         {
             totalButtons = 601;
+        }
+        else
+        {
+            totalButtons = EditorLevelsUnlocked + 1;
         }
 
         print(totalButtons + "totalButtons");
@@ -160,7 +164,8 @@ public class SliderControlVertical : MonoBehaviour {
             createTiles(currentSlectedTab);
             loadingAnim.SetActive(false);
             
-            if (levelboardopened)
+            // The lists may not reach the open board's level (rows 1 fills none); then it keeps its text.
+            if (levelboardopened && currentlevel_editor >= 1 && currentlevel_editor <= levelsCode.Count)
             {
                 refreshpage();
             }
@@ -465,6 +470,8 @@ public class SliderControlVertical : MonoBehaviour {
     {
         if (levelsloaded && !levelboardopened)
         {
+            // A retry that gets here hides the animation it showed.
+            loadingAnim.SetActive(false);
             Debug.Log("new user levels " + totalButtons);
             _scrollerNew.value = 0f;
             levelObj.transform.parent.parent.gameObject.SetActive(false);

@@ -182,6 +182,17 @@ public class UserLevelTests
         Assert.DoesNotContain(Play.Log, l => l.Contains("Exception"));
     }
 
+    // Past 600 levels played on the ladder, the board has a tile for each and one more, locked.
+    [Fact]
+    public void J21_ThePlayerPast600LevelsHasATileForEach()
+    {
+        Menu();
+        PlayerPrefs.SetInt("Editor_levelsplayed", 700);
+        Play.Run("press MenuPage OpenUserLevels", "wait 0.5");
+        Assert.True(GameObject.Find("Level700/Level700").GetComponent<Button>().interactable);
+        Assert.False(GameObject.Find("Level701/Level701").GetComponent<Button>().interactable);
+    }
+
     [Fact]
     public void J27_AnotherServerVersionSlidesInTheUpdatePopup()
     {
