@@ -73,8 +73,8 @@ public class publishPop_BM : MonoBehaviour
     {
         AllMenuController_BikeMaster.startwithPage = 1;
         GameController.starsCollected = 0;
-        // GoHome sets startwithPage to 2, replacing the 1 set above.
-        GoHome();
+        // GoHomeMain keeps the 1 set above (GoHome would set 2).
+        GoHomeMain();
     }
     public void ShowPublishedCode(string str)
     {
