@@ -65,7 +65,7 @@ public class Editortarget : MonoBehaviour {
 	
 	void MovePauseBtnDown()
 	{
-		iTween.MoveTo(pauseBtn,iTween.Hash("position",pauseBtn.transform.localPosition-Vector3.down*10.0f,"time",0.5f));
+		iTween.MoveTo(pauseBtn,iTween.Hash("position",pauseBtn.transform.position+Vector3.down*10.0f,"time",0.5f));
 	}
 	void BackToPlace()
 	{

@@ -170,6 +170,7 @@ public class ThemesList : MonoBehaviour {
 			
 			iTween.MoveTo(ListObject, iTween.Hash("position", ListObject.transform.localPosition + Vector3.up*slideValue, "time", 0.5f, "isLocal", true));
 			iTween.MoveTo(ListButton2, iTween.Hash("position", ListButton2.transform.localPosition + Vector3.up*slideValue, "time", 0.5f, "isLocal", true));
+			iTween.RotateTo(arrowbtn, iTween.Hash("z", 180, "time", 0.5f));
 
 
 			isOpen = false;

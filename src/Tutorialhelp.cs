@@ -148,7 +148,7 @@ public class Tutorialhelp : MonoBehaviour {
 		case 0:Arrow.transform.localEulerAngles=new Vector3(0,0,0);
 			Arrow.SetActive(true);
 			break;
-		case 1:Arrow.transform.localEulerAngles=new Vector3(0,0,0);
+		case 1:Arrow.transform.localEulerAngles=new Vector3(0,0,180);
 			Arrow.SetActive(true);
 			break;
 		case 2:Arrow.transform.localEulerAngles=new Vector3(0,0,180);

@@ -14,7 +14,7 @@ public class UserlvlBtns : MonoBehaviour
 
 		// Hides the second tab group at start so only the first group shows until the next arrow
 		// is pressed.
-		iTween.FadeTo(GameObject.Find("Group2").gameObject,iTween.Hash("alpha",0,"time",.5f,"delay",.01,"easytype","easeInExpo"));
+		iTween.FadeTo(GameObject.Find("Group2").gameObject,iTween.Hash("alpha",0,"time",.5f,"delay",.01,"easetype","easeInExpo"));
 	}
 
 	// Update is called once per frame
@@ -58,17 +58,17 @@ public class UserlvlBtns : MonoBehaviour
 			// alpha.
 			if(GameObject.Find("nextDownTabs").GetComponent<GUITexture>().HitTest(Input.mousePosition))
 			{
-				iTween.MoveTo(GameObject.Find("Group1").gameObject,iTween.Hash("x",-1f,"time",.8f,"delay",.05,"easytype","easeInExpo"));
-				iTween.MoveTo(GameObject.Find("Group2").gameObject,iTween.Hash("x",.1282493f,"time",.8f,"delay",.05,"easytype","easeOutExpo"));
-				iTween.FadeTo(GameObject.Find("Group2").gameObject,iTween.Hash("alpha",1,"time",.5f,"delay",.05,"easytype","easeInExpo"));
+				iTween.MoveTo(GameObject.Find("Group1").gameObject,iTween.Hash("x",-1f,"time",.8f,"delay",.05,"easetype","easeInExpo"));
+				iTween.MoveTo(GameObject.Find("Group2").gameObject,iTween.Hash("x",.1282493f,"time",.8f,"delay",.05,"easetype","easeOutExpo"));
+				iTween.FadeTo(GameObject.Find("Group2").gameObject,iTween.Hash("alpha",1,"time",.5f,"delay",.05,"easetype","easeInExpo"));
 			}
 			// Reverse of the above: group two slides out right and fades out while group one
 			// returns.
 			if(GameObject.Find("prevDownTabs").GetComponent<GUITexture>().HitTest(Input.mousePosition))
 			{
-				iTween.MoveTo(GameObject.Find("Group2").gameObject,iTween.Hash("x",1.19058f,"time",.8f,"delay",.05,"easytype","easeInExpo"));
-				iTween.MoveTo(GameObject.Find("Group1").gameObject,iTween.Hash("x",.1282493f,"time",.8f,"delay",.05,"easytype","easeOutExpo"));
-				iTween.FadeTo(GameObject.Find("Group2").gameObject,iTween.Hash("alpha",0,"time",.5f,"delay",.1,"easytype","easeInExpo"));
+				iTween.MoveTo(GameObject.Find("Group2").gameObject,iTween.Hash("x",1.19058f,"time",.8f,"delay",.05,"easetype","easeInExpo"));
+				iTween.MoveTo(GameObject.Find("Group1").gameObject,iTween.Hash("x",.1282493f,"time",.8f,"delay",.05,"easetype","easeOutExpo"));
+				iTween.FadeTo(GameObject.Find("Group2").gameObject,iTween.Hash("alpha",0,"time",.5f,"delay",.1,"easetype","easeInExpo"));
 			}
 			
 			// Tabs rebuild the tile list from that tab's first level; only one tab is handled per

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// </summary>
 public class snapper : MonoBehaviour {
 	/// <summary>
-	/// Shared by every snapper; each Start adds its ch1 and ch2.
+	/// Shared by every snapper; each Start adds its ch1 and ch2, and OnDestroy takes them out.
 	/// </summary>
 	public static List<GameObject> allOthers = new List<GameObject>();
 	public static GameObject iammoving;
@@ -19,6 +19,11 @@ public class snapper : MonoBehaviour {
 		allOthers.Add(ch1);
 		allOthers.Add(ch2);
 	}
+
+	void OnDestroy () {
+		allOthers.Remove(ch1);
+		allOthers.Remove(ch2);
+	}
 	
 	// Update is called once per frame
 	void Update () {
@@ -27,7 +32,7 @@ public class snapper : MonoBehaviour {
 			print("Iam alive..."+iammoving.name +" ");
 
 			myrayLeft=new Ray(ch1.transform.position , Vector3.left);
-			myrayRight=new Ray(ch1.transform.position , Vector3.right);
+			myrayRight=new Ray(ch2.transform.position , Vector3.right);
 			myrayTop=new Ray(ch1.transform.position , Vector3.up);
 			myrayDown=new Ray(ch1.transform.position , Vector3.down);
 			Debug.DrawRay(ch1.transform.position , Vector3.left * snapGap);
