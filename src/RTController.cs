@@ -293,14 +293,15 @@ public class RTController : MonoBehaviour
             if (Input.mousePosition.x >= MainView.closeBtnBox.x)
             {
 
-                if (Input.mousePosition.x <= w1 && points.y >= MainView.closeBtnBox.y && points.y <= h1)
+                // The box is there only while a piece is selected, so a press there with none deletes nothing.
+                if (Input.mousePosition.x <= w1 && points.y >= MainView.closeBtnBox.y && points.y <= h1 && selectedObject != null)
                 {
                     
                         
                     Debug.Log("obj check..." + Tutorialhelp.HelpNum);
                     DeleteObject();
 
-                    if (Tutorialhelp.HelpNum >= 2)
+                    if (Tutorialhelp.Obj && Tutorialhelp.HelpNum >= 2)
                     {
                         Tutorialhelp.Obj.ShowHelp(1, -579 , 72,0);
                     }
@@ -582,13 +583,14 @@ public class RTController : MonoBehaviour
 
                     curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z - cameraUsing.transform.position.z);
 
-                    curPosition = cameraUsing.ScreenToWorldPoint(curScreenPoint) + offset;
+                    // The grab offset is added once, before rounding, so the piece lands on the grid.
+                    curPosition = cameraUsing.ScreenToWorldPoint(curScreenPoint) + (Vector3)transOffset;
                     // Rounds to whole units before scaling by gridSize, e.g. 3.6 becomes 4 with
                     // gridSize 1.
                     curPosition.x = Mathf.Round(curPosition.x) * gridSize;
                     curPosition.y = Mathf.Round(curPosition.y) * gridSize;
 
-                    highLightedObject.transform.position = new Vector3(transOffset.x + curPosition.x, transOffset.y + curPosition.y, 0);
+                    highLightedObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0);
                     gameObject.transform.position = highLightedObject.transform.position;
                     prepos = mpos;
                 }
@@ -656,7 +658,7 @@ public class RTController : MonoBehaviour
     }
 
     /// <summary>
-    /// Stores the grab offset used by snapped dragging.
+    /// Stores the gizmo's screen point, whose depth snapped dragging uses.
     /// </summary>
     private void OnMouseDown()
     {

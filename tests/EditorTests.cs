@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -122,5 +123,68 @@ public class EditorTests
         Assert.True(GameObject.Find("okBtn"));
         Play.Run("press Tutorialhelp gotoEditor", "wait 2");
         Assert.Equal("MENU_BIKEMASTER", Application.loadedLevelName);
+        // A level made after the tutorial deletes its piece by the delete box, with no trace of the tutorial's help.
+        Play.Run(new[] { "press MenuPage OpenUserLevels", "wait 1", "press UserLevels OpenCreatedLvlPop", "wait 1", "press CreatedLevels OpenCreateNewPop",
+            "wait 1", "type inputVal Next", "press CreateNewLevel OpenEditor", "wait 1.2" }.Concat(Place("InventoryObj", 640, 300)).Concat(new[] { "tap 640 300", "tap 1220 300" }).ToArray());
+        Assert.Empty(Pieces());
+        Assert.DoesNotContain(Play.Log, l => l.Contains("Exception"));
+    }
+
+    // A press on the delete box's place with no piece selected deletes nothing and throws nothing.
+    [Fact]
+    public void TheDeleteBoxWithNothingSelectedDoesNothing()
+    {
+        Popup("Box", true).OpenEditor();
+        Play.Run(new[] { "wait 1.2", "tap 1250 550" }.Concat(Place("InventoryObj", 640, 300)).Concat(new[] { "tap 640 300", "tap 1220 300", "tap 1220 300" }).ToArray());
+        Assert.Empty(Pieces());
+        Assert.DoesNotContain(Play.Log, l => l.Contains("Exception"));
+    }
+
+    // The view panned after an end-point press in the first seconds stays put (the start's drift ends), and a click that starts
+    // no drag (in the bottom strip while paused) sets off no coast of the last pan.
+    [Fact]
+    public void APanHoldsAfterAnEarlyEndPointPressAndAPausedClick()
+    {
+        Popup("Pan", true).OpenEditor();
+        Play.Run("wait 1.2", "press MainView gotoEndPoint", "wait 4", "drag 600 150 400 150", "wait 2");
+        float x = Camera.main.transform.position.x;
+        Assert.True(x > 26);
+        Play.Run("press Editortarget PauseGame", "tap 640 50", "press Editortarget continueGame", "wait 1");
+        Assert.Equal(x, Camera.main.transform.position.x, 1);
+    }
+
+    // With snapping on, a piece grabbed off its centre moves with the pointer and lands on the grid.
+    [Fact]
+    public void ASnappedDragLandsOnTheGrid()
+    {
+        Popup("Snap", true).OpenEditor();
+        Play.Run(new[] { "wait 4" }.Concat(Place("InventoryObj", 640, 300)).ToArray());
+        RTController.SnapOn = true;
+        Vector3 before = Pieces()[0].transform.position;
+        Play.Run("drag 660 320 960 620");  // 3 units up and right, grabbed 0.2 off the centre
+        Vector3 after = Pieces()[0].transform.position;
+        Assert.Equal(new Vector2(Mathf.Round(after.x), Mathf.Round(after.y)), (Vector2)after);
+        Assert.InRange(after.x - before.x, 2.5f, 3.5f);
+        Assert.InRange(after.y - before.y, 2.5f, 3.5f);
+    }
+
+    // A level saved on a device with comma decimals, by a maker whose name has an apostrophe and a bracket, opens on another device.
+    [Fact]
+    public void ALevelSavedUnderCommaDecimalsWithAQuotedNameOpensElsewhere()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        try
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            Popup("Rider's <b>", true).OpenEditor();
+            Play.Run(new[] { "wait 1.5" }.Concat(Place("InventoryObj", 640, 300)).Concat(new[] { "press Editortarget PauseGame", "press Editortarget continueGame" }).ToArray());
+            Vector3 saved = Pieces()[0].transform.position;
+            Assert.NotEqual(Mathf.Round(saved.y), saved.y);
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            LevelParser.mee.getLevelDataAt(PlayerPrefs.GetString("createulevels").Replace("#", ""), true);
+            Play.Run("wait 0.5");
+            Assert.Equal(saved, Pieces()[0].transform.position);
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
     }
 }
