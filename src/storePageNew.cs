@@ -11,7 +11,7 @@ public class storePageNew : MonoBehaviour {
 	{
 
 		// Starts with the free-coins tab marked as the selected one.
-		iTween.FadeTo(GameObject.Find("buyCoinsFreeBtn").gameObject, iTween.Hash("alpha", 0.2, "time",0.5f, "delay", 0,"easytype", "easeInExpo"));
+		iTween.FadeTo(GameObject.Find("buyCoinsFreeBtn").gameObject, iTween.Hash("alpha", 0.2, "time",0.5f, "delay", 0,"easetype", "easeInExpo"));
 
 		print("...................");
 
@@ -48,14 +48,14 @@ public class storePageNew : MonoBehaviour {
 		{
 
 			print ("this is buyCoinsNewBtn store page");
-			iTween.FadeTo(GameObject.Find("buyCoinsFreeBtn").gameObject, iTween.Hash("alpha", 1, "time",0.5f, "delay", 0,"easytype", "easeInExpo"));
-			iTween.FadeTo(GameObject.Find("buyCoinsNewBtn").gameObject, iTween.Hash("alpha", 0.2, "time",0.5f, "delay", 0,"easytype", "easeInExpo"));
+			iTween.FadeTo(GameObject.Find("buyCoinsFreeBtn").gameObject, iTween.Hash("alpha", 1, "time",0.5f, "delay", 0,"easetype", "easeInExpo"));
+			iTween.FadeTo(GameObject.Find("buyCoinsNewBtn").gameObject, iTween.Hash("alpha", 0.2, "time",0.5f, "delay", 0,"easetype", "easeInExpo"));
 
 
 			// The shown panel sits at local y 0.37 and the hidden one at -0.4; the other branch
 			// swaps these.
-			iTween.MoveTo(GameObject.Find("FreeCoinsNew").gameObject, iTween.Hash("y", -0.4, "time",0.8f, "delay", 0,"easytype", "easeOutExpo","islocal",true));
-			iTween.MoveTo(GameObject.Find("BuyCoinsNew").gameObject, iTween.Hash("y", 0.37, "time",0.8f, "delay", 0,"easytype", "easeOutExpo","islocal",true));
+			iTween.MoveTo(GameObject.Find("FreeCoinsNew").gameObject, iTween.Hash("y", -0.4, "time",0.8f, "delay", 0,"easetype", "easeOutExpo","islocal",true));
+			iTween.MoveTo(GameObject.Find("BuyCoinsNew").gameObject, iTween.Hash("y", 0.37, "time",0.8f, "delay", 0,"easetype", "easeOutExpo","islocal",true));
 		}
 
 		//For new Coins Free page
@@ -63,12 +63,12 @@ public class storePageNew : MonoBehaviour {
 		{
 
 			print ("this is buyCoinsFreeBtn store page");
-			iTween.FadeTo(GameObject.Find("buyCoinsFreeBtn").gameObject, iTween.Hash("alpha", 0.2, "time",0.5f, "delay", 0,"easytype", "easeInExpo"));
-			iTween.FadeTo(GameObject.Find("buyCoinsNewBtn").gameObject, iTween.Hash("alpha", 1, "time",0.5f, "delay", 0,"easytype", "easeInExpo"));
+			iTween.FadeTo(GameObject.Find("buyCoinsFreeBtn").gameObject, iTween.Hash("alpha", 0.2, "time",0.5f, "delay", 0,"easetype", "easeInExpo"));
+			iTween.FadeTo(GameObject.Find("buyCoinsNewBtn").gameObject, iTween.Hash("alpha", 1, "time",0.5f, "delay", 0,"easetype", "easeInExpo"));
 
 
-			iTween.MoveTo(GameObject.Find("FreeCoinsNew").gameObject, iTween.Hash("y", 0.37, "time",0.8f, "delay", 0,"easytype", "easeOutExpo","islocal",true));
-			iTween.MoveTo(GameObject.Find("BuyCoinsNew").gameObject, iTween.Hash("y", -0.4, "time",0.8f, "delay", 0,"easytype", "easeOutExpo","islocal",true));
+			iTween.MoveTo(GameObject.Find("FreeCoinsNew").gameObject, iTween.Hash("y", 0.37, "time",0.8f, "delay", 0,"easetype", "easeOutExpo","islocal",true));
+			iTween.MoveTo(GameObject.Find("BuyCoinsNew").gameObject, iTween.Hash("y", -0.4, "time",0.8f, "delay", 0,"easetype", "easeOutExpo","islocal",true));
 		}
 
 
