@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 
 public class DailyChallengeTimer : MonoBehaviour 
 {
@@ -27,9 +28,9 @@ public class DailyChallengeTimer : MonoBehaviour
 	public static void StartTimer () 
 	{
 		lasttime = DateTime.Now;
-		// Saved in the current culture's date format; DateTime.Parse below must read it under the
-		// same culture.
-		PlayerPrefs.SetString (keyy, lasttime.ToString ());
+		// Saved in the invariant culture's format, which DateTime.Parse below reads whatever the
+		// device's language.
+		PlayerPrefs.SetString (keyy, lasttime.ToString (CultureInfo.InvariantCulture));
 	}
 
 	public static TimeSpan GetFromLastTimer()
@@ -40,7 +41,7 @@ public class DailyChallengeTimer : MonoBehaviour
 		if (PlayerPrefs.HasKey (keyy)) 
 		{
 			stt = PlayerPrefs.GetString (keyy);
-			DateTime timeF = DateTime.Parse (stt);
+			DateTime timeF = DateTime.Parse (stt, CultureInfo.InvariantCulture);
 			timee = (DateTime.Now - timeF);
 		} 
 		else 

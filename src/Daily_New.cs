@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using UnityEngine.UI;
 
 public class Daily_New : MonoBehaviour {
@@ -22,7 +23,7 @@ public class Daily_New : MonoBehaviour {
         }
         else
         {
-            DateTime tempDate = DateTime.Parse(PlayerPrefManager.getStrVal(PlayerPrefManager.dailyCTime, string.Empty));
+            DateTime tempDate = DateTime.Parse(PlayerPrefManager.getStrVal(PlayerPrefManager.dailyCTime, string.Empty), CultureInfo.InvariantCulture);
             ValidateDailyTime();
         }
     }
@@ -32,7 +33,7 @@ public class Daily_New : MonoBehaviour {
         string tempTimeValue = string.Empty;
         if (!PlayerPrefManager.hasKey(PlayerPrefManager.dailyCTime))
         {
-            PlayerPrefManager.setStrVal(PlayerPrefManager.dailyCTime, DateTime.Now.AddDays(1).ToString());
+            PlayerPrefManager.setStrVal(PlayerPrefManager.dailyCTime, DateTime.Now.AddDays(1).ToString(CultureInfo.InvariantCulture));
             tempTimeValue = PlayerPrefManager.getStrVal(PlayerPrefManager.dailyCTime, string.Empty);
         }
         else
@@ -40,7 +41,7 @@ public class Daily_New : MonoBehaviour {
  
             tempTimeValue = PlayerPrefManager.getStrVal(PlayerPrefManager.dailyCTime, string.Empty);
         }
-        DateTime tempDate = DateTime.Parse(tempTimeValue);
+        DateTime tempDate = DateTime.Parse(tempTimeValue, CultureInfo.InvariantCulture);
         remainingTime = (tempDate - DateTime.Now);
         Debug.Log(" remainig time span " + remainingTime + " Days" + remainingTime.Days + " hrs " + remainingTime.TotalHours);
 
@@ -48,7 +49,7 @@ public class Daily_New : MonoBehaviour {
         if (remainingTime.TotalHours<=0) 
         {
             DailyChallengeTimer.DailyChallangeActive = true;
-            PlayerPrefManager.setStrVal(PlayerPrefManager.dailyCTime, DateTime.Now.AddDays(1).ToString());
+            PlayerPrefManager.setStrVal(PlayerPrefManager.dailyCTime, DateTime.Now.AddDays(1).ToString(CultureInfo.InvariantCulture));
         }
         else
         {

@@ -1,4 +1,6 @@
+using System.Globalization;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // J9-J14: garage, bike unlock by video, store and purchases, daily bonus, daily challenge, free coins.
@@ -145,6 +147,24 @@ public class StoreTests
         Assert.True(On("dailyChallangeObject"));
         Assert.Equal(2000, Coins() - PlayerPrefs.GetInt("totalScore_BM"));
         Assert.False(DailyChallengeTimer.DailyChallangeActive);
+    }
+
+    // The challenge's deadline, taken under one device language, still counts down under another.
+    [Fact]
+    public void J13_DailyChallengeDeadlineSurvivesALanguageChange()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        try
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            Menu("press DailyBonus Close", "press DailyChallenge Open", "wait 0.5", "press DailyChallenge OpenUpgrade", "wait 1.5");
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            Application.LoadLevel("MENU_BIKEMASTER");
+            Play.Run("wait 1.5", "press DailyChallenge Open", "wait 0.5");
+            Assert.True(On("NoPop") && !On("YesPop"));
+            Assert.StartsWith("23:", Commands.Need("timeTxt").GetComponent<Text>().text);
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
     }
 
     [Fact]
