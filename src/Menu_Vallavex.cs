@@ -208,6 +208,7 @@ public class Menu_Vallavex : MonoBehaviour
 		InUserlvlActive = true;
 		// The user level page hides the coin button while it is in view.
 		morecoinposs = -10;
+		if(Slidercontrol)
 		Slidercontrol.SetActive(true);
 		iTween.MoveTo(GameObject.Find("UserlvlPage").gameObject , iTween.Hash("x" , 0.0f , "time" , 0.6f , "delay" , 0.05 , "easytype" , "easeOutExpo"));
 	}
@@ -215,11 +216,12 @@ public class Menu_Vallavex : MonoBehaviour
 	public static void userlvlDown()
 	{
 		InUserlvlActive = false;
-		// The guard covers only the next line; SetActive below still runs when Slidercontrol is
-		// missing.
+		// The slider is missing when it was not found active at Start.
 		if(Slidercontrol)
-		SliderControlVertical.mee.dataErrorText.gameObject.SetActive(false);
-		Slidercontrol.SetActive(false);
+		{
+			SliderControlVertical.mee.dataErrorText.gameObject.SetActive(false);
+			Slidercontrol.SetActive(false);
+		}
 		iTween.MoveTo(GameObject.Find("UserlvlPage").gameObject , iTween.Hash("x" , -2.2f , "time" , 1.2f , "delay" , 0.05 , "easytype" , "easeInExpo"));
 		print("Is exists");
 	}

@@ -6,16 +6,22 @@ public class LegacyTests
 {
     static float Y(string name) { return GameObject.Find(name).transform.position.y; }
 
+    // gameConfigs with a newer version on the level server: its update popup leads to the legacy menu.
+    static void UpdatePopup()
+    {
+        Environment.SetEnvironmentVariable("LEVEL_SERVER_VERSION", "22");
+        Play.Boot();
+        Play.Run("wait 3");
+        Environment.SetEnvironmentVariable("LEVEL_SERVER_VERSION", null);
+    }
+
     // J31: the legacy menu "Menu": its pages open and close on taps, a download by code goes to
     // the level parser, the daily challenge is stored as taken, and the garage buys with its own
     // wallet (gameEnum.Earnedcash) and refuses when the cash is short.
     [Fact]
     public void LegacyMenuPagesAndGarage()
     {
-        Environment.SetEnvironmentVariable("LEVEL_SERVER_VERSION", "22");
-        Play.Boot();
-        Play.Run("wait 3");
-        Environment.SetEnvironmentVariable("LEVEL_SERVER_VERSION", null);
+        UpdatePopup();
         PlayerPrefs.SetInt(gameEnum.Earnedcash, 15300);
         Play.Run("tap CloseBtn", "wait 3"); // the update popup's Close (gomenuf)
         Assert.Equal("Menu", Application.loadedLevelName);
@@ -54,5 +60,21 @@ public class LegacyTests
         Assert.Same(hc.helmettextures[1], hc.helmet.material.mainTexture);
         biketexturechange bt = GameObject.Find("BikeBody").GetComponent<biketexturechange>();
         Assert.Same(bt.biketextures[1], bt.bikerenderer.material.mainTexture);
+    }
+
+    // The user level page still slides out and in when its slider was not active at the menu's start.
+    [Fact]
+    public void LegacyUserLevelPageWithoutItsSlider()
+    {
+        UpdatePopup();
+        Play.Run("tap CloseBtn");
+        while (Application.loadedLevelName != "Menu") Play.Run("wait 0.01");
+        GameObject.Find("sliderVertical").SetActive(false);   // before the menu's Start looks it up
+        Play.Run("wait 3");
+        Assert.Equal(-2.2f, GameObject.Find("UserlvlPage").transform.position.x, 3);
+        Play.Run("tap UserlvlBtn", "wait 2");
+        Assert.Equal(0f, GameObject.Find("UserlvlPage").transform.position.x, 3);
+        Play.Run("tap uselvlpopupclose", "wait 2");
+        Assert.Equal(-2.2f, GameObject.Find("UserlvlPage").transform.position.x, 3);
     }
 }
