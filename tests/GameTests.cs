@@ -60,6 +60,22 @@ public class GameTests
         Assert.Equal(3, PlayerPrefs.GetInt("levelsUnlocked_WA"));
     }
 
+    // The loading spinner (loadRotater, which no scene here holds) shows the race's load as a percent.
+    [Fact]
+    public void LoadingSpinnerShowsThePercent()
+    {
+        Menu(1, 0);
+        GameObject go = new GameObject("spinner");
+        go.SetActive(false);
+        TextMesh text = (go.AddComponent<loadRotater>().loadingTxt = go.AddComponent<TextMesh>());
+        go.SetActive(true);
+        Object.DontDestroyOnLoad(go);
+        Play.Run("press UI_Manager ButtonClick levelpage", "wait 1.5");
+        RaceFromLevelPage(1);
+        Assert.Equal("Game_Main", Application.loadedLevelName);
+        Assert.Equal("90%", text.text);
+    }
+
     [Fact]
     public void J6_CrashContinueByVideoThenFailAndSkip()
     {
