@@ -289,6 +289,7 @@ public class UI_mananger_m : MonoBehaviour {
                 if (ButtonName == "backpage")
                 {
                     StaticVariables_m.UpgardePagestring = " ";
+                    StaticVariables_m.mMenustate = eMenuState.None;
                     CloseBikePage();
                     // Returns to the page the bike page was opened from. ShowLevelPage sets this
                     // flag and ShowMenuPage clears it.
