@@ -118,6 +118,7 @@ public class Menu_BikeMaster : MonoBehaviour {
 
 	public void OpenUserLevels()
 	{
+		Close();
 		userLevelsScriptRef.Open();
 		IsMultiPlayer = false;
 	}
