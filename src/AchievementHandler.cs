@@ -20,7 +20,7 @@ public class AchievementHandler: MonoBehaviour
     }
     void OnDisable()
     {
-        if (staticScript != null)
+        if (staticScript == this)
         {
             // Clears the shared reference on disable so calls do not reach a disabled handler.
             staticScript = null;
