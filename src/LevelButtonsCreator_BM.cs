@@ -119,7 +119,7 @@ public class LevelButtonsCreator_BM : MonoBehaviour
             // create copy of "gameObj i.e prevobjectcallee", and save it into list
             GameObject gameObj = (GameObject)Instantiate(tile);
             gameObj.transform.SetParent(transform);
-            Vector3 pos = gameObj.transform.position;
+            Vector3 pos = gameObj.transform.localPosition;
             pos.x += (i * spaceBetween);
 
             gameObj.transform.localPosition = pos;
