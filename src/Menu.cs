@@ -98,8 +98,8 @@ public class Menu : MonoBehaviour {
 		Buy.GetComponent<GUITexture> ().texture = Resources.Load ("Available") as Texture2D;
 		// Only values of 14 or less become the selected level, so a larger saved unlock count
 		// leaves Levelnumber at 1.
-		if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) <= 14) {
-			Levelnumber = PlayerPrefs.GetInt (gameEnum.LevelsUnlocked);
+		if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked, 4) <= 14) {
+			Levelnumber = PlayerPrefs.GetInt (gameEnum.LevelsUnlocked, 4);
 		}
 		// Defaults must be written before Checklocks, which indexes the unlock strings and would
 		// fail on missing keys.
