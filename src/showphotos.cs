@@ -12,6 +12,7 @@ public class showphotos : MonoBehaviour {
 	}
 
 	public void ShowImage(){
+		if (Textures [0]) Destroy (Textures [0]);
 		Textures [0] = new Texture2D (Screen.width,Screen.height);
 		// LoadImage resizes the texture to the stored PNG's size.
 		Textures [0].LoadImage (capture.Photosarray [1]);
