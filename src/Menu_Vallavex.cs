@@ -470,6 +470,8 @@ public class Menu_Vallavex : MonoBehaviour
 		}
 		print("remainingTime"+remainingTime+" dailyTime"+dailyTime+" curretHour"+currentHour);
 		
+		// With 1 or 0 hours left the label keeps its previous text.
+		if(remainingTime>1)
 		dailyTimerText.text="Wait "+remainingTime+" Hr's";
 		
 		// The minute and day differences are kept in fields only; they are not clamped and can be
