@@ -124,17 +124,6 @@ public class GameTests
         Assert.NotSame(bike, Object.FindObjectOfType<Pro_Bike>());
     }
 
-    // A track object the level holds no copy of, put on a new object and filled as a scene's would be.
-    static T Put<T>(string name) where T : Component
-    {
-        GameObject go = new GameObject(name);
-        go.SetActive(false);
-        T c = go.AddComponent<T>();
-        Scenes.Fill(c);
-        go.SetActive(true);
-        return c;
-    }
-
     // The lift on a raised track rises by its height from where it stands; a flame burns while its death
     // collider is on; a carrier at its target hands the bike back and lowers its front gate once.
     [Fact]
@@ -146,12 +135,12 @@ public class GameTests
         GameObject.Find("Track1").transform.position = new Vector3(0, 5, 0);
         Play.Run("hit Trigger1 coll_front_wheel", "wait 0.2");
         Assert.InRange(lift.localPosition.y, 1.5f, 2.5f);
-        FlameTrigger flame = Put<FlameTrigger>("Flame");
+        FlameTrigger flame = Play.Make<FlameTrigger>("Flame");
         flame.gameObject.AddComponent<BoxCollider2D>();   // its death collider, found at Start
         flame.mf_DelayInFire = 2;
         Play.Run("wait 0.1");
         Assert.True(flame.box_colDeath.enabled && flame.part_flameEffect.isPlaying);
-        truckCarrier carrier = Put<truckCarrier>("Carrier");
+        truckCarrier carrier = Play.Make<truckCarrier>("Carrier");
         carrier.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
         carrier.posToIncrease = 1;
         RBike.obj.BikeParent = new GameObject("BikeParent");   // the rig rides in a holder under BikeParent
@@ -180,7 +169,7 @@ public class GameTests
         GameObject.Find("bike").AddComponent<Bikejump>();
         Play.Run("hit bike rock", "wait 0.2");
         Assert.DoesNotContain(Play.Log, l => l.Contains("Bikejump"));
-        fallingObjectTrigger fall = Put<fallingObjectTrigger>("Falling");
+        fallingObjectTrigger fall = Play.Make<fallingObjectTrigger>("Falling");
         fall.objtoFall = new GameObject("Rocks");
         Transform piece = new GameObject("piece").transform;
         piece.parent = fall.objtoFall.transform;

@@ -59,6 +59,17 @@ public static class Play
         Scenes.Boot();
     }
 
+    // A script on a new object (named after its type unless a name is given), its unset fields filled as a scene's would be.
+    public static T Make<T>(string name = null) where T : Component
+    {
+        GameObject go = new GameObject(name ?? typeof(T).Name);
+        go.SetActive(false);
+        T c = go.AddComponent<T>();
+        Scenes.Fill(c);
+        go.SetActive(true);
+        return c;
+    }
+
     // Runs command lines as the start reads them.
     public static void Run(params string[] lines)
     {

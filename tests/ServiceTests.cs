@@ -17,17 +17,6 @@ public class ServiceTests
         return Play.Log;
     }
 
-    // A script on a new object, its unset fields filled as a scene's would be.
-    static T Make<T>() where T : Component
-    {
-        GameObject go = new GameObject(typeof(T).Name);
-        go.SetActive(false);
-        T c = go.AddComponent<T>();
-        Scenes.Fill(c);
-        go.SetActive(true);
-        return c;
-    }
-
     [Fact]
     public void J23_AdsRewardsMoreGamesAndMenuAd()
     {
@@ -80,7 +69,7 @@ public class ServiceTests
     public void AchievementsCountLevelsFromOne()
     {
         Boot();
-        AchievementHandler ach = Make<AchievementHandler>();
+        AchievementHandler ach = Play.Make<AchievementHandler>();
         foreach (int level in new[] { 1, 4, 9 })
         {
             StaticVariables_m.CurrentLevelNo = level;
@@ -89,8 +78,8 @@ public class ServiceTests
         PlayerPrefs.SetString(StaticVariables_m.UnlockedBikeStatus, "1110");
         PlayerPrefs.SetInt("BikeNumber_3", 1);
         StaticVariables_m.PlayerBikeNo = 3;
-        Make<BikeRotation_m>();
-        Make<WatchVideoUnlockBikes>();
+        Play.Make<BikeRotation_m>();
+        Play.Make<WatchVideoUnlockBikes>();
         Play.Run("press BtnAct_AdsRelated Call_RewardVideo Unlock");
         Assert.Equal(new[] { 0, 1, 4, 6, 2 }, PlayGameServicesHandler.Instance.unlockedAchievements);
     }
@@ -99,7 +88,7 @@ public class ServiceTests
     public void J25_ShareAndRate()
     {
         List<string> log = Menu();
-        Make<prevCreated>().levelName = "AB12";
+        Play.Make<prevCreated>().levelName = "AB12";
         AdsManager.Instance.rateLevels.Add(3);
         MyAdsManager.myScript.CheckRate(3, 0.5f);
         Play.Run("press Share_BM ShareUs", "press prevCreated Share", "press RateUs_BM RateUs", "wait 0.6");
