@@ -1,4 +1,4 @@
-// J23-J26, J28-J30: ads, Play Games, share/rate, push, Arabic text, log viewer, photos, through
+// Ads, Play Games, share/rate, push, Arabic text, log viewer, photos, through
 // gameConfigs' services and the menu; scripts that no scene here holds are put on objects made here.
 // What the stand-ins were asked is read from what the game prints.
 using System.Collections.Generic;
@@ -18,7 +18,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void J23_AdsRewardsMoreGamesAndMenuAd()
+    public void AdsRewardsMoreGamesAndMenuAd()
     {
         List<string> log = Boot();
         int coins = StoreManager.totalCoins;
@@ -46,7 +46,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void J24_SignInAchievementsAndLeaderboard()
+    public void SignInAchievementsAndLeaderboard()
     {
         List<string> log = Menu();
         Assert.True(PlayGameServicesHandler.Instance.IsSignedIn);   // the first menu visit signs in
@@ -85,7 +85,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void J25_ShareAndRate()
+    public void ShareAndRate()
     {
         List<string> log = Menu();
         Play.Make<prevCreated>().levelName = "AB12";
@@ -102,7 +102,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void J26_PushNotificationReachesHandlers()
+    public void PushNotificationReachesHandlers()
     {
         List<string> log = Boot();
         Assert.Contains("OneSignal.StartInit: onesignal-app-id", log);
@@ -113,7 +113,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void J28_ArabicLabelsAreJoinedAndOrdered()
+    public void ArabicLabelsAreJoinedAndOrdered()
     {
         Play.Boot();
         const string connected = "متصل", shown = "\uFEDE\uFEBC\uFE98\uFEE3";
@@ -132,7 +132,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void J29_LogViewerDrawsTheLog()
+    public void LogViewerDrawsTheLog()
     {
         Boot();
         Play.Run("press MyAdsManager Native_Rate");
@@ -140,7 +140,7 @@ public class ServiceTests
     }
 
     [Fact]
-    public void J30_CaptureAndShowPhoto()
+    public void CaptureAndShowPhoto()
     {
         Play.Boot();
         capture cap = new GameObject("capture").AddComponent<capture>();

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// J9-J14: garage, bike unlock by video, store and purchases, daily bonus, daily challenge, free coins.
+// Garage, bike unlock by video, store and purchases, daily bonus, daily challenge, free coins.
 public class StoreTests
 {
     static void Menu(params string[] then)
@@ -26,7 +26,7 @@ public class StoreTests
     static int Coins() { return PlayerPrefs.GetInt("totalCoins_BM"); }
 
     [Fact]
-    public void J9_GarageBuysBikeHelmetAndJerseyAndRacesWithThem()
+    public void GarageBuysBikeHelmetAndJerseyAndRacesWithThem()
     {
         Upgrade();
         PlayerPrefs.SetInt("totalCoins_BM", 1501000);
@@ -63,7 +63,7 @@ public class StoreTests
     // The _m character page: an outfit costs its garage price, too few coins refuse it, and a buy unlocks
     // the outfit achievement (the menu's AchievementHandler).
     [Fact]
-    public void J9_OutfitsOnTheCharacterPageCostCoins()
+    public void OutfitsOnTheCharacterPageCostCoins()
     {
         Menu("press DailyBonus Close", "press UI_Manager ButtonClick characterpage", "wait 1.5",
             "press CharacterPage ButtonClick Helmet_3", "press CharacterPage ButtonClick buyhel",
@@ -91,7 +91,7 @@ public class StoreTests
     }
 
     [Fact]
-    public void J10_VideosUnlockABike()
+    public void VideosUnlockABike()
     {
         Menu("press DailyBonus Close", "press UI_Manager ButtonClick bikepage", "wait 1.5", "press UI_Manager ButtonClick next", "wait 1");
         for (int i = 0; i < 3; i++) Play.Run("press UI_Manager ButtonClick watchforbikes", "wait 0.2");
@@ -108,7 +108,7 @@ public class StoreTests
     }
 
     [Fact]
-    public void J11_PurchasesGrantOnlyWhenPaid()
+    public void PurchasesGrantOnlyWhenPaid()
     {
         Menu("press DailyBonus Close", "press UI_Manager ButtonClick store", "wait 1.5");
         Assert.True(On("StorePage"));
@@ -134,7 +134,7 @@ public class StoreTests
     }
 
     [Fact]
-    public void J12_DailyBonusOnceADay()
+    public void DailyBonusOnceADay()
     {
         Menu();
         Assert.True(On("DailyBonus"));
@@ -152,7 +152,7 @@ public class StoreTests
     }
 
     [Fact]
-    public void J13_DailyChallengePaysOnFinish()
+    public void DailyChallengePaysOnFinish()
     {
         Menu("press DailyBonus Close");
         Play.Run("press DailyChallenge Open", "wait 0.5");
@@ -170,7 +170,7 @@ public class StoreTests
 
     // The challenge's deadline, taken under one device language, still counts down under another.
     [Fact]
-    public void J13_DailyChallengeDeadlineSurvivesALanguageChange()
+    public void DailyChallengeDeadlineSurvivesALanguageChange()
     {
         CultureInfo culture = CultureInfo.CurrentCulture;
         try
@@ -187,7 +187,7 @@ public class StoreTests
     }
 
     [Fact]
-    public void J14_FreeCoinsFromVideoAndSocialButtons()
+    public void FreeCoinsFromVideoAndSocialButtons()
     {
         Menu("press DailyBonus Close", "press UI_Manager ButtonClick watch", "wait 0.2");
         Assert.Equal(2000, Coins());
