@@ -1,4 +1,4 @@
-// Part of the Unity engine stand-in (engine-core): Component, Behaviour, MonoBehaviour, colliders and contacts.
+// Part of the Unity engine stand-in: Component, Behaviour, MonoBehaviour, colliders and contacts.
 using System;
 using System.Collections;
 using System.Collections.Generic;

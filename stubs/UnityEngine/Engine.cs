@@ -1,4 +1,4 @@
-// Part of the Unity engine stand-in (engine-core): the driver (UnityStandIn.Engine) and the world it runs (frame loop, scenes, lifecycle).
+// Part of the Unity engine stand-in: the driver (UnityStandIn.Engine) and the world it runs (frame loop, scenes, lifecycle).
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Part of the Unity engine stand-in (engine-core): GameObject (activation, tags, components, Find, SendMessage).
+// Part of the Unity engine stand-in: GameObject (activation, tags, components, Find, SendMessage).
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Part of the Unity engine stand-in (engine-core): UnityEngine.Object with Unity-null, Destroy, Instantiate, Find.
+// Part of the Unity engine stand-in: UnityEngine.Object with Unity-null, Destroy, Instantiate, Find.
 using System;
 using System.Collections.Generic;
 using System.Linq;

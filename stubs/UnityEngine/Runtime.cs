@@ -1,4 +1,4 @@
-// Part of the Unity engine stand-in (engine-core): Time, Application, Resources, Input, Screen, Debug, PlayerPrefs, WWW, yields.
+// Part of the Unity engine stand-in: Time, Application, Resources, Input, Screen, Debug, PlayerPrefs, WWW, yields.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

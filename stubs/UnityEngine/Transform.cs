@@ -1,4 +1,4 @@
-// Part of the Unity engine stand-in (engine-core): Transform hierarchy (TRS composition) and RectTransform.
+// Part of the Unity engine stand-in: Transform hierarchy (TRS composition) and RectTransform.
 using System;
 using System.Collections;
 using System.Collections.Generic;
