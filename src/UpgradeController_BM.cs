@@ -104,7 +104,7 @@ public class UpgradeController_BM : MonoBehaviour
 
 	public GameObject[] AllBikes;
 
-	private string[] names1 = new string[]
+	private string[] bikeNames = new string[]
 	{
 		"Stingray VZR",
 		"Hopper 500",
@@ -118,7 +118,7 @@ public class UpgradeController_BM : MonoBehaviour
 		"Blizz Ride"
 	};
 
-	private string[] names2 = new string[]
+	private string[] packNames = new string[]
 	{
 		"SpeedRay Pack",
 		"Crimson Pack",
@@ -611,11 +611,11 @@ public class UpgradeController_BM : MonoBehaviour
 		this.specsArray[2].overrideSprite = this.specsSkins[this.values3[numm]];
 		if (type == 1)
 		{
-			this._NameTxt.text = this.names1[numm - 1];
+			this._NameTxt.text = this.bikeNames[numm - 1];
 		}
 		else
 		{
-			this._NameTxt.text = this.names2[numm - 1];
+			this._NameTxt.text = this.packNames[numm - 1];
 		}
 	}
 
