@@ -11,7 +11,7 @@ public class BikeRotation_m : MonoBehaviour {
 	public static BikeRotation_m Instance;
 	// One model per bike, index = PlayerBikeNo.
 	public GameObject[] Bikes;
-	// The first four bike prices of the _BM garage (UpgradeController_BM.price1).
+	// The first four bike prices of the _BM garage (UpgradeController_BM.bikePrices).
 	public int[] BikePrices = new int[]{0,5000,10000,20000};
 	// Shown for a bike that is for sale (buy button, price) or owned (race button).
 	public GameObject _LockedItems;

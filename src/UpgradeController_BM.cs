@@ -136,7 +136,7 @@ public class UpgradeController_BM : MonoBehaviour
 
 	public GameObject Bikewatch_btn;
 
-	private int[] price1 = new int[]
+	private int[] bikePrices = new int[]
 	{
 		0,
 		5000,
@@ -150,7 +150,7 @@ public class UpgradeController_BM : MonoBehaviour
 		1500000
 	};
 
-	private int[] price2 = new int[]
+	private int[] jerseyPrices = new int[]
 	{
 		0,
 		200,
@@ -164,7 +164,7 @@ public class UpgradeController_BM : MonoBehaviour
 		1000
 	};
 
-	private int[] price3 = new int[]
+	private int[] helmetPrices = new int[]
 	{
 		0,
 		100,
@@ -178,7 +178,7 @@ public class UpgradeController_BM : MonoBehaviour
 		650
 	};
 
-	private int[] price4 = new int[]
+	private int[] pantsPrices = new int[]
 	{
 		0,
 		100,
@@ -192,7 +192,7 @@ public class UpgradeController_BM : MonoBehaviour
 		800
 	};
 
-	private int[] price5 = new int[]
+	private int[] packPrices = new int[]
 	{
 		0,
 		5000,
@@ -626,33 +626,33 @@ public class UpgradeController_BM : MonoBehaviour
 	{
 		int num = 0;
 		this.priceDetailsList[num].price = new int[10];
-		for (int i = 0; i < this.price1.Length; i++)
+		for (int i = 0; i < this.bikePrices.Length; i++)
 		{
-			this.priceDetailsList[num].price[i] = this.price1[i];
+			this.priceDetailsList[num].price[i] = this.bikePrices[i];
 		}
 		num++;
 		this.priceDetailsList[num].price = new int[10];
-		for (int j = 0; j < this.price2.Length; j++)
+		for (int j = 0; j < this.jerseyPrices.Length; j++)
 		{
-			this.priceDetailsList[num].price[j] = this.price2[j];
+			this.priceDetailsList[num].price[j] = this.jerseyPrices[j];
 		}
 		num++;
 		this.priceDetailsList[num].price = new int[10];
-		for (int k = 0; k < this.price3.Length; k++)
+		for (int k = 0; k < this.helmetPrices.Length; k++)
 		{
-			this.priceDetailsList[num].price[k] = this.price3[k];
+			this.priceDetailsList[num].price[k] = this.helmetPrices[k];
 		}
 		num++;
 		this.priceDetailsList[3].price = new int[10];
-		for (int l = 0; l < this.price4.Length; l++)
+		for (int l = 0; l < this.pantsPrices.Length; l++)
 		{
-			this.priceDetailsList[3].price[l] = this.price4[l];
+			this.priceDetailsList[3].price[l] = this.pantsPrices[l];
 		}
 		num++;
 		this.priceDetailsList[4].price = new int[10];
-		for (int m = 0; m < this.price5.Length; m++)
+		for (int m = 0; m < this.packPrices.Length; m++)
 		{
-			this.priceDetailsList[4].price[m] = this.price5[m];
+			this.priceDetailsList[4].price[m] = this.packPrices[m];
 		}
 	}
 
