@@ -393,12 +393,12 @@ public class UpgradeController_BM : MonoBehaviour
 				this.Bikewatch_btn.SetActive(true);
 				// Remaining videos, e.g. 2 watched gives "3", swapped into the template text in
 				// place of the digit 5.
-				string text = (5 - PlayerPrefs.GetInt(PlayerPrefManager.bikeunlock_video, 0)).ToString();
-				string text2 = this._BiketounlockTxt.text;
-				Debug.Log(text2 + "  aaa-----" + text);
-				string text3 = text2.Replace("5", text);
-				Debug.Log(text3);
-				this._BiketounlockTxt2.text = text3;
+				string videosLeft = (5 - PlayerPrefs.GetInt(PlayerPrefManager.bikeunlock_video, 0)).ToString();
+				string template = this._BiketounlockTxt.text;
+				Debug.Log(template + "  aaa-----" + videosLeft);
+				string unlockText = template.Replace("5", videosLeft);
+				Debug.Log(unlockText);
+				this._BiketounlockTxt2.text = unlockText;
 				this.Playbtns[0].SetActive(false);
 				this.Playbtns[1].SetActive(false);
 				this.Playbtns[2].SetActive(false);
