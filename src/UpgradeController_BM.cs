@@ -255,8 +255,7 @@ public class UpgradeController_BM : MonoBehaviour
 		this.typeButtons[this.currentItem - 1].interactable = false;
 		base.Invoke("SetScrolValToStart", 0.5f);
 		// Result is only logged; getLocksStatus below is what actually loads itemsLocksStatus.
-		int[] intArrayVal = PlayerPrefManager.getIntArrayVal(this.getCurrentCategoryKey(), 1, 10);
-		Debug.Log(" length aa1 : " + intArrayVal.Length);
+		Debug.Log(" length aa1 : " + PlayerPrefManager.getIntArrayVal(this.getCurrentCategoryKey(), 1, 10).Length);
 		this.getLocksStatus();
 		// Reset here so the camera script does not act as if a race is running while this screen
 		// is shown.
@@ -267,8 +266,7 @@ public class UpgradeController_BM : MonoBehaviour
 	private void OnEnable()
 	{
 		this.isReady = true;
-		int[] intArrayVal = PlayerPrefManager.getIntArrayVal(this.getCurrentCategoryKey(), 1, 10);
-		Debug.Log(" length aa2 : " + intArrayVal.Length);
+		Debug.Log(" length aa2 : " + PlayerPrefManager.getIntArrayVal(this.getCurrentCategoryKey(), 1, 10).Length);
 	}
 
 	private void SetScrolValToStart()
