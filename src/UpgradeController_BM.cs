@@ -319,45 +319,45 @@ public class UpgradeController_BM : MonoBehaviour
 	}
 
 	/// <summary>
-	/// numb is the 1-based item number; typeButtons[numb - 1] fails for 0.
+	/// item is the 1-based item number; typeButtons[item - 1] fails for 0.
 	/// </summary>
-	public void chooseItem(int numb)
+	public void chooseItem(int item)
 	{
 		if (UpgradePage_BikeMaster.instance)
 		{
 			UpgradePage_BikeMaster.instance.SetBikesRotation();
 		}
-		this.currentItemSelectedIndex = numb;
+		this.currentItemSelectedIndex = item;
 		if (this.currentSelection == this.selections[0])
 		{
-			this.bikeUpgradeRef.current_bikeMenu = numb;
-			this.UpdateSpecs(numb, 1);
+			this.bikeUpgradeRef.current_bikeMenu = item;
+			this.UpdateSpecs(item, 1);
 		}
 		else if (this.currentSelection == this.selections[1])
 		{
-			this.bikeUpgradeRef.current_jacketMenu = numb;
+			this.bikeUpgradeRef.current_jacketMenu = item;
 		}
 		else if (this.currentSelection == this.selections[2])
 		{
-			this.bikeUpgradeRef.current_helmetMenu = numb;
+			this.bikeUpgradeRef.current_helmetMenu = item;
 		}
 		else if (this.currentSelection == this.selections[3])
 		{
-			this.bikeUpgradeRef.current_pantMenu = numb;
+			this.bikeUpgradeRef.current_pantMenu = item;
 		}
 		else if (this.currentSelection == this.selections[4])
 		{
-			this.bikeUpgradeRef.current_bikeMenu = numb;
-			this.bikeUpgradeRef.current_helmetMenu = numb;
-			this.bikeUpgradeRef.current_jacketMenu = numb;
-			this.bikeUpgradeRef.current_pantMenu = numb;
-			this.UpdateSpecs(numb, 2);
+			this.bikeUpgradeRef.current_bikeMenu = item;
+			this.bikeUpgradeRef.current_helmetMenu = item;
+			this.bikeUpgradeRef.current_jacketMenu = item;
+			this.bikeUpgradeRef.current_pantMenu = item;
+			this.UpdateSpecs(item, 2);
 		}
 		this.resetTypeBtnsState();
-		this.typeButtons[numb - 1].interactable = false;
+		this.typeButtons[item - 1].interactable = false;
 		this.bikeUpgradeRef.UpdateBike();
-		Debug.Log(" clicked on item" + numb);
-		this.checkLokStatsAndShowPrices(numb);
+		Debug.Log(" clicked on item" + item);
+		this.checkLokStatsAndShowPrices(item);
 	}
 
 	/// <summary>
@@ -600,20 +600,20 @@ public class UpgradeController_BM : MonoBehaviour
 	}
 
 	/// <summary>
-	/// type 1 uses bike names, anything else uses pack names; both are read at numm - 1.
+	/// type 1 uses bike names, anything else uses pack names; both are read at item - 1.
 	/// </summary>
-	private void UpdateSpecs(int numm, int type)
+	private void UpdateSpecs(int item, int type)
 	{
-		this.specsArray[0].overrideSprite = this.specsSkins[this.values[numm]];
-		this.specsArray[1].overrideSprite = this.specsSkins[this.values2[numm]];
-		this.specsArray[2].overrideSprite = this.specsSkins[this.values3[numm]];
+		this.specsArray[0].overrideSprite = this.specsSkins[this.values[item]];
+		this.specsArray[1].overrideSprite = this.specsSkins[this.values2[item]];
+		this.specsArray[2].overrideSprite = this.specsSkins[this.values3[item]];
 		if (type == 1)
 		{
-			this._NameTxt.text = this.bikeNames[numm - 1];
+			this._NameTxt.text = this.bikeNames[item - 1];
 		}
 		else
 		{
-			this._NameTxt.text = this.packNames[numm - 1];
+			this._NameTxt.text = this.packNames[item - 1];
 		}
 	}
 
