@@ -180,7 +180,7 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 	/// </summary>
 	private bool CheckBikeUnlocks()
 	{
-		bool flag = true;
+		bool allUnlocked = true;
 		for (int i = 1; i < UpgradeController_BM.itemsLocksStatus.Length; i++)
 		{
 			if (UpgradeController_BM.itemsLocksStatus[i - 1] == 0)
@@ -189,11 +189,11 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 			}
 			else
 			{
-				flag = false;
+				allUnlocked = false;
 			}
 		}
-		Debug.Log("key : " + flag);
-		return flag;
+		Debug.Log("key : " + allUnlocked);
+		return allUnlocked;
 	}
 
 	public void StoreUnlockBikes()
