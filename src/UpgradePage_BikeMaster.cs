@@ -55,28 +55,28 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 	private void OnEnable()
 	{
 		Debug.LogError("Inupgrade...");
-		foreach (GameObject gameObject in this.objectsType1)
+		foreach (GameObject obj in this.objectsType1)
 		{
-			iTween.Stop(gameObject);
+			iTween.Stop(obj);
 			// Stopping first avoids stacking tweens when the page is reopened; MoveFrom starts the
 			// panels 150 units above or below and slides them into place.
-			iTween.MoveFrom(gameObject, iTween.Hash(new object[]
+			iTween.MoveFrom(obj, iTween.Hash(new object[]
 			{
 				"y",
-				gameObject.transform.position.y + this.val,
+				obj.transform.position.y + this.val,
 				"time",
 				1.5f,
 				"delay",
 				0f
 			}));
 		}
-		foreach (GameObject gameObject2 in this.objectsType2)
+		foreach (GameObject obj in this.objectsType2)
 		{
-			iTween.Stop(gameObject2);
-			iTween.MoveFrom(gameObject2, iTween.Hash(new object[]
+			iTween.Stop(obj);
+			iTween.MoveFrom(obj, iTween.Hash(new object[]
 			{
 				"y",
-				gameObject2.transform.position.y - this.val,
+				obj.transform.position.y - this.val,
 				"time",
 				1.5f,
 				"delay",
