@@ -248,12 +248,12 @@ public class BikeUpgrade : MonoBehaviour
 			float OpponentTravelledPercentage = distanceTravelled / distance;
 			OpponentTravelledPercentage = Mathf.Clamp(OpponentTravelledPercentage,0f,1f);
 			
-			Vector3 temp = PointerInitialPosition;
-			temp.x += travelledPercentage * PointerToTravel;
-			PointerSelf.transform.localPosition = temp;
-			temp = PointerInitialPosition;
-			temp.x += OpponentTravelledPercentage * PointerToTravel;
-			PointerOpponent.transform.localPosition = temp;
+			Vector3 pointerPosition = PointerInitialPosition;
+			pointerPosition.x += travelledPercentage * PointerToTravel;
+			PointerSelf.transform.localPosition = pointerPosition;
+			pointerPosition = PointerInitialPosition;
+			pointerPosition.x += OpponentTravelledPercentage * PointerToTravel;
+			PointerOpponent.transform.localPosition = pointerPosition;
 		}
 	}
 }
