@@ -163,14 +163,14 @@ public class BikeUpgrade : MonoBehaviour
 		ops.SetCharJacketTexture(jackets[StaticVariables_m.PlayerBikeNo]);
 		ops.SetCharPantTexture(pants[StaticVariables_m.PlayerBikeNo]);
 			
-                 CollisionTester2D[] collionTesters1=OpponentBike.GetComponentsInChildren<CollisionTester2D>();
-		     RCollisionTester[] collionTesters2=OpponentBike.GetComponentsInChildren<RCollisionTester>();
+                 CollisionTester2D[] collisionTesters2D=OpponentBike.GetComponentsInChildren<CollisionTester2D>();
+		     RCollisionTester[] rCollisionTesters=OpponentBike.GetComponentsInChildren<RCollisionTester>();
 				
-		     foreach(CollisionTester2D ct in collionTesters1)
+		     foreach(CollisionTester2D ct in collisionTesters2D)
 		     {
 		     	ct.enabled=false;
 		     }
-		     foreach(RCollisionTester ct in collionTesters2)
+		     foreach(RCollisionTester ct in rCollisionTesters)
 		     {
 		     	ct.enabled=false;
 		     }
