@@ -114,9 +114,9 @@ public class WatchVideoUnlockBikes : MonoBehaviour
     /// <summary>
     /// True hides the video counter panel and false shows it.
     /// </summary>
-    public void Deactivatebutto(bool buy)
+    public void Deactivatebutto(bool hide)
     {
-        if (buy)
+        if (hide)
         {
             mtext_NumberOfVideos.transform.parent.gameObject.SetActive(false);
             print("Hide");
