@@ -77,17 +77,17 @@ public class WatchVideoUnlockBikes : MonoBehaviour
         if(_bikeNoOfVideo <= 0)
         {
             Deactivatebutto(true);
-            string _oldValue = PlayerPrefs.GetString( StaticVariables_m.UnlockedBikeStatus );
-			char[] _tempChar = _oldValue.ToCharArray();
+            string _bikeStatus = PlayerPrefs.GetString( StaticVariables_m.UnlockedBikeStatus );
+			char[] _bikeFlags = _bikeStatus.ToCharArray();
 			// PlayerBikeNo must be below the length of the stored unlock string, or this index
 			// throws.
-			_tempChar[StaticVariables_m.PlayerBikeNo] = '1';
-			_oldValue = string.Empty;
-			for(int i = 0; i < _tempChar.Length;i++)
+			_bikeFlags[StaticVariables_m.PlayerBikeNo] = '1';
+			_bikeStatus = string.Empty;
+			for(int i = 0; i < _bikeFlags.Length;i++)
 			{
-				_oldValue += _tempChar[i];
+				_bikeStatus += _bikeFlags[i];
 			}
-			PlayerPrefs.SetString( StaticVariables_m.UnlockedBikeStatus , _oldValue );
+			PlayerPrefs.SetString( StaticVariables_m.UnlockedBikeStatus , _bikeStatus );
 
             BikeRotation_m.Instance.SetBikeVisible();
 
