@@ -55,13 +55,13 @@ public class TakeButtonNo_m : MonoBehaviour {
         // on an earlier item click having set helSelected or jacSelected.
         if (!btnName.Contains("buy")) {
             string[] arr = btnName.Split('_');
-            btnName = arr[0].ToString();
+            btnName = arr[0];
             // Any name that doesn't contain "helmet" is treated as a jacket index. A name without
             // "_" throws when arr[1] is read.
             if (btnName.Contains("helmet")) {
-                helSelected = int.Parse(arr[1].ToString());
+                helSelected = int.Parse(arr[1]);
             } else {
-                jacSelected = int.Parse(arr[1].ToString());
+                jacSelected = int.Parse(arr[1]);
             }
         }
 
