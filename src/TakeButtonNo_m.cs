@@ -210,38 +210,38 @@ public class TakeButtonNo_m : MonoBehaviour {
         string jacPurVal = PlayerPrefs.GetString("Bike_Jacket");
 
         for (int i = 0; i < CharacterSelectionScript_m.Instance.ArrayHelmatPosition.Length; i++) {
-            GameObject hel_gmob = CharacterSelectionScript_m.Instance.ArrayHelmatPosition[i];
+            GameObject helmetSlot = CharacterSelectionScript_m.Instance.ArrayHelmatPosition[i];
             // Substring throws if the flag string is shorter than the slot array.
             if (helPurVal.Substring(i, 1) == "1") {
-                hel_gmob.transform.GetChild(1).gameObject.SetActive(true);
-                hel_gmob.transform.GetChild(2).gameObject.SetActive(false);
+                helmetSlot.transform.GetChild(1).gameObject.SetActive(true);
+                helmetSlot.transform.GetChild(2).gameObject.SetActive(false);
                 if (StaticVariables_m.HelmatNo == (i + 1)) {
-                    hel_gmob.transform.GetChild(1).gameObject.GetComponent<Text>().text = "Equipped";
+                    helmetSlot.transform.GetChild(1).gameObject.GetComponent<Text>().text = "Equipped";
                     CharacterSelectionScript_m.Instance.ChangeHelmat();
                 } else {
-                    hel_gmob.transform.GetChild(1).gameObject.GetComponent<Text>().text = "Equip";
+                    helmetSlot.transform.GetChild(1).gameObject.GetComponent<Text>().text = "Equip";
                 }
             } else {
-                hel_gmob.transform.GetChild(1).gameObject.SetActive(false);
-                hel_gmob.transform.GetChild(2).gameObject.SetActive(true);
+                helmetSlot.transform.GetChild(1).gameObject.SetActive(false);
+                helmetSlot.transform.GetChild(2).gameObject.SetActive(true);
             }
         }
 
 
         for (int i = 0; i < CharacterSelectionScript_m.Instance.ArrayJacketPOsition.Length; i++) {
-            GameObject jac_gemob = CharacterSelectionScript_m.Instance.ArrayJacketPOsition[i];
+            GameObject jacketSlot = CharacterSelectionScript_m.Instance.ArrayJacketPOsition[i];
             if (jacPurVal.Substring(i, 1) == "1") {
-                jac_gemob.transform.GetChild(1).gameObject.SetActive(true);
-                jac_gemob.transform.GetChild(2).gameObject.SetActive(false);
+                jacketSlot.transform.GetChild(1).gameObject.SetActive(true);
+                jacketSlot.transform.GetChild(2).gameObject.SetActive(false);
                 if (StaticVariables_m.JacketNo == (i + 1)) {
-                    jac_gemob.transform.GetChild(1).gameObject.GetComponent<Text>().text = "Equipped";
+                    jacketSlot.transform.GetChild(1).gameObject.GetComponent<Text>().text = "Equipped";
                     CharacterSelectionScript_m.Instance.ChangeJacket();
                 } else {
-                    jac_gemob.transform.GetChild(1).gameObject.GetComponent<Text>().text = "Equip";
+                    jacketSlot.transform.GetChild(1).gameObject.GetComponent<Text>().text = "Equip";
                 }
             } else {
-                jac_gemob.transform.GetChild(1).gameObject.SetActive(false);
-                jac_gemob.transform.GetChild(2).gameObject.SetActive(true);
+                jacketSlot.transform.GetChild(1).gameObject.SetActive(false);
+                jacketSlot.transform.GetChild(2).gameObject.SetActive(true);
             }
         }
     }
