@@ -129,8 +129,7 @@ public class TakeButtonNo_m : MonoBehaviour {
 
                 // Here the balance is read again rather than reused from the check. Both reads
                 // must come before setIntVal.
-                int totalCoins = PlayerPrefManager.getIntVal(PlayerPrefManager.totalCoinsHave, 1) - spend_Coins;
-                PlayerPrefManager.setIntVal(PlayerPrefManager.totalCoinsHave, totalCoins);
+                PlayerPrefManager.setIntVal(PlayerPrefManager.totalCoinsHave, PlayerPrefManager.getIntVal(PlayerPrefManager.totalCoinsHave, 1) - spend_Coins);
                 CoinsStatus.mee.updateCoins();
 
                 // Equipping re-runs the label refresh, which is how the newly bought slot switches
@@ -163,8 +162,7 @@ public class TakeButtonNo_m : MonoBehaviour {
                 foreach (char cch in jacValArr) {
                     my_jac_values = my_jac_values + cch;
                 }
-                int totalCoins = PlayerPrefManager.getIntVal(PlayerPrefManager.totalCoinsHave, 1) - spend_Coins;
-                PlayerPrefManager.setIntVal(PlayerPrefManager.totalCoinsHave, totalCoins);
+                PlayerPrefManager.setIntVal(PlayerPrefManager.totalCoinsHave, PlayerPrefManager.getIntVal(PlayerPrefManager.totalCoinsHave, 1) - spend_Coins);
                 PlayerPrefs.SetString("Bike_Jacket", my_jac_values);
                 CoinsStatus.mee.updateCoins();
 
