@@ -23,12 +23,12 @@ public class logInPage_BM : MonoBehaviour {
 		}
 		
 		// Pops in one by one: 0.5 s, 0.7 s, 0.9 s and so on.
-		float __delay = 0.5f;
+		float delay = 0.5f;
 		for(int j=0;j<objectsType2.Length;j++)
 		{
 			iTween.Stop(objectsType2[j]);
-			iTween.ScaleFrom (objectsType2[j]  , iTween.Hash("Scale",Vector3.zero,"time", 1f ,"delay",__delay));
-			__delay+=0.2f;
+			iTween.ScaleFrom (objectsType2[j]  , iTween.Hash("Scale",Vector3.zero,"time", 1f ,"delay",delay));
+			delay+=0.2f;
 		}
 
 		for(int j=0;j<objectsType3.Length;j++)
