@@ -252,19 +252,19 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 	/// 1, 2 and 3 go to the jersey, helmet and pants views; bike, pack and any other value use the
 	/// main upgrade view.
 	/// </summary>
-	public void moveCamTo(int i)
+	public void moveCamTo(int category)
 	{
-		if (i == 1)
+		if (category == 1)
 		{
 			this.targPos = this.trouserCamPos.position;
 			this.targRotation = this.trouserCamPos.rotation.eulerAngles;
 		}
-		else if (i == 2)
+		else if (category == 2)
 		{
 			this.targPos = this.helmetPos.position;
 			this.targRotation = this.helmetPos.rotation.eulerAngles;
 		}
-		else if (i == 3)
+		else if (category == 3)
 		{
 			this.targPos = this.pantCamPos.position;
 			this.targRotation = this.pantCamPos.rotation.eulerAngles;
