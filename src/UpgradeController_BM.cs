@@ -104,7 +104,7 @@ public class UpgradeController_BM : MonoBehaviour
 
 	public GameObject[] AllBikes;
 
-	private string[] names1 = new string[]
+	private string[] bikeNames = new string[]
 	{
 		"Stingray VZR",
 		"Hopper 500",
@@ -118,7 +118,7 @@ public class UpgradeController_BM : MonoBehaviour
 		"Blizz Ride"
 	};
 
-	private string[] names2 = new string[]
+	private string[] packNames = new string[]
 	{
 		"SpeedRay Pack",
 		"Crimson Pack",
@@ -136,7 +136,7 @@ public class UpgradeController_BM : MonoBehaviour
 
 	public GameObject Bikewatch_btn;
 
-	private int[] price1 = new int[]
+	private int[] bikePrices = new int[]
 	{
 		0,
 		5000,
@@ -150,7 +150,7 @@ public class UpgradeController_BM : MonoBehaviour
 		1500000
 	};
 
-	private int[] price2 = new int[]
+	private int[] jerseyPrices = new int[]
 	{
 		0,
 		200,
@@ -164,7 +164,7 @@ public class UpgradeController_BM : MonoBehaviour
 		1000
 	};
 
-	private int[] price3 = new int[]
+	private int[] helmetPrices = new int[]
 	{
 		0,
 		100,
@@ -178,7 +178,7 @@ public class UpgradeController_BM : MonoBehaviour
 		650
 	};
 
-	private int[] price4 = new int[]
+	private int[] pantsPrices = new int[]
 	{
 		0,
 		100,
@@ -192,7 +192,7 @@ public class UpgradeController_BM : MonoBehaviour
 		800
 	};
 
-	private int[] price5 = new int[]
+	private int[] packPrices = new int[]
 	{
 		0,
 		5000,
@@ -255,8 +255,7 @@ public class UpgradeController_BM : MonoBehaviour
 		this.typeButtons[this.currentItem - 1].interactable = false;
 		base.Invoke("SetScrolValToStart", 0.5f);
 		// Result is only logged; getLocksStatus below is what actually loads itemsLocksStatus.
-		int[] intArrayVal = PlayerPrefManager.getIntArrayVal(this.getCurrentCategoryKey(), 1, 10);
-		Debug.Log(" length aa1 : " + intArrayVal.Length);
+		Debug.Log(" length aa1 : " + PlayerPrefManager.getIntArrayVal(this.getCurrentCategoryKey(), 1, 10).Length);
 		this.getLocksStatus();
 		// Reset here so the camera script does not act as if a race is running while this screen
 		// is shown.
@@ -267,8 +266,7 @@ public class UpgradeController_BM : MonoBehaviour
 	private void OnEnable()
 	{
 		this.isReady = true;
-		int[] intArrayVal = PlayerPrefManager.getIntArrayVal(this.getCurrentCategoryKey(), 1, 10);
-		Debug.Log(" length aa2 : " + intArrayVal.Length);
+		Debug.Log(" length aa2 : " + PlayerPrefManager.getIntArrayVal(this.getCurrentCategoryKey(), 1, 10).Length);
 	}
 
 	private void SetScrolValToStart()
@@ -321,45 +319,45 @@ public class UpgradeController_BM : MonoBehaviour
 	}
 
 	/// <summary>
-	/// numb is the 1-based item number; typeButtons[numb - 1] fails for 0.
+	/// item is the 1-based item number; typeButtons[item - 1] fails for 0.
 	/// </summary>
-	public void chooseItem(int numb)
+	public void chooseItem(int item)
 	{
 		if (UpgradePage_BikeMaster.instance)
 		{
 			UpgradePage_BikeMaster.instance.SetBikesRotation();
 		}
-		this.currentItemSelectedIndex = numb;
+		this.currentItemSelectedIndex = item;
 		if (this.currentSelection == this.selections[0])
 		{
-			this.bikeUpgradeRef.current_bikeMenu = numb;
-			this.UpdateSpecs(numb, 1);
+			this.bikeUpgradeRef.current_bikeMenu = item;
+			this.UpdateSpecs(item, 1);
 		}
 		else if (this.currentSelection == this.selections[1])
 		{
-			this.bikeUpgradeRef.current_jacketMenu = numb;
+			this.bikeUpgradeRef.current_jacketMenu = item;
 		}
 		else if (this.currentSelection == this.selections[2])
 		{
-			this.bikeUpgradeRef.current_helmetMenu = numb;
+			this.bikeUpgradeRef.current_helmetMenu = item;
 		}
 		else if (this.currentSelection == this.selections[3])
 		{
-			this.bikeUpgradeRef.current_pantMenu = numb;
+			this.bikeUpgradeRef.current_pantMenu = item;
 		}
 		else if (this.currentSelection == this.selections[4])
 		{
-			this.bikeUpgradeRef.current_bikeMenu = numb;
-			this.bikeUpgradeRef.current_helmetMenu = numb;
-			this.bikeUpgradeRef.current_jacketMenu = numb;
-			this.bikeUpgradeRef.current_pantMenu = numb;
-			this.UpdateSpecs(numb, 2);
+			this.bikeUpgradeRef.current_bikeMenu = item;
+			this.bikeUpgradeRef.current_helmetMenu = item;
+			this.bikeUpgradeRef.current_jacketMenu = item;
+			this.bikeUpgradeRef.current_pantMenu = item;
+			this.UpdateSpecs(item, 2);
 		}
 		this.resetTypeBtnsState();
-		this.typeButtons[numb - 1].interactable = false;
+		this.typeButtons[item - 1].interactable = false;
 		this.bikeUpgradeRef.UpdateBike();
-		Debug.Log(" clicked on item" + numb);
-		this.checkLokStatsAndShowPrices(numb);
+		Debug.Log(" clicked on item" + item);
+		this.checkLokStatsAndShowPrices(item);
 	}
 
 	/// <summary>
@@ -393,12 +391,12 @@ public class UpgradeController_BM : MonoBehaviour
 				this.Bikewatch_btn.SetActive(true);
 				// Remaining videos, e.g. 2 watched gives "3", swapped into the template text in
 				// place of the digit 5.
-				string text = (5 - PlayerPrefs.GetInt(PlayerPrefManager.bikeunlock_video, 0)).ToString();
-				string text2 = this._BiketounlockTxt.text;
-				Debug.Log(text2 + "  aaa-----" + text);
-				string text3 = text2.Replace("5", text);
-				Debug.Log(text3);
-				this._BiketounlockTxt2.text = text3;
+				string videosLeft = (5 - PlayerPrefs.GetInt(PlayerPrefManager.bikeunlock_video, 0)).ToString();
+				string template = this._BiketounlockTxt.text;
+				Debug.Log(template + "  aaa-----" + videosLeft);
+				string unlockText = template.Replace("5", videosLeft);
+				Debug.Log(unlockText);
+				this._BiketounlockTxt2.text = unlockText;
 				this.Playbtns[0].SetActive(false);
 				this.Playbtns[1].SetActive(false);
 				this.Playbtns[2].SetActive(false);
@@ -602,20 +600,20 @@ public class UpgradeController_BM : MonoBehaviour
 	}
 
 	/// <summary>
-	/// type 1 uses bike names, anything else uses pack names; both are read at numm - 1.
+	/// type 1 uses bike names, anything else uses pack names; both are read at item - 1.
 	/// </summary>
-	private void UpdateSpecs(int numm, int type)
+	private void UpdateSpecs(int item, int type)
 	{
-		this.specsArray[0].overrideSprite = this.specsSkins[this.values[numm]];
-		this.specsArray[1].overrideSprite = this.specsSkins[this.values2[numm]];
-		this.specsArray[2].overrideSprite = this.specsSkins[this.values3[numm]];
+		this.specsArray[0].overrideSprite = this.specsSkins[this.values[item]];
+		this.specsArray[1].overrideSprite = this.specsSkins[this.values2[item]];
+		this.specsArray[2].overrideSprite = this.specsSkins[this.values3[item]];
 		if (type == 1)
 		{
-			this._NameTxt.text = this.names1[numm - 1];
+			this._NameTxt.text = this.bikeNames[item - 1];
 		}
 		else
 		{
-			this._NameTxt.text = this.names2[numm - 1];
+			this._NameTxt.text = this.packNames[item - 1];
 		}
 	}
 
@@ -626,33 +624,33 @@ public class UpgradeController_BM : MonoBehaviour
 	{
 		int num = 0;
 		this.priceDetailsList[num].price = new int[10];
-		for (int i = 0; i < this.price1.Length; i++)
+		for (int i = 0; i < this.bikePrices.Length; i++)
 		{
-			this.priceDetailsList[num].price[i] = this.price1[i];
+			this.priceDetailsList[num].price[i] = this.bikePrices[i];
 		}
 		num++;
 		this.priceDetailsList[num].price = new int[10];
-		for (int j = 0; j < this.price2.Length; j++)
+		for (int j = 0; j < this.jerseyPrices.Length; j++)
 		{
-			this.priceDetailsList[num].price[j] = this.price2[j];
+			this.priceDetailsList[num].price[j] = this.jerseyPrices[j];
 		}
 		num++;
 		this.priceDetailsList[num].price = new int[10];
-		for (int k = 0; k < this.price3.Length; k++)
+		for (int k = 0; k < this.helmetPrices.Length; k++)
 		{
-			this.priceDetailsList[num].price[k] = this.price3[k];
+			this.priceDetailsList[num].price[k] = this.helmetPrices[k];
 		}
 		num++;
 		this.priceDetailsList[3].price = new int[10];
-		for (int l = 0; l < this.price4.Length; l++)
+		for (int l = 0; l < this.pantsPrices.Length; l++)
 		{
-			this.priceDetailsList[3].price[l] = this.price4[l];
+			this.priceDetailsList[3].price[l] = this.pantsPrices[l];
 		}
 		num++;
 		this.priceDetailsList[4].price = new int[10];
-		for (int m = 0; m < this.price5.Length; m++)
+		for (int m = 0; m < this.packPrices.Length; m++)
 		{
-			this.priceDetailsList[4].price[m] = this.price5[m];
+			this.priceDetailsList[4].price[m] = this.packPrices[m];
 		}
 	}
 

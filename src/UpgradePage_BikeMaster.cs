@@ -55,28 +55,28 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 	private void OnEnable()
 	{
 		Debug.LogError("Inupgrade...");
-		foreach (GameObject gameObject in this.objectsType1)
+		foreach (GameObject obj in this.objectsType1)
 		{
-			iTween.Stop(gameObject);
+			iTween.Stop(obj);
 			// Stopping first avoids stacking tweens when the page is reopened; MoveFrom starts the
 			// panels 150 units above or below and slides them into place.
-			iTween.MoveFrom(gameObject, iTween.Hash(new object[]
+			iTween.MoveFrom(obj, iTween.Hash(new object[]
 			{
 				"y",
-				gameObject.transform.position.y + this.val,
+				obj.transform.position.y + this.val,
 				"time",
 				1.5f,
 				"delay",
 				0f
 			}));
 		}
-		foreach (GameObject gameObject2 in this.objectsType2)
+		foreach (GameObject obj in this.objectsType2)
 		{
-			iTween.Stop(gameObject2);
-			iTween.MoveFrom(gameObject2, iTween.Hash(new object[]
+			iTween.Stop(obj);
+			iTween.MoveFrom(obj, iTween.Hash(new object[]
 			{
 				"y",
-				gameObject2.transform.position.y - this.val,
+				obj.transform.position.y - this.val,
 				"time",
 				1.5f,
 				"delay",
@@ -180,7 +180,7 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 	/// </summary>
 	private bool CheckBikeUnlocks()
 	{
-		bool flag = true;
+		bool allUnlocked = true;
 		for (int i = 1; i < UpgradeController_BM.itemsLocksStatus.Length; i++)
 		{
 			if (UpgradeController_BM.itemsLocksStatus[i - 1] == 0)
@@ -189,11 +189,11 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 			}
 			else
 			{
-				flag = false;
+				allUnlocked = false;
 			}
 		}
-		Debug.Log("key : " + flag);
-		return flag;
+		Debug.Log("key : " + allUnlocked);
+		return allUnlocked;
 	}
 
 	public void StoreUnlockBikes()
@@ -252,19 +252,19 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 	/// 1, 2 and 3 go to the jersey, helmet and pants views; bike, pack and any other value use the
 	/// main upgrade view.
 	/// </summary>
-	public void moveCamTo(int i)
+	public void moveCamTo(int category)
 	{
-		if (i == 1)
+		if (category == 1)
 		{
 			this.targPos = this.trouserCamPos.position;
 			this.targRotation = this.trouserCamPos.rotation.eulerAngles;
 		}
-		else if (i == 2)
+		else if (category == 2)
 		{
 			this.targPos = this.helmetPos.position;
 			this.targRotation = this.helmetPos.rotation.eulerAngles;
 		}
-		else if (i == 3)
+		else if (category == 3)
 		{
 			this.targPos = this.pantCamPos.position;
 			this.targRotation = this.pantCamPos.rotation.eulerAngles;
