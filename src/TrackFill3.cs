@@ -10,7 +10,7 @@ public class TrackFill3 : MonoBehaviour {
 	public float timeTravel = 1;
 	public GameObject [] objectToMove, refObject;
 	public float distanceToMaintain=5;
-	int aa;
+	int moveIndex;
 	// Use this for initialization
 	void Start () {
 	}
@@ -26,9 +26,9 @@ public class TrackFill3 : MonoBehaviour {
 			case "x":
 				for(int p=0;p<objectToMove.Length;p++)
 				{
-					aa=p;
-					if(aa==0){
-						aa=1;
+					moveIndex=p;
+					if(moveIndex==0){
+						moveIndex=1;
 					}
 				iTween.MoveTo (objectToMove[p], iTween.Hash(axisToMove,refObject[p].transform.position.x,"time",timeTravel,"delay",p*0.2f));
 				}
@@ -38,9 +38,9 @@ public class TrackFill3 : MonoBehaviour {
 				
 				for(int p=0;p<objectToMove.Length;p++)
 				{
-					aa=p;
-					if(aa==0){
-						aa=1;
+					moveIndex=p;
+					if(moveIndex==0){
+						moveIndex=1;
 					}
 				iTween.MoveTo (objectToMove[p], iTween.Hash (axisToMove,refObject[p].transform.position.y,"time",timeTravel,"delay",p*0.2f));
 				}
@@ -50,9 +50,9 @@ public class TrackFill3 : MonoBehaviour {
 
 				for(int p=0;p<objectToMove.Length;p++)
 				{
-					aa=p;
-					if(aa==0){
-						aa=1;
+					moveIndex=p;
+					if(moveIndex==0){
+						moveIndex=1;
 					}
 				iTween.MoveTo (objectToMove[p], iTween.Hash (axisToMove,refObject[p].transform.position.z,"time",timeTravel,"delay",p*0.2f));
 				}
