@@ -2,34 +2,34 @@ using UnityEngine;
 
 public class loadObj : MonoBehaviour 
 {
-	public static int aa = 0;
+	public static int loadStep = 0;
 	public GameObject[] myobj;
 	// Use this for initialization
 	void Start () {
 		// The count is static, so it is reset here or a reloaded scene would skip the camera.
-		aa = 0;
+		loadStep = 0;
 		Invoke("LoadThings" , 0.3f);
 	}
 	
 	void LoadThings()
 	{
-		Debug.Log(aa + " :");
+		Debug.Log(loadStep + " :");
 		// The camera from Resources always loads first; scene objects then follow 0.1 s apart.
-		if(aa == 0)
+		if(loadStep == 0)
 		{
 			GameObject go = new GameObject();
 			go = Instantiate(Resources.Load("Camera" , typeof(GameObject))) as GameObject;
-			aa ++;
+			loadStep ++;
 			Invoke("LoadThings" , 0.2f);
 		}
 		else
 		{
 			GameObject go =new GameObject();
-			// aa is one ahead of the array index because step zero was the camera.
-			go = Instantiate(myobj[aa-1]);
-			aa ++;
+			// loadStep is one ahead of the array index because step zero was the camera.
+			go = Instantiate(myobj[loadStep-1]);
+			loadStep ++;
 			// Stops once every entry has been spawned.
-			if(aa <= myobj.Length)
+			if(loadStep <= myobj.Length)
 				Invoke("LoadThings" , 0.1f);
 		}
 	}
