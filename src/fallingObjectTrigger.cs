@@ -27,13 +27,13 @@ public class fallingObjectTrigger : MonoBehaviour {
 	IEnumerator delaytoFall(){
 		
 		yield return new WaitForSeconds (0.4f);
-		fun();
+		DropChildren();
 	}
 	
 	/// <summary>
 	/// Adds a Rigidbody to every direct child, so each drops with a small spin and downward push.
 	/// </summary>
-	void fun(){
+	void DropChildren(){
 		
 		foreach (Transform child in objtoFall.transform)
 		{
