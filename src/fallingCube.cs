@@ -31,7 +31,7 @@ public class fallingCube : MonoBehaviour {
 		if(name=="re_col"){
 			print("---------------- "+coll.gameObject.transform.parent+" name"+gameObject.name);
 			if(coll.gameObject.transform.childCount>0 && coll.transform.GetChild(0).name == "col"){
-				delaytoFall2(coll.transform.GetChild(0).gameObject);
+				dropAtOnce(coll.transform.GetChild(0).gameObject);
 			}
 		}
 	}
@@ -54,7 +54,7 @@ public class fallingCube : MonoBehaviour {
 		GetComponent<PolygonCollider2D>().isTrigger = true;
 		
 	}
-	void delaytoFall2(GameObject Col_go){
+	void dropAtOnce(GameObject Col_go){
 		
 		if (Col_go.gameObject.GetComponent<Rigidbody>() == null){
 			Col_go.transform.parent.gameObject.AddComponent<Rigidbody>();
