@@ -126,11 +126,9 @@ public class Checkcamtrigger : MonoBehaviour
 		if(coll.name == "coll_front_wheel" && gameObject.name.Length >=4)
 		{
 			orginalName = gameObject.name;
-			string _logcheck = gameObject.name.Substring(0, 4);
-			if (_logcheck == "Fire" && orginalName.Length >= 12)
+			if (gameObject.name.Substring(0, 4) == "Fire" && orginalName.Length >= 12)
             {
-				string _logcheck2 = gameObject.name.Substring(0, ( orginalName.Length - (orginalName.Length - 12) ));
-				if(_logcheck2=="Fire_trigger")
+				if(gameObject.name.Substring(0, ( orginalName.Length - (orginalName.Length - 12) ))=="Fire_trigger")
 				{
 					GameObject _checkref = GameObject.Find(orginalName+"a");
 					if(_checkref)
