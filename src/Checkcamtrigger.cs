@@ -130,9 +130,9 @@ public class Checkcamtrigger : MonoBehaviour
             {
 				if(gameObject.name.Substring(0, ( orginalName.Length - (orginalName.Length - 12) ))=="Fire_trigger")
 				{
-					GameObject _checkref = GameObject.Find(orginalName+"a");
-					if(_checkref)
-						_checkref.GetComponent<ParticleSystem>().Play();
+					GameObject _fireEffect = GameObject.Find(orginalName+"a");
+					if(_fireEffect)
+						_fireEffect.GetComponent<ParticleSystem>().Play();
                     if (SoundManager.obj)
 					{
 						SoundManager.obj.PlaySource2Clip (8,0f);
