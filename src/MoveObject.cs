@@ -6,7 +6,7 @@ public class MoveObject : MonoBehaviour {
 	public float secsToWait = 0.4f;
 	public  Vector3 moveDirec;
 	public float Speed = 1;
-	Vector3 ParentPos;
+	Vector3 TargetPos;
 	public bool RefCollider_delete=false;
 	public GameObject _refObj;
 	
@@ -59,8 +59,8 @@ public class MoveObject : MonoBehaviour {
 
 				yield return new WaitForSeconds (secsToWait);
 		if (_refObj) {
-			ParentPos = _refObj.transform.localPosition;
-			ParentPos = ParentPos + moveDirec;
+			TargetPos = _refObj.transform.localPosition;
+			TargetPos = TargetPos + moveDirec;
 
 			if(RefCollider_delete){
 				// Disables the polygon collider on _refObj's first child so it stops colliding.
@@ -68,12 +68,12 @@ public class MoveObject : MonoBehaviour {
 			}
 
 			
-			iTween.MoveTo (_refObj.gameObject, iTween.Hash ("position", ParentPos, "time", Speed, "islocal", true));
+			iTween.MoveTo (_refObj.gameObject, iTween.Hash ("position", TargetPos, "time", Speed, "islocal", true));
 		} else {
-			ParentPos = transform.parent.transform.localPosition;
-			ParentPos = ParentPos + moveDirec;
+			TargetPos = transform.parent.transform.localPosition;
+			TargetPos = TargetPos + moveDirec;
 			
-			iTween.MoveTo (transform.parent.gameObject, iTween.Hash ("position", ParentPos, "time", Speed, "islocal", true));
+			iTween.MoveTo (transform.parent.gameObject, iTween.Hash ("position", TargetPos, "time", Speed, "islocal", true));
 		}
 	}
 }
