@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class Rotate : MonoBehaviour {
 	
-	public enum myEnum {
+	public enum Axis {
 		x,y,z
 	}
-	public myEnum _myAxis;
+	public Axis _myAxis;
 	
 	public float speed = 100.0f;	
 	
@@ -21,11 +21,11 @@ public class Rotate : MonoBehaviour {
 		
 		// Spins about the chosen local axis at speed degrees per second, independent of frame
 		// rate.
-		if(_myAxis == myEnum.x){	
+		if(_myAxis == Axis.x){	
 			transform.Rotate(Vector3.right * speed * Time.deltaTime);
-		}else if(_myAxis == myEnum.y){
+		}else if(_myAxis == Axis.y){
 			transform.Rotate(Vector3.up * speed * Time.deltaTime);
-		}else if(_myAxis == myEnum.z){
+		}else if(_myAxis == Axis.z){
 			transform.Rotate(Vector3.forward *speed * Time.deltaTime);
 		}
 	}
