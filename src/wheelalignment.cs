@@ -7,7 +7,7 @@ using UnityEngine;
 public class wheelalignment : MonoBehaviour {
 	float rotationvalue;
 	public WheelCollider corresponding;
-	WheelHit ishit;
+	WheelHit groundHit;
 	public static bool isair;
 	// Use this for initialization
 	void Start () 
@@ -34,7 +34,7 @@ public class wheelalignment : MonoBehaviour {
 		
 		transform.rotation = corresponding.transform.rotation * Quaternion.Euler(0, corresponding.steerAngle-90, -rotationvalue);
 		// isair is static, so the last wheel that updates in a frame decides its value.
-		if(corresponding.GetGroundHit(out ishit)){
+		if(corresponding.GetGroundHit(out groundHit)){
 			isair=false;
 		}else{
 			isair=true;
