@@ -11,14 +11,14 @@ public class tireCamSwitch : MonoBehaviour {
 	GameObject obj,frontFork,rearfork,frontWheel,rearWheel;
 	public ParticleEmitter firee;
 	public ParticleSystem explosion1;
-	static GameObject objex;
+	static GameObject explosionObj;
 	public static bool changeCamAngle=false;
 	public  static Vector3 bikeposNew;
 	public static bool savedPoint;
 	void Start () {
 		obj=GameObject.Find("body");
 		if(explosion1)
-			objex=explosion1.gameObject;
+			explosionObj=explosion1.gameObject;
 	}
 	
 
@@ -97,14 +97,14 @@ public class tireCamSwitch : MonoBehaviour {
 			boostValue =cols.transform.eulerAngles.z;
 		}
 		if(cols.gameObject.name=="Dynamite"){
-			// objex is the explosion1 the scene gives; without one there is no blast to place.
-			if(objex)
-				objex.transform.position=cols.gameObject.transform.position;
+			// explosionObj is the explosion1 the scene gives; without one there is no blast to place.
+			if(explosionObj)
+				explosionObj.transform.position=cols.gameObject.transform.position;
           Motorcycle_Controller.crash = true;
 			bombblasted=true;
 			print(gameObject.transform.parent.tag+":: BombTag");
-			if(objex &&!objex.GetComponent<ParticleSystem>().isPlaying){
-				objex.GetComponent<ParticleSystem>().Play();
+			if(explosionObj &&!explosionObj.GetComponent<ParticleSystem>().isPlaying){
+				explosionObj.GetComponent<ParticleSystem>().Play();
 			}
 
 		frontFork = GameObject.Find("front fork");
