@@ -25,8 +25,7 @@ public class Bridge : MonoBehaviour {
 			// This runs on every exit of the rear wheel, so a wheel that bounces can start several
 			// fall and reset routines that overlap.
 			StartCoroutine(waitforblast());
-			GameObject b=(GameObject)Instantiate(Blast,effectpos,Quaternion.identity);
-            Destroy(b,1.25f);
+			Destroy(Instantiate(Blast,effectpos,Quaternion.identity),1.25f);
 		}
 	}
 	IEnumerator waitforblast (){
