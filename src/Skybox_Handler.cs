@@ -85,7 +85,7 @@ void Awake()
 		{
 			// Multiplayer worlds are indexed from selectedWorld-3, so selectedWorld must be at
 			// least 3.
-			gob= Instantiate(LevelLoader.myScript.LevelObj.GetComponent<Levls_obj>().MultiPlayerWorldList[SelectWorld_BM.selectedWorld-3].Levels[0].Level)as GameObject;
+			gob= Instantiate(LevelLoader.myScript.LevelObj.GetComponent<Levls_obj>().MultiPlayerWorldList[SelectWorld_BM.selectedWorld-3].Levels[0].Level);
 			gob.SetActive(true);
 			gob.transform.parent = LevelLoader.myScript.LevelObj.transform;
 			gob.name = "MotoBikeRacing_Levels";
@@ -111,7 +111,7 @@ void Awake()
 		UnlockedLevels = PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked, 1);
 		if(SelectedLevel<=UnlockedLevels || DailyChallangePage_BM.isDailyChalLevelPlaying){
 			print("Level Number is :  "+SelectedLevel);
-			Menu_BikeMaster.instance.MyLevel_prefab = Instantiate(LevelLoader.myScript.LevelObj.GetComponent<Levls_obj>().Levelsdata[SelectedLevel])as GameObject;
+			Menu_BikeMaster.instance.MyLevel_prefab = Instantiate(LevelLoader.myScript.LevelObj.GetComponent<Levls_obj>().Levelsdata[SelectedLevel]);
 			Menu_BikeMaster.instance.MyLevel_prefab.SetActive(true);
 			Menu_BikeMaster.instance.MyLevel_prefab.transform.parent = LevelLoader.myScript.LevelObj.transform;
 			Menu_BikeMaster.instance.MyLevel_prefab.name = "MotoBikeRacing_Levels";	
