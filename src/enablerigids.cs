@@ -37,8 +37,7 @@ public class enablerigids : MonoBehaviour {
 		{
 			
 			// Each spawned effect is removed one second later.
-			GameObject go = Instantiate(blasteffect.gameObject,o.transform.position,o.transform.rotation);
-			Destroy(go,1f);
+			Destroy(Instantiate(blasteffect.gameObject,o.transform.position,o.transform.rotation),1f);
 			
 			// Each child gets its own light body and enabled collider so it can fly apart; firing
 			// twice adds a second body.
