@@ -25,10 +25,9 @@ public class Moveinpath : MonoBehaviour {
 			{
 				return;
 			}
-			Vector3 pos=transform.localPosition;
 			// Lifts the object by Heightvalue over 0.15 s, then the world-space move below starts
 			// after the same 0.15 s delay.
-			iTween.MoveTo(gameObject,iTween.Hash("y",pos.y+Heightvalue,"time",0.15,"easetype","Linear","islocal",true));
+			iTween.MoveTo(gameObject,iTween.Hash("y",transform.localPosition.y+Heightvalue,"time",0.15,"easetype","Linear","islocal",true));
 			iTween.MoveTo(gameObject,iTween.Hash("position",Pointmove.transform.position,"time",Timetofinish,"delay",0.15,"easetype","Linear","islocal",false));
 			// Count only rises to Movepos.Length-1, so the trigger is re-armed at most that many
 			// times; with zero or one entry it is never re-armed.
