@@ -6,7 +6,7 @@ public class Skybox_Handler : MonoBehaviour
 	public Material skybox_forest;
 	public Material skybox_desert;
 	public Material skybox_bonus;
-	GameObject gob;
+	GameObject multiPlayerLevel;
 	int SelectedLevel;
 	int UnlockedLevels;
 void Awake()
@@ -85,13 +85,13 @@ void Awake()
 		{
 			// Multiplayer worlds are indexed from selectedWorld-3, so selectedWorld must be at
 			// least 3.
-			gob= Instantiate(LevelLoader.myScript.LevelObj.GetComponent<Levls_obj>().MultiPlayerWorldList[SelectWorld_BM.selectedWorld-3].Levels[0].Level);
-			gob.SetActive(true);
-			gob.transform.parent = LevelLoader.myScript.LevelObj.transform;
-			gob.name = "MotoBikeRacing_Levels";
+			multiPlayerLevel= Instantiate(LevelLoader.myScript.LevelObj.GetComponent<Levls_obj>().MultiPlayerWorldList[SelectWorld_BM.selectedWorld-3].Levels[0].Level);
+			multiPlayerLevel.SetActive(true);
+			multiPlayerLevel.transform.parent = LevelLoader.myScript.LevelObj.transform;
+			multiPlayerLevel.name = "MotoBikeRacing_Levels";
 			RenderSettings.skybox = LevelLoader.myScript.LevelObj.GetComponent<Levls_obj>().MultiPlayerWorldList[SelectWorld_BM.selectedWorld-3].Levels[0].SkyBox;
-			Debug.Log("Loaded level: "+gob);
-			BikeUpgrade.Instance.FinalPosition = gob.GetComponentInChildren<LevelFinishTrigger>().transform.position;
+			Debug.Log("Loaded level: "+multiPlayerLevel);
+			BikeUpgrade.Instance.FinalPosition = multiPlayerLevel.GetComponentInChildren<LevelFinishTrigger>().transform.position;
 			// distance is the X gap from the start to the finish trigger. For example, a start at
 			// 10 and a finish at 250 give 240.
 			BikeUpgrade.Instance.distance = Mathf.Abs(BikeUpgrade.Instance.StartPosition.x - BikeUpgrade.Instance.FinalPosition.x);
