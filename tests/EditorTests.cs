@@ -28,7 +28,7 @@ public class EditorTests
     static GameObject[] Pieces() { return MainView.allobjs.Where(o => o).ToArray(); }
 
     [Fact]
-    public void J15_ANewLevelIsBuiltEditedAndSavedOnTheDevice()
+    public void ANewLevelIsBuiltEditedAndSavedOnTheDevice()
     {
         CreateNewLevel_BM pop = Popup("Hills", false, 3);
         Assert.Equal(1, Menu.lvldistance);  // the popup opens on 250
@@ -61,7 +61,7 @@ public class EditorTests
     }
 
     [Fact]
-    public void J16_TestRideCrashesBackToEditingAndFinishesOnTheCompletePage()
+    public void TestRideCrashesBackToEditingAndFinishesOnTheCompletePage()
     {
         Popup("Ride", true).OpenEditor();
         Play.Run(new[] { "wait 1.2" }.Concat(Place("InventoryObj", 640, 300)).Concat(new[] { "press MainView gotoTestScene", "wait 2.1" }).ToArray());
@@ -99,7 +99,7 @@ public class EditorTests
     }
 
     [Fact]
-    public void J17_TheTutorialLeadsThroughItsStepsAndEndsInTheMenu()
+    public void TheTutorialLeadsThroughItsStepsAndEndsInTheMenu()
     {
         CreateNewLevel_BM pop = Popup("Tut", false);
         pop.OpenEditor();

@@ -1,4 +1,4 @@
-// User levels (J18-J21, J27) from typed commands through the start's scenes: a level is built in
+// User levels from typed commands through the start's scenes: a level is built in
 // LevelEditor from the menu (MENU_BIKEMASTER), published to the level server stand-in (a new empty
 // folder per test), listed, downloaded and played in LEVEL_USERS.
 using System;
@@ -19,7 +19,7 @@ public class UserLevelTests
         Environment.SetEnvironmentVariable("LEVEL_SERVER_DIR", serverDir);
         Play.Boot();
         Play.Run("wait 2.5", "press MenuAdHandler Close", "wait 1.7");
-        PlayerPrefs.SetString("Onceshow", "true");  // the editor's tutorial was offered (J17)
+        PlayerPrefs.SetString("Onceshow", "true");  // the editor's tutorial was offered
     }
 
     // From the menu: a new level of the given palette items, test-ridden to the finish (saved on the device).
@@ -43,7 +43,7 @@ public class UserLevelTests
     static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
 
     [Fact]
-    public void J18_CreatedLevelsListEditAndPlay()
+    public void CreatedLevelsListEditAndPlay()
     {
         Menu();
         string pub = Publish("Rider", "InventoryObj", "InventoryObj0");
@@ -67,7 +67,7 @@ public class UserLevelTests
     }
 
     [Fact]
-    public void J19_PublishUploadsTheLevelAndShowsItsCode()
+    public void PublishUploadsTheLevelAndShowsItsCode()
     {
         Menu();
         Build("Rider", "InventoryObj", "InventoryObj0");
@@ -84,7 +84,7 @@ public class UserLevelTests
 
     // Replay on the publish popup reopens the level just published, as it was published: made in this run, then with a piece added.
     [Fact]
-    public void J19_ReplayReopensThePublishedLevelInTheEditor()
+    public void ReplayReopensThePublishedLevelInTheEditor()
     {
         Menu();
         Build("Rider", "InventoryObj", "InventoryObj0");
@@ -97,9 +97,9 @@ public class UserLevelTests
         Assert.Equal(PlayerPrefs.GetString("createulevels"), LevelParser._FileName);
     }
 
-    // Invite (J25) from the level-complete page (no text: the share's default) and from the publish popup (the level's code).
+    // Invite from the level-complete page (no text: the share's default) and from the publish popup (the level's code).
     [Fact]
-    public void J25_InviteHandsItsTextToTheShare()
+    public void InviteHandsItsTextToTheShare()
     {
         Menu();
         Build("Rider", "InventoryObj");
@@ -109,7 +109,7 @@ public class UserLevelTests
     }
 
     [Fact]
-    public void J20_DownloadByCodePlayFinishCrashAndReplayFromTheList()
+    public void DownloadByCodePlayFinishCrashAndReplayFromTheList()
     {
         Menu();
         string code = Publish("Rider", "InventoryObj", "InventoryObj0");
@@ -140,7 +140,7 @@ public class UserLevelTests
     }
 
     [Fact]
-    public void J21_BoardListsThePublishedLevelsAndPlaysOne()
+    public void BoardListsThePublishedLevelsAndPlaysOne()
     {
         Menu();
         string code1 = Publish("Rider", "InventoryObj");
@@ -164,7 +164,7 @@ public class UserLevelTests
     // The ladder: tile n shows the server's n-th level on the board and plays it; clearing it opens tile n+1; a tile past the
     // server's levels shows no board, and nothing throws.
     [Fact]
-    public void J21_LadderTileOpensTheServerLevelAndClearingItOpensTheNext()
+    public void LadderTileOpensTheServerLevelAndClearingItOpensTheNext()
     {
         Menu();
         string[] codes = { Publish("Rider", "InventoryObj"), Publish("Hills", "InventoryObj0") }, makers = { "Rider", "Hills" };
@@ -184,7 +184,7 @@ public class UserLevelTests
 
     // Past 600 levels played on the ladder, the board has a tile for each and one more, locked.
     [Fact]
-    public void J21_ThePlayerPast600LevelsHasATileForEach()
+    public void ThePlayerPast600LevelsHasATileForEach()
     {
         Menu();
         PlayerPrefs.SetInt("Editor_levelsplayed", 700);
@@ -194,7 +194,7 @@ public class UserLevelTests
     }
 
     [Fact]
-    public void J27_AnotherServerVersionSlidesInTheUpdatePopup()
+    public void AnotherServerVersionSlidesInTheUpdatePopup()
     {
         Environment.SetEnvironmentVariable("LEVEL_SERVER_VERSION", "22");
         try { Play.Boot(); Play.Run("wait 3"); }
