@@ -47,7 +47,7 @@ public class InventoryList : MonoBehaviour
         for (int i = 0; i < objectNames.Length - 1; i++)
         {
             // create copy of "Gameobject gob", and save it into list
-            Image gameObj = (Image)Instantiate(gob);
+            Image gameObj = Instantiate(gob);
             gameObj.transform.SetParent(gob.transform.parent); // set parent of "Gameobject type", that is used to create mirror of game object
             gameObj.name = gob.name + i;
             gameObj.transform.localScale = Vector3.one;

@@ -48,7 +48,7 @@ public class InventoryObjTypeList : MonoBehaviour
         for (int i = 0; i < total - 1; i++)
         {
             // create copy of "Gameobject gob", and save it into list
-            Image _gameObj = (Image)Instantiate(gob);
+            Image _gameObj = Instantiate(gob);
             _gameObj.transform.parent = gob.transform.parent; // set parent of "Gameobject type", that is used to create mirror of game object
             _gameObj.name = gob.name + i;
             _gameObj.transform.localScale = Vector3.one;

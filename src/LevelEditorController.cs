@@ -246,12 +246,12 @@ public class LevelEditorController : MonoBehaviour
     IEnumerator showLevelCompAnim()
     {
 
-        GameObject eff = Instantiate(GameEffectsControler.instance.particleSystems[0]) as GameObject;
+        GameObject eff = Instantiate(GameEffectsControler.instance.particleSystems[0]);
         eff.transform.position = lcEffectsPos - new Vector3(zpos[0], -3, 0);
 
         for (int i = 0; i < 3; i++)
         {
-            eff = Instantiate(GameEffectsControler.instance.EndParticleEffects[i]) as GameObject;
+            eff = Instantiate(GameEffectsControler.instance.EndParticleEffects[i]);
             eff.transform.position = lcEffectsPos - new Vector3(zpos[i], 0, 0);
             yield return new WaitForSeconds(0.5f);
 

@@ -394,7 +394,7 @@ public class MainView :MonoBehaviour {
 		GetComponent<SmoothFollowCs>().enabled=true;
 		Inventory.IsTestingModeEnabled=true;
 		//rigidbodycheck for chain
-		originalBike=GameObject.Instantiate(originalBikeRef) as GameObject;
+		originalBike=GameObject.Instantiate(originalBikeRef);
 		print ("bike got Initialized when Test mode enabled");
 		originalBike.SetActive(true);
 		originalBike.transform.position=dummyBike.transform.position;

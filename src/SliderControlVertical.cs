@@ -192,7 +192,7 @@ public class SliderControlVertical : MonoBehaviour {
             // Creates one tile fewer than totalButtons, labelled from 1.
             for (int i = 0; i < totalButtons - 1; i++)
             {
-                iconArray[i] = (GameObject)Instantiate(refObj);
+                iconArray[i] = Instantiate(refObj);
                 iconArray[i].SetActive(true);
                 iconArray[i].transform.position = new Vector3(0.3f, 2f + i * yDeff, 0.1f);
                 iconArray[i].transform.parent = sliderpage.transform;
@@ -236,7 +236,7 @@ public class SliderControlVertical : MonoBehaviour {
         // child 2 are toggled only on locked tiles.
         for (int i = 0; i < totalButtons; i++)
         {
-            levelsArray[i] = (GameObject)Instantiate(levelObj);
+            levelsArray[i] = Instantiate(levelObj);
 
             levelsArray[i].SetActive(true);
             levelsArray[i].name = "Level" + (i + 1);
@@ -491,7 +491,7 @@ public class SliderControlVertical : MonoBehaviour {
                 {
                     // allBtns is filled by ShowLevelsList, so that must run first.
                     allBtns[1].interactable = false;
-                    iconArray[i] = (GameObject)Instantiate(refObj);
+                    iconArray[i] = Instantiate(refObj);
                     iconArray[i].SetActive(true);
                     iconArray[i].transform.SetParent(newusersliderPage.transform);
                     iconArray[i].transform.localScale = Vector3.one;

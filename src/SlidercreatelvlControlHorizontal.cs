@@ -77,7 +77,7 @@ public class SlidercreatelvlControlHorizontal : MonoBehaviour {
 		{
 			levelsCreated=true;
 		for (int i=0; i<totalButtons; i++) {
-			iconArray[i]=(GameObject)Instantiate(refObj);
+			iconArray[i]=Instantiate(refObj);
 			iconArray[i].transform.parent=sliderpager.transform;
 			iconArray[i].name="Button"+i;
 			iconArray[i].transform.localScale= Vector3.one;
