@@ -144,8 +144,7 @@ public class LevelParser : MonoBehaviour {
             Debug.Log("one level " + Onelevel.InnerXml);
             // Played codes build up as "0_codeA_codeB". The "0" comes from the default on first
             // use.
-            string oldlevelss = PlayerPrefs.GetString("iplayedtheselevels", "0") + "_" + Onelevel.DocumentElement.Attributes.GetNamedItem("levelcode").Value;
-            PlayerPrefs.SetString("iplayedtheselevels", oldlevelss);
+            PlayerPrefs.SetString("iplayedtheselevels", PlayerPrefs.GetString("iplayedtheselevels", "0") + "_" + Onelevel.DocumentElement.Attributes.GetNamedItem("levelcode").Value);
             StartCoroutine(hitCountPlay(levelpath));
         }
         else {
@@ -457,8 +456,7 @@ public class LevelParser : MonoBehaviour {
     }
     byte[] StringToUTF8ByteArray(string pXmlString) {
         UTF8Encoding encoding = new UTF8Encoding();
-        Byte[] byteArray = encoding.GetBytes(pXmlString);
-        return byteArray;
+        return encoding.GetBytes(pXmlString);
     }
 
     //share data for your level code

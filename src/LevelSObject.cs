@@ -113,7 +113,6 @@ public class LevelSObject : MonoBehaviour {
     }
     int checkFocusedBtn()
     {
-        int dis = Mathf.RoundToInt(Vector3.Distance(transform.position, objToCheck.position));
-        return dis;
+        return Mathf.RoundToInt(Vector3.Distance(transform.position, objToCheck.position));
     }
 }

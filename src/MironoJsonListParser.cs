@@ -56,8 +56,7 @@ public class MironoJsonListParser : MonoBehaviour {
 			BinaryFormatter bin = new BinaryFormatter ();
 			try{
 				MemoryStream memstr = new MemoryStream (Convert.FromBase64String (_data));
-				T convertedData = bin.Deserialize (memstr) as T;
-				return convertedData;
+				return bin.Deserialize (memstr) as T;
 			}
 			catch(Exception e)
 			{

@@ -71,8 +71,7 @@ public class SliderControlVertical : MonoBehaviour {
 
     public static string RevesreTxt(string aa)
     {
-        string bal = ArabicSupport.ArabicFixer.Fix(aa);
-        return bal;
+        return ArabicSupport.ArabicFixer.Fix(aa);
     }
 
 
@@ -373,8 +372,7 @@ public class SliderControlVertical : MonoBehaviour {
     public void OpenLevel(GameObject butn)
     {
         // Strips the 5-character "Level" prefix from the tile name, e.g. "Level12" gives 12.
-        int levlnumberrr = int.Parse(butn.name.Substring(5, butn.name.Length - 5));
-        lvlnum = levlnumberrr;
+        lvlnum = int.Parse(butn.name.Substring(5, butn.name.Length - 5));
         LevelParser.mee.getOneLevelFromParse(levelsCode.ElementAtOrDefault(lvlnum - 1), true);
     }
 
