@@ -85,7 +85,7 @@ public class LevelEditorController : MonoBehaviour
     private int flips;
     private int LvlScore;
 
-    private float[] zpos = { 3, 1.5f, 0 , 3, 1.5f, 0 };
+    private float[] effectXOffsets = { 3, 1.5f, 0 , 3, 1.5f, 0 };
 
     void Start()
     {
@@ -247,12 +247,12 @@ public class LevelEditorController : MonoBehaviour
     {
 
         GameObject eff = Instantiate(GameEffectsControler.instance.particleSystems[0]);
-        eff.transform.position = lcEffectsPos - new Vector3(zpos[0], -3, 0);
+        eff.transform.position = lcEffectsPos - new Vector3(effectXOffsets[0], -3, 0);
 
         for (int i = 0; i < 3; i++)
         {
             eff = Instantiate(GameEffectsControler.instance.EndParticleEffects[i]);
-            eff.transform.position = lcEffectsPos - new Vector3(zpos[i], 0, 0);
+            eff.transform.position = lcEffectsPos - new Vector3(effectXOffsets[i], 0, 0);
             yield return new WaitForSeconds(0.5f);
 
         }
