@@ -15,7 +15,7 @@ public class LevelSObject : MonoBehaviour {
 
     bool canCheck;
     bool runOnce;
-    Color col1, col2;
+    Color unlockedColor, lockedColor;
     /// <summary>
     /// Focus checks start 0.5 s after Start. Stars are read once, 0.2 s in, so isLock at that
     /// moment decides them.
@@ -25,10 +25,10 @@ public class LevelSObject : MonoBehaviour {
         Invoke("ActiveChecking", 0.5f);
         UpdateSprite();
         // Opaque colour for unlocked buttons, 0.3 alpha for locked ones.
-        col1 = skin.color;
-        col1.a = 1;
-        col2 = skin.color;
-        col2.a = 0.3f;
+        unlockedColor = skin.color;
+        unlockedColor.a = 1;
+        lockedColor = skin.color;
+        lockedColor.a = 0.3f;
         PlayerPrefs.GetString(PlayerPrefManager.LevelStars, "03000000000000000000");
         Invoke("checkstars", 0.2f);
     }
@@ -103,10 +103,10 @@ public class LevelSObject : MonoBehaviour {
             }
         }
         if (isLock == 1) {
-            skin.color = col2;
+            skin.color = lockedColor;
             Lockimage.SetActive(true);
         }else{
-            skin.color = col1;
+            skin.color = unlockedColor;
             Lockimage.SetActive(false);
         }
            
