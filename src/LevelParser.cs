@@ -95,9 +95,9 @@ public class LevelParser : MonoBehaviour {
             // least 6 characters long, or Insert throws.
             levelpath = levelpath.Insert(6, "#");
            Debug.Log("started loading Locallll level xml..." + levelpath + " data=" + PlayerPrefs.GetString(levelpath));
-            XmlDocument xmll = new XmlDocument();
-            xmll.LoadXml(PlayerPrefs.GetString(levelpath));
-            parseLevelXMAndLCreateObjs(xmll);
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.LoadXml(PlayerPrefs.GetString(levelpath));
+            parseLevelXMAndLCreateObjs(xmlDoc);
         }
         else {
             //invoke server callll to get level data->parseLevelXMAndLCreateObjs
@@ -157,14 +157,14 @@ public class LevelParser : MonoBehaviour {
        
          
           allnodes = xmlDoc.GetElementsByTagName("el");
-          XmlNodeList allnodes2 = xmlDoc.GetElementsByTagName("levels");
-          Debug.Log("found all objects in XMl= " + allnodes2);
+          XmlNodeList levelsNodes = xmlDoc.GetElementsByTagName("levels");
+          Debug.Log("found all objects in XMl= " + levelsNodes);
 
-          string[] skyandDist = allnodes2[0].Attributes.GetNamedItem("skyno").Value.Split('_');
+          string[] skyandDist = levelsNodes[0].Attributes.GetNamedItem("skyno").Value.Split('_');
           Menu.skyboxnumber = int.Parse(skyandDist[0]);
           Menu.lvldistance = int.Parse(skyandDist[1]);
-          string playername = allnodes2[0].Attributes.GetNamedItem("levelname").Value;
-          string levelcode = allnodes2[0].Attributes.GetNamedItem("levelcode").Value;
+          string playername = levelsNodes[0].Attributes.GetNamedItem("levelname").Value;
+          string levelcode = levelsNodes[0].Attributes.GetNamedItem("levelcode").Value;
 
           Menu._playername = playername;
           print(playername + " level loaded and skyno==" + Menu.skyboxnumber + " end distanceis=" + Menu.lvldistance);
@@ -176,9 +176,9 @@ public class LevelParser : MonoBehaviour {
     void parseLevelXMAndLCreateObjs(XmlDocument xmlDoc) {
         print("level loaded and skyno before=="+Menu.skyboxnumber);
         allnodes = xmlDoc.GetElementsByTagName("el");
-        XmlNodeList allnodes2 = xmlDoc.GetElementsByTagName("levels");
+        XmlNodeList levelsNodes = xmlDoc.GetElementsByTagName("levels");
         
-        string[] skyandDist = allnodes2[0].Attributes.GetNamedItem("skyno").Value.Split('_');
+        string[] skyandDist = levelsNodes[0].Attributes.GetNamedItem("skyno").Value.Split('_');
         Menu.skyboxnumber = int.Parse(skyandDist[0]);
         Menu.lvldistance = int.Parse(skyandDist[1]);
         print("level loaded and skyno==" + Menu.skyboxnumber + " end distanceis="+ Menu.lvldistance);
@@ -203,17 +203,17 @@ public class LevelParser : MonoBehaviour {
             string y = xNd.Attributes.GetNamedItem("yy").Value;
             string rot = xNd.Attributes.GetNamedItem("rotz").Value;
             string scaleX = xNd.Attributes.GetNamedItem("scalex").Value;
-            GameObject obt = Instantiate(Resources.Load("OBJECTS/" + name), new Vector3(float.Parse(x, CultureInfo.InvariantCulture), float.Parse(y, CultureInfo.InvariantCulture), 0), Quaternion.identity) as GameObject;
-            obt.transform.eulerAngles = new Vector3(0, 0, float.Parse(rot, CultureInfo.InvariantCulture));
+            GameObject piece = Instantiate(Resources.Load("OBJECTS/" + name), new Vector3(float.Parse(x, CultureInfo.InvariantCulture), float.Parse(y, CultureInfo.InvariantCulture), 0), Quaternion.identity) as GameObject;
+            piece.transform.eulerAngles = new Vector3(0, 0, float.Parse(rot, CultureInfo.InvariantCulture));
             // Only the x scale comes from the XML. The prefab's own y and z scale are kept.
-            obt.transform.localScale = new Vector3(float.Parse(scaleX, CultureInfo.InvariantCulture), obt.transform.localScale.y, obt.transform.localScale.z);
+            piece.transform.localScale = new Vector3(float.Parse(scaleX, CultureInfo.InvariantCulture), piece.transform.localScale.y, piece.transform.localScale.z);
             // Strips the "(Clone)" suffix. getallobj_str writes obj.name back out, and that name
             // must still match the resource path.
-            obt.name = name;
-            MainView.allobjs.Add(obt);
+            piece.name = name;
+            MainView.allobjs.Add(piece);
 
             if (prevCreated.lvledit) {
-                RTController.InventortList.Add(obt);
+                RTController.InventortList.Add(piece);
             }
         }
         Debug.LogError(" before setting lvl dist "+GameObject.Find("LevelComplete_End")+" and "+GameObject.Find(("Endpoint" + Menu.lvldistance)));
@@ -335,13 +335,13 @@ public class LevelParser : MonoBehaviour {
         }
         else {
 
-            int cc = PlayerPrefManager.getIntVal(PlayerPrefManager.Levels_created, 0);
-            cc++;
+            int createdCount = PlayerPrefManager.getIntVal(PlayerPrefManager.Levels_created, 0);
+            createdCount++;
 
-            Debug.Log(PlayerPrefManager.getIntVal(PlayerPrefManager.Levels_created, 0) + " string... " + cc);
+            Debug.Log(PlayerPrefManager.getIntVal(PlayerPrefManager.Levels_created, 0) + " string... " + createdCount);
             // The counter is stored before randomIDGenerator reads it, so the id carries the new
             // count. For example, 4 becomes 5 and the id is "user#5".
-            PlayerPrefManager.setIntVal(PlayerPrefManager.Levels_created, cc);
+            PlayerPrefManager.setIntVal(PlayerPrefManager.Levels_created, createdCount);
             _FileName = randomIDGenerator();
             print("New file saving..." + _FileName);
         }
