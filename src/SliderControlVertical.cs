@@ -49,7 +49,7 @@ public class SliderControlVertical : MonoBehaviour {
 
     string clickedon = string.Empty;
     int totalButtons = 2;
-    int NUM = 0;
+    int listOffset = 0;
     public int rows = 1;
     float yDeff = 2f;
     /// <summary>
@@ -69,9 +69,9 @@ public class SliderControlVertical : MonoBehaviour {
         "ИДЕТ ПОИСК","SUCHT","검색","正在搜寻","検索",RevesreTxt("جاري البحث")
         };
 
-    public static string RevesreTxt(string aa)
+    public static string RevesreTxt(string text)
     {
-        return ArabicSupport.ArabicFixer.Fix(aa);
+        return ArabicSupport.ArabicFixer.Fix(text);
     }
 
 
@@ -177,7 +177,7 @@ public class SliderControlVertical : MonoBehaviour {
 
     public void createTiles(int num)
     {
-        NUM = num;
+        listOffset = num;
         print("createTiles.. " + num);
         clearTiles();
         Create();
@@ -206,7 +206,7 @@ public class SliderControlVertical : MonoBehaviour {
             {
                 // Stops at the end of the feed. The error text shows only when fewer than 5
                 // entries filled this page and nothing is still loading.
-                if (MironoJsonListParser.AllUserLevelsList.Count <= NUM + i)
+                if (MironoJsonListParser.AllUserLevelsList.Count <= listOffset + i)
                 {
                     print("mirono stopping loop and returned..");
                     if (i < 5 && !loadingAnim.activeSelf)
@@ -219,7 +219,7 @@ public class SliderControlVertical : MonoBehaviour {
                 {
                     dataErrorText.gameObject.SetActive(false);
                     
-                    CreatedLevelsData(MironoJsonListParser.AllUserLevelsList[i + NUM], i);
+                    CreatedLevelsData(MironoJsonListParser.AllUserLevelsList[i + listOffset], i);
                 }
             }
             // Both scrollbars go back to the top half a second after the tiles are added.
@@ -319,12 +319,12 @@ public class SliderControlVertical : MonoBehaviour {
     /// The three lists stay parallel, with one entry per call. Only clearTiles empties them.
     /// Setting levelsloaded here is what lets CreateNewUserLevels proceed.
     /// </summary>
-    void CreatedLevelsData(LVO aa, int numm = -1)
+    void CreatedLevelsData(LVO level, int numm = -1)
     {
         Debug.Log(numm + " all levels data loaded ");
-        levelsCode.Add(aa.levelcode);
-        CreatedPlayerName.Add(aa.uname);
-        totalPlayes.Add(aa.played);
+        levelsCode.Add(level.levelcode);
+        CreatedPlayerName.Add(level.uname);
+        totalPlayes.Add(level.played);
         levelsloaded = true;
     }
 
@@ -377,9 +377,9 @@ public class SliderControlVertical : MonoBehaviour {
     }
 
 
-    public void StartCreatedlevelGame(GameObject aa)
+    public void StartCreatedlevelGame(GameObject codeLabel)
     {
-        LevelParser.mee.getLevelDataAt(aa.GetComponent<Text>().text, false);
+        LevelParser.mee.getLevelDataAt(codeLabel.GetComponent<Text>().text, false);
     }
 
     void SetScrolValToZero()
@@ -476,7 +476,7 @@ public class SliderControlVertical : MonoBehaviour {
             refObj.transform.parent.parent.gameObject.SetActive(true);
             for (int i = 0; i < totalButtons; i++)
             {
-                if (MironoJsonListParser.AllUserLevelsList.Count <= NUM + i)
+                if (MironoJsonListParser.AllUserLevelsList.Count <= listOffset + i)
                 {
                     print("mirono stopping loop and returned..");
                     if (i < 5 && !loadingAnim.activeSelf)
@@ -494,9 +494,9 @@ public class SliderControlVertical : MonoBehaviour {
                     iconArray[i].transform.SetParent(newusersliderPage.transform);
                     iconArray[i].transform.localScale = Vector3.one;
                     // Hands the feed entry to the tile's TimeMsg receiver.
-                    iconArray[i].SendMessage("TimeMsg", MironoJsonListParser.AllUserLevelsList[i + NUM]);
+                    iconArray[i].SendMessage("TimeMsg", MironoJsonListParser.AllUserLevelsList[i + listOffset]);
                     dataErrorText.gameObject.SetActive(false);
-                    CreatedLevelsData(MironoJsonListParser.AllUserLevelsList[i + NUM], i);
+                    CreatedLevelsData(MironoJsonListParser.AllUserLevelsList[i + listOffset], i);
                 }
             }
         }
