@@ -3,7 +3,7 @@ using UnityEngine;
 public class UserlvlBtns : MonoBehaviour
 {
 	
-	private bool _boolean=false;
+	private bool tabsLocked=false;
 	/// <summary>
 	/// First level number for each of the ten download tabs, 100 apart: tab 3 starts at 201.
 	/// </summary>
@@ -73,7 +73,7 @@ public class UserlvlBtns : MonoBehaviour
 			
 			// Tabs rebuild the tile list from that tab's first level; only one tab is handled per
 			// click, and none while the two second lock is held.
-			if(GameObject.Find("downTab1").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&_boolean!=true)
+			if(GameObject.Find("downTab1").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&tabsLocked!=true)
 			{
 				print("creatNext Buttons");
 				
@@ -81,7 +81,7 @@ public class UserlvlBtns : MonoBehaviour
 				SliderControlVertical.mee.createTiles(tabSeries[0]);
 				
 			}
-			else if(GameObject.Find("downTab2").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&_boolean!=true)
+			else if(GameObject.Find("downTab2").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&tabsLocked!=true)
 			{
 				print("creatNext Buttons in 2");
 				
@@ -89,7 +89,7 @@ public class UserlvlBtns : MonoBehaviour
 				SliderControlVertical.mee.createTiles(tabSeries[1]);
 				
 			}
-			else if(GameObject.Find("downTab3").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&_boolean!=true)
+			else if(GameObject.Find("downTab3").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&tabsLocked!=true)
 			{
 				print("creatNext Buttons in 3");
 				
@@ -97,21 +97,21 @@ public class UserlvlBtns : MonoBehaviour
 				SliderControlVertical.mee.createTiles(tabSeries[2]);
 				
 			}
-			else if(GameObject.Find("downTab4").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&_boolean!=true)
+			else if(GameObject.Find("downTab4").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&tabsLocked!=true)
 			{
 				print("creatNext Buttons in 4");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[3]);
 				
 			}
-			else if(GameObject.Find("downTab5").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&_boolean!=true)
+			else if(GameObject.Find("downTab5").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&tabsLocked!=true)
 			{
 				print("creatNext Buttons in 5");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[4]);
 				
 			}
-			else if(GameObject.Find("downTab6").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&_boolean!=true)
+			else if(GameObject.Find("downTab6").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&tabsLocked!=true)
 			{
 				print("creatNext Buttons in 6");
 				
@@ -119,7 +119,7 @@ public class UserlvlBtns : MonoBehaviour
 				SliderControlVertical.mee.createTiles(tabSeries[5]);
 				
 			}
-			else if(GameObject.Find("downTab7").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&_boolean!=true)
+			else if(GameObject.Find("downTab7").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&tabsLocked!=true)
 			{
 				print("creatNext Buttons in 7");
 				
@@ -127,7 +127,7 @@ public class UserlvlBtns : MonoBehaviour
 				SliderControlVertical.mee.createTiles(tabSeries[6]);
 				
 			}
-			else if(GameObject.Find("downTab8").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&_boolean!=true)
+			else if(GameObject.Find("downTab8").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&tabsLocked!=true)
 			{
 				print("creatNext Buttons in 8");
 				
@@ -135,7 +135,7 @@ public class UserlvlBtns : MonoBehaviour
 				SliderControlVertical.mee.createTiles(tabSeries[7]);
 				
 			}
-			else if(GameObject.Find("downTab9").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&_boolean!=true)
+			else if(GameObject.Find("downTab9").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&tabsLocked!=true)
 			{
 				print("creatNext Buttons in 9");
 				
@@ -143,7 +143,7 @@ public class UserlvlBtns : MonoBehaviour
 				SliderControlVertical.mee.createTiles(tabSeries[8]);
 				
 			}
-			else if(GameObject.Find("downTab10").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&_boolean!=true)
+			else if(GameObject.Find("downTab10").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&tabsLocked!=true)
 			{
 				print("creatNext Buttons in 10");
 				
@@ -151,27 +151,27 @@ public class UserlvlBtns : MonoBehaviour
 				SliderControlVertical.mee.createTiles(tabSeries[9]);
 				
 			}
-			else if(GameObject.Find("popupDown").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&_boolean!=true)
+			else if(GameObject.Find("popupDown").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&tabsLocked!=true)
 			{
 				
 			}
-			else if(GameObject.Find("popupTop").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&_boolean!=true)
+			else if(GameObject.Find("popupTop").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&tabsLocked!=true)
 			{
 				
 			}
-			else if(GameObject.Find("popupBgBottom").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&_boolean!=true)
+			else if(GameObject.Find("popupBgBottom").GetComponent<GUITexture>().HitTest(Input.mousePosition)&&tabsLocked!=true)
 			{
 				
 			}
 			
 			// Every click on this page, even one that hit nothing, locks the tabs for two seconds.
-			_boolean=true;
+			tabsLocked=true;
 			Invoke("_booleanFalse",2f);
 		}
 		
 	}
 	void _booleanFalse()
 	{
-		_boolean = false;
+		tabsLocked = false;
 	}
 }
