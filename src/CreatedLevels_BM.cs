@@ -22,13 +22,13 @@ public class CreatedLevels_BM : MonoBehaviour {
             iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y + val, "time", 1f, "delay", 0f));
         }
 
-        float k = 0.3f;
+        float delay = 0.3f;
 
         foreach (GameObject obj in objectsType2)
         {
             iTween.Stop(obj);
-            iTween.ScaleFrom(obj, iTween.Hash("Scale", Vector3.zero, "time", 0.5f, "delay", k));
-            k += 0.2f;
+            iTween.ScaleFrom(obj, iTween.Hash("Scale", Vector3.zero, "time", 0.5f, "delay", delay));
+            delay += 0.2f;
         }
 
         foreach (GameObject obj in objectsType3)

@@ -50,22 +50,22 @@ public class UserLevels_BM : MonoBehaviour {
 			iTween.MoveFrom(objectsType1[j]  , iTween.Hash ("y" , objectsType1[j].transform.position.y + val , "time", 1f ,"delay", 0f));
 		}
 		
-		float __delay = 0.3f;
+		float delay = 0.3f;
 		// Pops these in one after another: first at 0.3 s, then 0.5 s, 0.7 s and so on.
 		for(int j=0;j<objectsType2.Length;j++)
 		{
 			iTween.Stop(objectsType2[j]);
-			iTween.ScaleFrom (objectsType2[j]  , iTween.Hash("Scale",Vector3.zero,"time", 0.5f ,"delay",__delay));
-			__delay+=0.2f;
+			iTween.ScaleFrom (objectsType2[j]  , iTween.Hash("Scale",Vector3.zero,"time", 0.5f ,"delay",delay));
+			delay+=0.2f;
 		}
 		
-		__delay = 0f;
+		delay = 0f;
 		// Rises from 1000 units below, staggered 0.3 s apart starting at zero.
 		for(int j=0;j<objectsType3.Length;j++)
 		{
 			iTween.Stop(objectsType3[j]);
-			iTween.MoveFrom(objectsType3[j]  , iTween.Hash ("y" , objectsType3[j].transform.position.y - val , "time", 0.5f ,"delay", __delay));
-			__delay+=0.3f;
+			iTween.MoveFrom(objectsType3[j]  , iTween.Hash ("y" , objectsType3[j].transform.position.y - val , "time", 0.5f ,"delay", delay));
+			delay+=0.3f;
 		}
 
 		// Resets both scrollbars half a second after opening, once the first entrance tweens have
