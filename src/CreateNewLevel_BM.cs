@@ -151,27 +151,27 @@ public class CreateNewLevel_BM : MonoBehaviour {
     /// Only 250, 500 and 1000 are recognised, mapping to lvldistance 1, 2 and 3. Any other value
     /// leaves every button enabled and lvldistance unchanged.
     /// </summary>
-    public void SelectedDistance(int val)
+    public void SelectedDistance(int distance)
     {
-        Debug.Log("selected distance" + val);
+        Debug.Log("selected distance" + distance);
         foreach (Button btn in distanceBtns)
         {
             btn.interactable = true;
         }
 
-        if (val == 250)
+        if (distance == 250)
         {
             distanceBtns[0].interactable = false;
             Menu.lvldistance = 1;
         }
 
-        if (val == 500)
+        if (distance == 500)
         {
             distanceBtns[1].interactable = false;
             Menu.lvldistance = 2;
         }
 
-        if (val == 1000)
+        if (distance == 1000)
         {
             distanceBtns[2].interactable = false;
             Menu.lvldistance = 3;
