@@ -11,7 +11,7 @@ public class Inventory : MonoBehaviour {
 	int totalObjs;
 	public static Vector2 point;
 	public Sprite[] ObjImages = new Sprite[30];
-	Ray raay;
+	Ray ray;
 	GameObject scenario1;
 	GameObject scenario2;
 	Transform bikeBody;
@@ -53,10 +53,10 @@ public class Inventory : MonoBehaviour {
 					
         GameObject.Find("Soundmanager").SendMessage("Checksound",4);
        
-		raay = Camera.main.ScreenPointToRay(Input.mousePosition);
+		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		// The point lies 28 units along the ray from the camera through the mouse; only its x and
 		// y are used when placing.
-		point=raay.origin + (raay.direction * 28);
+		point=ray.origin + (ray.direction * 28);
 
         print("Obj to create :: " + name);
 
