@@ -47,11 +47,11 @@ public class InventoryList : MonoBehaviour
         for (int i = 0; i < objectNames.Length - 1; i++)
         {
             // create copy of "Gameobject gob", and save it into list
-            Image gameObj = Instantiate(gob);
-            gameObj.transform.SetParent(gob.transform.parent); // set parent of "Gameobject type", that is used to create mirror of game object
-            gameObj.name = gob.name + i;
-            gameObj.transform.localScale = Vector3.one;
-            items.Add(gameObj); // save created "gameobject" in list, for future use, like showing, hiding etc
+            Image item = Instantiate(gob);
+            item.transform.SetParent(gob.transform.parent); // set parent of "Gameobject type", that is used to create mirror of game object
+            item.name = gob.name + i;
+            item.transform.localScale = Vector3.one;
+            items.Add(item); // save created "gameobject" in list, for future use, like showing, hiding etc
 
         }
         // Sprites and ids are assigned half a second later, not in this frame.

@@ -48,11 +48,11 @@ public class InventoryObjTypeList : MonoBehaviour
         for (int i = 0; i < total - 1; i++)
         {
             // create copy of "Gameobject gob", and save it into list
-            Image _gameObj = Instantiate(gob);
-            _gameObj.transform.parent = gob.transform.parent; // set parent of "Gameobject type", that is used to create mirror of game object
-            _gameObj.name = gob.name + i;
-            _gameObj.transform.localScale = Vector3.one;
-            items.Add(_gameObj); // save created "gameobject" in list, for future use, like showing, hiding etc
+            Image item = Instantiate(gob);
+            item.transform.parent = gob.transform.parent; // set parent of "Gameobject type", that is used to create mirror of game object
+            item.name = gob.name + i;
+            item.transform.localScale = Vector3.one;
+            items.Add(item); // save created "gameobject" in list, for future use, like showing, hiding etc
         }
        
         ThemesList.isThemesOpenEvent += HideInventorySubList;

@@ -66,11 +66,11 @@ public class ThemesList : MonoBehaviour {
 		
 			// AssignTextures reads objectNames.Length entries, so items must already hold one
 			// entry before this loop adds Length-1 clones.
-			Image one = Instantiate (gob);
-			one.transform.SetParent (gob.transform.parent);
-			one.name = gob.name + i; 
-			one.transform.localScale = Vector3.one;
-			items.Add (one);
+			Image item = Instantiate (gob);
+			item.transform.SetParent (gob.transform.parent);
+			item.name = gob.name + i; 
+			item.transform.localScale = Vector3.one;
+			items.Add (item);
 
 		}
 
