@@ -224,10 +224,10 @@ public class InventoryList : MonoBehaviour
     public void ShowObjectHintText()
     {
         // Toggles the hint instead of always showing it.
-        bool flag = ObjectHintText.activeSelf;
-        flag = !flag;
-        Debug.Log("hide a " + flag);
-        ObjectHintText.SetActive(flag);
+        bool active = ObjectHintText.activeSelf;
+        active = !active;
+        Debug.Log("hide a " + active);
+        ObjectHintText.SetActive(active);
     }
 
     public void OnlyShowHintText()
