@@ -283,18 +283,18 @@ public class RTController : MonoBehaviour
             MouseRealsedNow = false;
 
             //Close x Button
-            float h1 = MainView.closeBtnBox.y + Screen.height * 0.15f;
-            float w1 = MainView.closeBtnBox.x + Screen.width * 0.2f;
+            float closeBoxBottom = MainView.closeBtnBox.y + Screen.height * 0.15f;
+            float closeBoxRight = MainView.closeBtnBox.x + Screen.width * 0.2f;
             float pointx = Input.mousePosition.y - (Screen.height / 2.8f);
             float pointy = Input.mousePosition.y - (Screen.height / 3.3f);
-            Vector2 points = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
+            Vector2 guiMouse = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
             // The close box is checked in top-down GUI coordinates, so Y is flipped from the mouse
             // position.
             if (Input.mousePosition.x >= MainView.closeBtnBox.x)
             {
 
                 // The box is there only while a piece is selected, so a press there with none deletes nothing.
-                if (Input.mousePosition.x <= w1 && points.y >= MainView.closeBtnBox.y && points.y <= h1 && selectedObject != null)
+                if (Input.mousePosition.x <= closeBoxRight && guiMouse.y >= MainView.closeBtnBox.y && guiMouse.y <= closeBoxBottom && selectedObject != null)
                 {
                     
                         
@@ -533,9 +533,9 @@ public class RTController : MonoBehaviour
             highLightedObject.transform.localEulerAngles = angleVector;
             if (Tutorialhelp.Obj)
             {
-                Vector3 treg = gameObject.transform.eulerAngles;
+                Vector3 gizmoAngles = gameObject.transform.eulerAngles;
                 // A world Z angle strictly between 27 and 29 degrees completes the rotation step.
-                if (treg.z > 27 && treg.z < 29)
+                if (gizmoAngles.z > 27 && gizmoAngles.z < 29)
                 {
                     Rotlock = "Locked";
                     Tutorialhelp.Helpcount = 2;
