@@ -39,14 +39,14 @@ public class Tile : MonoBehaviour
 		}
 	}
 	
-	public void TimeMsg (LVO voo)
+	public void TimeMsg (LVO level)
 	{
 
 
-		levelName.text = "LEVEL CODE: " + voo.levelcode;
-		levelNameString=voo.levelcode;
-		playerName.text = voo.uname;
-		playedCount.text = "Plays: "+voo.played;
+		levelName.text = "LEVEL CODE: " + level.levelcode;
+		levelNameString=level.levelcode;
+		playerName.text = level.uname;
+		playedCount.text = "Plays: "+level.played;
 		allstarsHide ();
 	}
 

@@ -17,15 +17,15 @@ public class UserLevel_BM : MonoBehaviour
 
 	private string levelNameString = string.Empty;
 
-	public void TimeMsg(LVO voo)
+	public void TimeMsg(LVO level)
 	{
-		this.Code.text = " : " + voo.levelcode;
-		this.levelNameString = voo.levelcode;
-		this.Name.text = voo.uname;
-		this.totalPlays.text = " " + voo.played.ToString();
+		this.Code.text = " : " + level.levelcode;
+		this.levelNameString = level.levelcode;
+		this.Name.text = level.uname;
+		this.totalPlays.text = " " + level.played.ToString();
 		// Substring match on the stored codes, so a code contained inside a longer played code
 		// also shows the tick.
-		if (PlayerPrefs.GetString("iplayedtheselevels", string.Empty).Contains(voo.levelcode))
+		if (PlayerPrefs.GetString("iplayedtheselevels", string.Empty).Contains(level.levelcode))
 		{
 			this.tick.SetActive(true);
 		}
