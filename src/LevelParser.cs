@@ -120,11 +120,11 @@ public class LevelParser : MonoBehaviour {
 
         loadingscreen.gameObject.SetActive(false);
     }
-    public void getOneLevelFromParse(String namee, bool display = false) {
-        StartCoroutine(getOneLevel(namee, display));
+    public void getOneLevelFromParse(String levelCode, bool display = false) {
+        StartCoroutine(getOneLevel(levelCode, display));
     }
-    IEnumerator getOneLevel(String namee, bool display) {
-        WWW www = new WWW(levelURL + namee);
+    IEnumerator getOneLevel(String levelCode, bool display) {
+        WWW www = new WWW(levelURL + levelCode);
         yield return www;
         Onelevel = null;
         if (www.error == null) {
@@ -460,11 +460,11 @@ public class LevelParser : MonoBehaviour {
     }
 
     //share data for your level code
-    public static void shareMyLevelCode(String levelcodee) {
+    public static void shareMyLevelCode(String levelCode) {
         Dictionary<string, object> data = new Dictionary<string, object>();
  
         data.Add("link", "http://share.example/apps/moregames/share.php?game_id=com.example.stuntman3d");
-        data.Add("name", "My Level code: " + levelcodee);
+        data.Add("name", "My Level code: " + levelCode);
         data.Add("picture", "http://share.example/apps/moregames/images/2697stuntman3d.jpg");
         data.Add("caption", "Stunt Man 3D -New Bike Racing Game");
         data.Add("description", "Can you Play my created level in stuntman 3D -New Bike Racing Game");
