@@ -95,9 +95,9 @@ public class LevelParser : MonoBehaviour {
             // least 6 characters long, or Insert throws.
             levelpath = levelpath.Insert(6, "#");
            Debug.Log("started loading Locallll level xml..." + levelpath + " data=" + PlayerPrefs.GetString(levelpath));
-            XmlDocument xmll = new XmlDocument();
-            xmll.LoadXml(PlayerPrefs.GetString(levelpath));
-            parseLevelXMAndLCreateObjs(xmll);
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.LoadXml(PlayerPrefs.GetString(levelpath));
+            parseLevelXMAndLCreateObjs(xmlDoc);
         }
         else {
             //invoke server callll to get level data->parseLevelXMAndLCreateObjs
@@ -120,11 +120,11 @@ public class LevelParser : MonoBehaviour {
 
         loadingscreen.gameObject.SetActive(false);
     }
-    public void getOneLevelFromParse(String namee, bool display = false) {
-        StartCoroutine(getOneLevel(namee, display));
+    public void getOneLevelFromParse(String levelCode, bool display = false) {
+        StartCoroutine(getOneLevel(levelCode, display));
     }
-    IEnumerator getOneLevel(String namee, bool display) {
-        WWW www = new WWW(levelURL + namee);
+    IEnumerator getOneLevel(String levelCode, bool display) {
+        WWW www = new WWW(levelURL + levelCode);
         yield return www;
         Onelevel = null;
         if (www.error == null) {
@@ -144,8 +144,7 @@ public class LevelParser : MonoBehaviour {
             Debug.Log("one level " + Onelevel.InnerXml);
             // Played codes build up as "0_codeA_codeB". The "0" comes from the default on first
             // use.
-            string oldlevelss = PlayerPrefs.GetString("iplayedtheselevels", "0") + "_" + Onelevel.DocumentElement.Attributes.GetNamedItem("levelcode").Value;
-            PlayerPrefs.SetString("iplayedtheselevels", oldlevelss);
+            PlayerPrefs.SetString("iplayedtheselevels", PlayerPrefs.GetString("iplayedtheselevels", "0") + "_" + Onelevel.DocumentElement.Attributes.GetNamedItem("levelcode").Value);
             StartCoroutine(hitCountPlay(levelpath));
         }
         else {
@@ -158,14 +157,14 @@ public class LevelParser : MonoBehaviour {
        
          
           allnodes = xmlDoc.GetElementsByTagName("el");
-          XmlNodeList allnodes2 = xmlDoc.GetElementsByTagName("levels");
-          Debug.Log("found all objects in XMl= " + allnodes2);
+          XmlNodeList levelsNodes = xmlDoc.GetElementsByTagName("levels");
+          Debug.Log("found all objects in XMl= " + levelsNodes);
 
-          string[] skyandDist = allnodes2[0].Attributes.GetNamedItem("skyno").Value.Split('_');
+          string[] skyandDist = levelsNodes[0].Attributes.GetNamedItem("skyno").Value.Split('_');
           Menu.skyboxnumber = int.Parse(skyandDist[0]);
           Menu.lvldistance = int.Parse(skyandDist[1]);
-          string playername = allnodes2[0].Attributes.GetNamedItem("levelname").Value;
-          string levelcode = allnodes2[0].Attributes.GetNamedItem("levelcode").Value;
+          string playername = levelsNodes[0].Attributes.GetNamedItem("levelname").Value;
+          string levelcode = levelsNodes[0].Attributes.GetNamedItem("levelcode").Value;
 
           Menu._playername = playername;
           print(playername + " level loaded and skyno==" + Menu.skyboxnumber + " end distanceis=" + Menu.lvldistance);
@@ -177,9 +176,9 @@ public class LevelParser : MonoBehaviour {
     void parseLevelXMAndLCreateObjs(XmlDocument xmlDoc) {
         print("level loaded and skyno before=="+Menu.skyboxnumber);
         allnodes = xmlDoc.GetElementsByTagName("el");
-        XmlNodeList allnodes2 = xmlDoc.GetElementsByTagName("levels");
+        XmlNodeList levelsNodes = xmlDoc.GetElementsByTagName("levels");
         
-        string[] skyandDist = allnodes2[0].Attributes.GetNamedItem("skyno").Value.Split('_');
+        string[] skyandDist = levelsNodes[0].Attributes.GetNamedItem("skyno").Value.Split('_');
         Menu.skyboxnumber = int.Parse(skyandDist[0]);
         Menu.lvldistance = int.Parse(skyandDist[1]);
         print("level loaded and skyno==" + Menu.skyboxnumber + " end distanceis="+ Menu.lvldistance);
@@ -204,17 +203,17 @@ public class LevelParser : MonoBehaviour {
             string y = xNd.Attributes.GetNamedItem("yy").Value;
             string rot = xNd.Attributes.GetNamedItem("rotz").Value;
             string scaleX = xNd.Attributes.GetNamedItem("scalex").Value;
-            GameObject obt = Instantiate(Resources.Load("OBJECTS/" + name), new Vector3(float.Parse(x, CultureInfo.InvariantCulture), float.Parse(y, CultureInfo.InvariantCulture), 0), Quaternion.identity) as GameObject;
-            obt.transform.eulerAngles = new Vector3(0, 0, float.Parse(rot, CultureInfo.InvariantCulture));
+            GameObject piece = Instantiate(Resources.Load("OBJECTS/" + name), new Vector3(float.Parse(x, CultureInfo.InvariantCulture), float.Parse(y, CultureInfo.InvariantCulture), 0), Quaternion.identity) as GameObject;
+            piece.transform.eulerAngles = new Vector3(0, 0, float.Parse(rot, CultureInfo.InvariantCulture));
             // Only the x scale comes from the XML. The prefab's own y and z scale are kept.
-            obt.transform.localScale = new Vector3(float.Parse(scaleX, CultureInfo.InvariantCulture), obt.transform.localScale.y, obt.transform.localScale.z);
+            piece.transform.localScale = new Vector3(float.Parse(scaleX, CultureInfo.InvariantCulture), piece.transform.localScale.y, piece.transform.localScale.z);
             // Strips the "(Clone)" suffix. getallobj_str writes obj.name back out, and that name
             // must still match the resource path.
-            obt.name = name;
-            MainView.allobjs.Add(obt);
+            piece.name = name;
+            MainView.allobjs.Add(piece);
 
             if (prevCreated.lvledit) {
-                RTController.InventortList.Add(obt);
+                RTController.InventortList.Add(piece);
             }
         }
         Debug.LogError(" before setting lvl dist "+GameObject.Find("LevelComplete_End")+" and "+GameObject.Find(("Endpoint" + Menu.lvldistance)));
@@ -336,13 +335,13 @@ public class LevelParser : MonoBehaviour {
         }
         else {
 
-            int cc = PlayerPrefManager.getIntVal(PlayerPrefManager.Levels_created, 0);
-            cc++;
+            int createdCount = PlayerPrefManager.getIntVal(PlayerPrefManager.Levels_created, 0);
+            createdCount++;
 
-            Debug.Log(PlayerPrefManager.getIntVal(PlayerPrefManager.Levels_created, 0) + " string... " + cc);
+            Debug.Log(PlayerPrefManager.getIntVal(PlayerPrefManager.Levels_created, 0) + " string... " + createdCount);
             // The counter is stored before randomIDGenerator reads it, so the id carries the new
             // count. For example, 4 becomes 5 and the id is "user#5".
-            PlayerPrefManager.setIntVal(PlayerPrefManager.Levels_created, cc);
+            PlayerPrefManager.setIntVal(PlayerPrefManager.Levels_created, createdCount);
             _FileName = randomIDGenerator();
             print("New file saving..." + _FileName);
         }
@@ -457,16 +456,15 @@ public class LevelParser : MonoBehaviour {
     }
     byte[] StringToUTF8ByteArray(string pXmlString) {
         UTF8Encoding encoding = new UTF8Encoding();
-        Byte[] byteArray = encoding.GetBytes(pXmlString);
-        return byteArray;
+        return encoding.GetBytes(pXmlString);
     }
 
     //share data for your level code
-    public static void shareMyLevelCode(String levelcodee) {
+    public static void shareMyLevelCode(String levelCode) {
         Dictionary<string, object> data = new Dictionary<string, object>();
  
         data.Add("link", "http://share.example/apps/moregames/share.php?game_id=com.example.stuntman3d");
-        data.Add("name", "My Level code: " + levelcodee);
+        data.Add("name", "My Level code: " + levelCode);
         data.Add("picture", "http://share.example/apps/moregames/images/2697stuntman3d.jpg");
         data.Add("caption", "Stunt Man 3D -New Bike Racing Game");
         data.Add("description", "Can you Play my created level in stuntman 3D -New Bike Racing Game");
