@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// J1-J4: start, profile, menu pages and back, settings, in MENU_BIKEMASTER.
+// Start, profile, menu pages and back, settings, in MENU_BIKEMASTER.
 public class MenuTests
 {
     // Splash -> gameConfigs -> the in-house menu ad's Close -> MENU_BIKEMASTER, then the given commands.
@@ -18,7 +18,7 @@ public class MenuTests
     static GameObject Child(string name, int i) { return Commands.Need(name).transform.GetChild(i).gameObject; }
 
     [Fact]
-    public void J1_StartShowsTheProfilePageOnFirstRun()
+    public void StartShowsTheProfilePageOnFirstRun()
     {
         Menu();
         Assert.Equal("MENU_BIKEMASTER", Application.loadedLevelName);
@@ -30,7 +30,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J2_ProfileIsStoredAndShown()
+    public void ProfileIsStoredAndShown()
     {
         Menu("press ProfilePage OnButtonClick 3", "type NameInput Rider",
             "press UI_Manager ButtonClick apply", "wait 2", "press UI_Manager ButtonClick settings", "wait 1.2");
@@ -45,7 +45,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J2_ApplyIsGreyedWhileTheNameIsEmpty()
+    public void ApplyIsGreyedWhileTheNameIsEmpty()
     {
         Menu();
         Button apply = Commands.Need("ApplyButton").GetComponent<Button>();
@@ -57,7 +57,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J3_EveryPageOpensAndGoesBack()
+    public void EveryPageOpensAndGoesBack()
     {
         Menu("press UI_Manager ButtonClick apply", "wait 2");
         // The Back key closes a popup (the day's bonus) first; on an _m page it is the page's back.
@@ -96,7 +96,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J4_SettingsMuteAndLanguage()
+    public void SettingsMuteAndLanguage()
     {
         Menu("press UI_Manager ButtonClick apply", "wait 2", "press UI_Manager ButtonClick settings", "wait 1.2",
             "press SoundManager DisableMusic", "press SoundManager DisableSounds");
