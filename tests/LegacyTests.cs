@@ -15,7 +15,7 @@ public class LegacyTests
         Environment.SetEnvironmentVariable("LEVEL_SERVER_VERSION", null);
     }
 
-    // J31: the legacy menu "Menu": its pages open and close on taps, a download by code goes to
+    // The legacy menu "Menu": its pages open and close on taps, a download by code goes to
     // the level parser, the daily challenge is stored as taken, and the garage buys with its own
     // wallet (gameEnum.Earnedcash) and refuses when the cash is short.
     [Fact]
