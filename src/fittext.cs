@@ -1,7 +1,7 @@
 using UnityEngine;
 public class fittext : MonoBehaviour {
 
-	private GUITexture aa;
+	private GUITexture fittedTexture;
 	void Start () 
 	{
 		// The parent's name is added so children of different parents find different entries; the
@@ -9,7 +9,7 @@ public class fittext : MonoBehaviour {
 		if(transform.parent != null && transform.parent.name != "NewLevelComplete")
 			name = name + "a_" + transform.parent.name;
 		
-		aa = GUIItils.FindAndFit(name);
+		fittedTexture = GUIItils.FindAndFit(name);
 	}
 
 }
