@@ -97,12 +97,12 @@ public class loading : MonoBehaviour
         }
         // AsyncOperation.progress stops at 0.9 until activation, so anything at or above 90 is
         // shown as 100.
-        float _obj = asyncObject.progress * 100;
+        float percent = asyncObject.progress * 100;
 
-        if (_obj >= 90)
-            _obj = 100;
+        if (percent >= 90)
+            percent = 100;
 
-        progressTxt.text = "Loading..  " + (int)_obj + " %";
+        progressTxt.text = "Loading..  " + (int)percent + " %";
         // This is checked against the raw progress, not the clamped value, so it only passes once
         // progress actually reaches 0.99 or more.
         if (asyncObject.progress * 100 >= 99)
