@@ -16,7 +16,7 @@ public class DailyChallengeTimer : MonoBehaviour
 	private int remainingMinutes = 60;
 	private int remainingDay = 1;
 
-	private static string keyy = "DailyChallangeCoins";
+	private static string timerKey = "DailyChallangeCoins";
 
 	void Start () 
 	{
@@ -30,26 +30,26 @@ public class DailyChallengeTimer : MonoBehaviour
 		lasttime = DateTime.Now;
 		// Saved in the invariant culture's format, which DateTime.Parse below reads whatever the
 		// device's language.
-		PlayerPrefs.SetString (keyy, lasttime.ToString (CultureInfo.InvariantCulture));
+		PlayerPrefs.SetString (timerKey, lasttime.ToString (CultureInfo.InvariantCulture));
 	}
 
 	public static TimeSpan GetFromLastTimer()
 	{
-		string	stt = "n";
-		TimeSpan timee = new TimeSpan ();
+		string	savedTime = "n";
+		TimeSpan elapsed = new TimeSpan ();
 		
-		if (PlayerPrefs.HasKey (keyy)) 
+		if (PlayerPrefs.HasKey (timerKey)) 
 		{
-			stt = PlayerPrefs.GetString (keyy);
-			DateTime timeF = DateTime.Parse (stt, CultureInfo.InvariantCulture);
-			timee = (DateTime.Now - timeF);
+			savedTime = PlayerPrefs.GetString (timerKey);
+			DateTime startTime = DateTime.Parse (savedTime, CultureInfo.InvariantCulture);
+			elapsed = (DateTime.Now - startTime);
 		} 
 		else 
 		{
 			print ("Not saved time..");
 		}
 		// Zero when no time was ever saved.
-		return timee;
+		return elapsed;
 	}
 	public static bool IsDayChanged()
 	{
