@@ -7,7 +7,7 @@ public class DailyBonus_BM : MonoBehaviour {
     public GameObject[] objectsType1;
     public GameObject[] objectsType2;
     public GameObject[] objectsType3;
-    float val = 1000f;
+    float moveValue = 1000f;
 
     public Scrollbar _scrollBar;
 
@@ -54,16 +54,16 @@ public class DailyBonus_BM : MonoBehaviour {
         foreach (GameObject obj in objectsType1)
         {
             iTween.Stop(obj);
-            iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y + val, "time", 1.5f, "delay", 0f));
+            iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y + moveValue, "time", 1.5f, "delay", 0f));
         }
 
-        float k = 0.5f;
+        float delay = 0.5f;
 
         foreach (GameObject obj in objectsType2)
         {
             iTween.Stop(obj);
-            iTween.ScaleFrom(obj, iTween.Hash("Scale", Vector3.zero, "time", 1f, "delay", k));
-            k += 0.2f;
+            iTween.ScaleFrom(obj, iTween.Hash("Scale", Vector3.zero, "time", 1f, "delay", delay));
+            delay += 0.2f;
         }
 
         foreach (GameObject obj in objectsType3)
