@@ -14,7 +14,7 @@ public class SelectWorld_BM : MonoBehaviour
     public GameObject[] objectsType3;
 
 
-    private float val = 1000;
+    private float moveValue = 1000;
 
     void Start()
     {
@@ -40,7 +40,7 @@ public class SelectWorld_BM : MonoBehaviour
             // Stopping the earlier tweens first keeps reopening from stacking animations on top of
             // each other.
             iTween.Stop(go);
-            iTween.MoveFrom(go, iTween.Hash("y", go.transform.position.y + val, "time", 0.5f, "delay", 0.2f));
+            iTween.MoveFrom(go, iTween.Hash("y", go.transform.position.y + moveValue, "time", 0.5f, "delay", 0.2f));
         }
 
         float delayOne = 0.2f;
