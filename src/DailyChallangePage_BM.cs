@@ -19,7 +19,7 @@ public class DailyChallangePage_BM : MonoBehaviour
     public Image    lvlImage;
 	public static bool isDailyChalLevelPlaying = false;
     private int dailyChalLevel;
-	private float val = 1000;
+	private float moveValue = 1000;
 	void OnEnable()
 	{
         Menu_BikeMaster.IsMultiPlayer = false;
@@ -29,7 +29,7 @@ public class DailyChallangePage_BM : MonoBehaviour
 			// half-finished position.
 			iTween.Stop(obj);
 			// Starts 1000 units above its placed position and slides down over 1.5 s.
-			iTween.MoveFrom(obj, iTween.Hash("y",obj.transform.position.y + val, "time", 1.5f, "delay", 0f));
+			iTween.MoveFrom(obj, iTween.Hash("y",obj.transform.position.y + moveValue, "time", 1.5f, "delay", 0f));
 		}
 		
 		float delay = 0.5f;
