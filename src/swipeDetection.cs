@@ -5,7 +5,7 @@ public class swipeDetection : MonoBehaviour {
 	private Vector2 secondPressPos;
 	private Vector2 currentSwipe;
 	private float weight;
-	private float val;
+	private float targetX;
 	public GameObject targ;
 	private float speed = 0.05f;
 	private float change=50;
@@ -39,17 +39,17 @@ public class swipeDetection : MonoBehaviour {
 			}
 			//swipe left
 			if (currentSwipe.x < 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f) {
-				val=base.transform.position.x-change;
+				targetX=base.transform.position.x-change;
 			}
 			//swipe right
 			if (currentSwipe.x > 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f) {
-				val=base.transform.position.x+change;
+				targetX=base.transform.position.x+change;
 			}
 		}
 		// The easing fraction is dt × 0.05 per frame, so the approach is slow. Once x leaves [-20,
 		// 0], it snaps back to the nearest bound.
 		if (base.transform.position.x<=0 && base.transform.position.x>=-20){
-			base.transform.position=Vector3.Lerp(base.transform.position,new Vector3(val,base.transform.position.y,base.transform.position.z),Time.deltaTime*speed);
+			base.transform.position=Vector3.Lerp(base.transform.position,new Vector3(targetX,base.transform.position.y,base.transform.position.z),Time.deltaTime*speed);
 		}else if (base.transform.position.x>0){
 			float xt=base.transform.position.x;
 			base.transform.position=new Vector3(0,base.transform.position.y,base.transform.position.z);
