@@ -5,7 +5,7 @@ public class swipeHorizontal : MonoBehaviour {
 	private Vector2 secondPressPos;
 	private Vector2 currentSwipe;
 	private float weight;
-	private float val;
+	private float targetX;
 	public GameObject targ;
 	public string ObjtoHave;
 	public float maxLimit;
@@ -80,11 +80,11 @@ public class swipeHorizontal : MonoBehaviour {
 			}
 			//swipe left
 			if (currentSwipe.x < 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f) {
-				val=base.transform.position.x-change;
+				targetX=base.transform.position.x-change;
 			}
 			//swipe right
 			if (currentSwipe.x > 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f) {
-				val=base.transform.position.x+change;
+				targetX=base.transform.position.x+change;
 			}
 		}
 		if (swipingisOn) {
@@ -102,11 +102,11 @@ public class swipeHorizontal : MonoBehaviour {
 			if (currentSwipe.x < 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f) {
 				// While dragging, the target eases toward a point 20 units past targ's current x
 				// in the drag direction.
-				val=targ.transform.position.x-change;
+				targetX=targ.transform.position.x-change;
 			}
 			//swipe right
 			if (currentSwipe.x > 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f) {
-				val=targ.transform.position.x+change;
+				targetX=targ.transform.position.x+change;
 			}
 			// At or beyond maxLimit, targ eases back to just under the limit. At minLimit it snaps
 			// to 0.05 above it and swiping stops until the next press.
@@ -126,7 +126,7 @@ public class swipeHorizontal : MonoBehaviour {
 			{
 				print ("else all");
 				targ.transform.position = Vector3.Lerp(targ.transform.position,
-				                                                                            new Vector3(val,targ.transform.position.y,targ.transform.position.z),
+				                                                                            new Vector3(targetX,targ.transform.position.y,targ.transform.position.z),
 				                                                                            Time.deltaTime*speed);
 			}
 		}
