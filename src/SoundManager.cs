@@ -157,41 +157,41 @@ public class SoundManager : MonoBehaviour {
 	
 	
 	
-	public void PlaySource1Clip(int clipindex,float delayy = 0){
+	public void PlaySource1Clip(int clipindex,float delay = 0){
 		if(clipindex>=source1clips.Length)
 			return;
 		if (!ismutesound) {
 		
 			SORUCE1.clip = source1clips [clipindex];
-			SORUCE1.PlayDelayed (delayy);
+			SORUCE1.PlayDelayed (delay);
 		}
 	}
-	public void PlaySource2Clip (int clipindex, float delayy)
+	public void PlaySource2Clip (int clipindex, float delay)
 	{
 		if(clipindex>source2clips.Length)
 			return;
 		if (!ismutesound && SOURCE2 != null && clipindex < source2clips.Length) {
 			SOURCE2.clip = source2clips [clipindex];
-			SOURCE2.PlayDelayed (delayy);
+			SOURCE2.PlayDelayed (delay);
 		}
 	}
 	
-	public void PlaySource3Clip(int clipindex,float delayy,string Empty=" no char sound"){
+	public void PlaySource3Clip(int clipindex,float delay,string Empty=" no char sound"){
 		if(clipindex>=source3clips.Length)
 			return;
 		if (!ismutesound) {
 			SOURCE3.clip = source3clips [clipindex];
-			SOURCE3.PlayDelayed (delayy);
+			SOURCE3.PlayDelayed (delay);
 		}
 	}
 	
-	public void PlaySource4Clip (int clipindex, float delayy)
+	public void PlaySource4Clip (int clipindex, float delay)
 	{
 		if(clipindex>=source4clips.Length)
 			return;		
 		if (!ismutesound && SOURCE4 != null && !SOURCE4.isPlaying) {
 			SOURCE4.clip = source4clips [clipindex];
-			SOURCE4.PlayDelayed (delayy);
+			SOURCE4.PlayDelayed (delay);
 		}
 	}
 	public void playBikeVolume(float Vol_sound=0.5f){
