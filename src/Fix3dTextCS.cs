@@ -11,8 +11,7 @@ public class Fix3dTextCS : MonoBehaviour
     {
         // Reshapes once at Start, so later edits to text are not shown. Needs a TextMesh on this
         // object.
-        TextMesh fixedText = gameObject.GetComponent<TextMesh>() as TextMesh;
-        fixedText.text = ArabicFixer.Fix(text, tashkeel, hinduNumbers);
+        gameObject.GetComponent<TextMesh>().text = ArabicFixer.Fix(text, tashkeel, hinduNumbers);
 	}
 	
 	// Update is called once per frame
