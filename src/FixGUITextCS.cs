@@ -11,8 +11,7 @@ public class FixGUITextCS : MonoBehaviour
     {
         // Reshapes once at Start, so later edits to text are not shown. Needs a GUIText on this
         // object.
-        GUIText fixedText = gameObject.GetComponent<GUIText>() as GUIText;
-        fixedText.text = ArabicFixer.Fix(text, tashkeel, hinduNumbers);
+        gameObject.GetComponent<GUIText>().text = ArabicFixer.Fix(text, tashkeel, hinduNumbers);
 	}
 	
 	// Update is called once per frame
