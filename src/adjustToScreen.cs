@@ -12,12 +12,10 @@ public class adjustToScreen : MonoBehaviour
 		transform.position = new Vector3 (UIResolutionSet.newPosX (transform.position.x), transform.position.y, transform.position.z);
 	
 		if (ShouldScale) {
-			Vector3 _newScale = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x),transform.localScale.y, transform.localScale.z);
-			transform.localScale = _newScale;
+			transform.localScale = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x),transform.localScale.y, transform.localScale.z);
 		}
 		else if (scalexy) {
-			Vector3 _newScale = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x),UIResolutionSet.newScaleValue(transform.localScale.y), transform.localScale.z);
-			transform.localScale = _newScale;
+			transform.localScale = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x),UIResolutionSet.newScaleValue(transform.localScale.y), transform.localScale.z);
 		}
 	}
 	
