@@ -23,11 +23,10 @@ public class LevelDetails_m : MonoBehaviour, IPointerClickHandler
         // default of 1.
         if (miLevelNo == 0)
         {
-            string name = gameObject.name;
             // The name must hold a number in parentheses, such as "Level (3)", which becomes level
             // 4. A name without "(n)" makes this line throw.
-            string[] myStr = name.Split('(', ')');
-            SelectedLevel = int.Parse(myStr[1]) + 1;
+            string[] nameParts = gameObject.name.Split('(', ')');
+            SelectedLevel = int.Parse(nameParts[1]) + 1;
             LevelNotxt.text = SelectedLevel.ToString();
         }
         EnableUnLockedLevels();
