@@ -29,7 +29,7 @@ public class CreateLevelButtons_BM : MonoBehaviour {
         for (int i = 1; i < total; i++)
         {
 			
-            GameObject obj = (GameObject)Instantiate(tile);
+            GameObject obj = Instantiate(tile);
             obj.transform.SetParent(transform);
             Vector3 position = obj.transform.position;
             // Example: i 3 with spacing 5 shifts the tile +15 in x from the template's position.
