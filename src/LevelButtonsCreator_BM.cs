@@ -117,7 +117,7 @@ public class LevelButtonsCreator_BM : MonoBehaviour
         for (int i = 1; i < total; i++)
         {
             // create copy of "gameObj i.e prevobjectcallee", and save it into list
-            GameObject gameObj = (GameObject)Instantiate(tile);
+            GameObject gameObj = Instantiate(tile);
             gameObj.transform.SetParent(transform);
             Vector3 pos = gameObj.transform.localPosition;
             pos.x += (i * spaceBetween);
