@@ -147,7 +147,7 @@ public class Menu : MonoBehaviour {
 				bikenumber=j+1;
 				biketexturechange.isbikeclicked=true;
 				GameObject.Find("Bikedetails").GetComponent<GUITexture>().texture=Resources.Load("Bikes/Bike" + (j+1)+"details") as Texture2D;
-				GameObject g=Instantiate(Resources.Load("HelixHealing") as GameObject,GameObject.Find("Bikeparticlepos").transform.position,GameObject.Find("Bikeparticlepos").transform.rotation)as GameObject;
+				GameObject g=Instantiate(Resources.Load("HelixHealing") as GameObject,GameObject.Find("Bikeparticlepos").transform.position,GameObject.Find("Bikeparticlepos").transform.rotation);
 				Destroy(g,2);
 				// The two tweens drop the bike out of view over 0.5 s, then start bouncing it back
 				// at 0.75 s, leaving a 0.25 s gap while the model changes.
@@ -218,7 +218,7 @@ public class Menu : MonoBehaviour {
 				bikenumber=packcount;//bikepackchange
 				biketexturechange.isbikeclicked=true;
 				GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Viewpacktexture();
-				GameObject g=Instantiate(Resources.Load("HelixHealing") as GameObject,GameObject.Find("Bikeparticlepos").transform.position,GameObject.Find("Bikeparticlepos").transform.rotation)as GameObject;
+				GameObject g=Instantiate(Resources.Load("HelixHealing") as GameObject,GameObject.Find("Bikeparticlepos").transform.position,GameObject.Find("Bikeparticlepos").transform.rotation);
 				Destroy(g,2);
 				iTween.MoveTo(GameObject.Find ("BikeBody"),iTween.Hash("y",-1.16,"time",0.5,"delay",0,"easeType","easeInExpo"));
 				iTween.MoveTo(GameObject.Find ("BikeBody"),iTween.Hash("y",0.0636,"time",0.5,"delay",0.75,"easeType","easeOutElastic"));
@@ -423,11 +423,11 @@ public class Menu : MonoBehaviour {
 			}
 		}
 		for (int j=0;j<9;j++){
-			string bikelocks=(PlayerPrefs.GetString(gameEnum.Bikesunlocked)).ToString();
-			string helmetlocks=(PlayerPrefs.GetString(gameEnum.Helmetsunlocked)).ToString();
-			string packlocks=(PlayerPrefs.GetString(gameEnum.Packsunlocked)).ToString();
-			string jerseylocks=(PlayerPrefs.GetString(gameEnum.Jerseyunlocked)).ToString();
-			string paintlocks=(PlayerPrefs.GetString(gameEnum.Trouserunlocked)).ToString();
+			string bikelocks=PlayerPrefs.GetString(gameEnum.Bikesunlocked);
+			string helmetlocks=PlayerPrefs.GetString(gameEnum.Helmetsunlocked);
+			string packlocks=PlayerPrefs.GetString(gameEnum.Packsunlocked);
+			string jerseylocks=PlayerPrefs.GetString(gameEnum.Jerseyunlocked);
+			string paintlocks=PlayerPrefs.GetString(gameEnum.Trouserunlocked);
 			char bikelock=bikelocks[j];
 			char helmetlock=helmetlocks[j];
 			char packlock=packlocks[j];
