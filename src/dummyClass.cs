@@ -10,7 +10,7 @@ public class dummyClass : MonoBehaviour {
 	
 	public decimal FindDifference ( int nr1, int nr2 )
 	{
-		return (decimal) Mathf.Abs(nr1 - nr2 );
+		return Mathf.Abs(nr1 - nr2 );
 	}
 	// Update is called once per frame
 	void Update () {
