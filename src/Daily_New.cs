@@ -23,26 +23,26 @@ public class Daily_New : MonoBehaviour {
         }
         else
         {
-            DateTime tempDate = DateTime.Parse(PlayerPrefManager.getStrVal(PlayerPrefManager.dailyCTime, string.Empty), CultureInfo.InvariantCulture);
+            DateTime deadline = DateTime.Parse(PlayerPrefManager.getStrVal(PlayerPrefManager.dailyCTime, string.Empty), CultureInfo.InvariantCulture);
             ValidateDailyTime();
         }
     }
 
     public void ValidateDailyTime()
     {
-        string tempTimeValue = string.Empty;
+        string deadlineText = string.Empty;
         if (!PlayerPrefManager.hasKey(PlayerPrefManager.dailyCTime))
         {
             PlayerPrefManager.setStrVal(PlayerPrefManager.dailyCTime, DateTime.Now.AddDays(1).ToString(CultureInfo.InvariantCulture));
-            tempTimeValue = PlayerPrefManager.getStrVal(PlayerPrefManager.dailyCTime, string.Empty);
+            deadlineText = PlayerPrefManager.getStrVal(PlayerPrefManager.dailyCTime, string.Empty);
         }
         else
         {
  
-            tempTimeValue = PlayerPrefManager.getStrVal(PlayerPrefManager.dailyCTime, string.Empty);
+            deadlineText = PlayerPrefManager.getStrVal(PlayerPrefManager.dailyCTime, string.Empty);
         }
-        DateTime tempDate = DateTime.Parse(tempTimeValue, CultureInfo.InvariantCulture);
-        remainingTime = (tempDate - DateTime.Now);
+        DateTime deadline = DateTime.Parse(deadlineText, CultureInfo.InvariantCulture);
+        remainingTime = (deadline - DateTime.Now);
         Debug.Log(" remainig time span " + remainingTime + " Days" + remainingTime.Days + " hrs " + remainingTime.TotalHours);
 
         // Once the deadline passes, the next one is set a full day from now.
