@@ -52,10 +52,10 @@ public class loading : MonoBehaviour
     /// Static entry point for other scenes. It needs Instance to be set, so a loading object must
     /// have run Awake first.
     /// </summary>
-    public static void LoadTheLevel(string str)
+    public static void LoadTheLevel(string scene)
     {
-        sceneName = str;
-        Debug.Log(str);
+        sceneName = scene;
+        Debug.Log(scene);
         Instance.LoadNextScene();
     }
 
