@@ -1,4 +1,4 @@
-// J5-J8 in Game_Main, reached from the menu as a player does.
+// Races in Game_Main, reached from the menu as a player does.
 using UnityEngine;
 using UnityStandIn;
 using Xunit;
@@ -31,7 +31,7 @@ public class GameTests
     static string Text(string name) { return GameObject.Find(name).GetComponent<UnityEngine.UI.Text>().text; }
 
     [Fact]
-    public void J5_RaceALevelToTheFinish()
+    public void RaceALevelToTheFinish()
     {
         // The _BM pages: a world, its first tile, the upgrade page's play.
         Menu(1, 0);
@@ -77,7 +77,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J6_CrashContinueByVideoThenFailAndSkip()
+    public void CrashContinueByVideoThenFailAndSkip()
     {
         Race(1, 1, 9500);
         Play.Run("hit SavePoint BikeCollisionBody", "hit BombShape coll_front_wheel", "wait 0.6");
@@ -98,7 +98,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J7_RideControlsZonesTrackObjectsAndTestScene()
+    public void RideControlsZonesTrackObjectsAndTestScene()
     {
         Race(1);
         Play.Run("press MainCamera SkipIntro", "wait 2", "tap ForwardInput", "tap LeftLean", "hit CamZone0 coll_front_wheel");
@@ -180,7 +180,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J8_PauseResumeAndGoHome()
+    public void PauseResumeAndGoHome()
     {
         Race(2);
         Play.Run("press HUD PauseGame");

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// J22: the multiplayer race against the game's AI opponent (the server stand-in finds no other player).
+// The multiplayer race against the game's AI opponent (the server stand-in finds no other player).
 public class MultiplayerTests
 {
     // The menu up with the given coins, then the multiplayer page.
@@ -19,7 +19,7 @@ public class MultiplayerTests
     static string Text(string name) { return Commands.Need(name).GetComponent<Text>().text; }
 
     [Fact]
-    public void J22_RaceTheAiWinThenLose()
+    public void RaceTheAiWinThenLose()
     {
         Menu(3000);
         Play.Run("press MultiplayerPage SelectWorld 3", "wait 11");
