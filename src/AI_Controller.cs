@@ -62,7 +62,7 @@ public class AI_Controller : MonoBehaviour
     bool isRegenerating,
         isDead,
         mb_dismantleBike;
-    int aa;
+    int hipPushBack;
     /// <summary>
     /// Resets fail state each time a bike spawns, so a previous crash cannot leave goingtoFail set.
     /// </summary>
@@ -335,8 +335,8 @@ public void Exploid(){
 
             // A random 100–400 backward push each physics step keeps the rider's hip moving while
             // riding.
-            aa = UnityEngine.Random.Range(100, 400);
-            Hipp.GetComponent<Rigidbody>().AddForce(-1 * aa, 400, 0);
+            hipPushBack = UnityEngine.Random.Range(100, 400);
+            Hipp.GetComponent<Rigidbody>().AddForce(-1 * hipPushBack, 400, 0);
         }
         else if (_vertical == 0)
         {

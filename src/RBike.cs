@@ -64,7 +64,7 @@ public class RBike : MonoBehaviour {
 	float mf_reverseTimer;
 	float mf_forwardTimer;
 	float SpeedofBike;
-	int aa;
+	int hipPushBack;
 	public SkinnedMeshRenderer anim_helmet;
 	public SkinnedMeshRenderer ragdoll_helmet;
 	public SkinnedMeshRenderer anim_jacket;
@@ -423,8 +423,8 @@ public class RBike : MonoBehaviour {
 
             if (CharController.obj)
                 CharController.obj.RidePose();
-            aa = UnityEngine.Random.Range(100, 400);
-            Hipp.GetComponent<Rigidbody>().AddForce(-1 * aa, 400, 0);
+            hipPushBack = UnityEngine.Random.Range(100, 400);
+            Hipp.GetComponent<Rigidbody>().AddForce(-1 * hipPushBack, 400, 0);
         }
         else if (_vertical == 0)
         {
