@@ -107,9 +107,9 @@ public class AI_Controller : MonoBehaviour
     {
         // Respawns 2 units above the stored point with zero rotation, so the bike drops upright
         // instead of spawning inside the ground.
-        Vector3 k = SafePointPos_MultiPlayer;
-        k.y += 2.0f;
-        transform.position = k;
+        Vector3 respawnPos = SafePointPos_MultiPlayer;
+        respawnPos.y += 2.0f;
+        transform.position = respawnPos;
         transform.rotation = Quaternion.Euler(Vector3.zero);
         isRegenerating = false;
     }

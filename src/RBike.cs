@@ -137,10 +137,10 @@ public class RBike : MonoBehaviour {
     /// </summary>
     void Regenerate()
     {
-		Vector3 temp = SafePointPos_MultiPlayer;
-		temp.y += 2f;
-		temp.z = transform.position.z;
-		transform.position = temp;
+		Vector3 respawnPos = SafePointPos_MultiPlayer;
+		respawnPos.y += 2f;
+		respawnPos.z = transform.position.z;
+		transform.position = respawnPos;
 		transform.rotation = Quaternion.Euler(Vector3.zero);
 		isRegenerating = false;
     }

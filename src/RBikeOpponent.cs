@@ -114,10 +114,10 @@ public class RBikeOpponent : MonoBehaviour {
 
 	void Regenerate()
 	{
-		Vector3 temp = Safepoint_op;
-		temp.y += 2f;
-		temp.z = transform.position.z;
-		transform.position = temp;
+		Vector3 respawnPos = Safepoint_op;
+		respawnPos.y += 2f;
+		respawnPos.z = transform.position.z;
+		transform.position = respawnPos;
 		transform.rotation = Quaternion.identity;
 		body.velocity = Vector2.zero;
 		body.angularVelocity = 0;
