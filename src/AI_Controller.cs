@@ -96,12 +96,12 @@ public class AI_Controller : MonoBehaviour
         IsMobile = true;
         // JointSuspension2D is a struct, so it is copied, edited and assigned back; editing the
         // property in place would not compile.
-        JointSuspension2D b = backwheeljoint.suspension;
-        b.angle = 100.0f;
-        backwheeljoint.suspension = b;
-        JointSuspension2D a = frontwheeljoint.suspension;
-        a.angle = 125.0f;
-        frontwheeljoint.suspension = a;
+        JointSuspension2D backSuspension = backwheeljoint.suspension;
+        backSuspension.angle = 100.0f;
+        backwheeljoint.suspension = backSuspension;
+        JointSuspension2D frontSuspension = frontwheeljoint.suspension;
+        frontSuspension.angle = 125.0f;
+        frontwheeljoint.suspension = frontSuspension;
     }
     void Regenerate()
     {

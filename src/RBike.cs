@@ -112,14 +112,14 @@ public class RBike : MonoBehaviour {
         if (SoundManager.obj)
 		SoundManager.obj.stopBikeSound();	
 
-		JointSuspension2D sus = backwheeljoint.suspension ;
-		sus.angle =100  ;
-		backwheeljoint.suspension = sus;
+		JointSuspension2D backSuspension = backwheeljoint.suspension ;
+		backSuspension.angle =100  ;
+		backwheeljoint.suspension = backSuspension;
 		
 		
-		JointSuspension2D sus2 = frontwheeljoint.suspension ;
-		sus2.angle = 125 ;
-		frontwheeljoint.suspension = sus2;
+		JointSuspension2D frontSuspension = frontwheeljoint.suspension ;
+		frontSuspension.angle = 125 ;
+		frontwheeljoint.suspension = frontSuspension;
 	}
 	
 	void ControlSetup()
