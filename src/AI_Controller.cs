@@ -365,10 +365,10 @@ public void Exploid(){
 
         // Ray starts one radius plus 0.01 below the wheel centre and reaches the same distance
         // again, so only ground just under the tyre counts.
-        Vector2 pos = frontwheel.transform.position - transform.up * (wheelradius + 0.01f);
-        Vector2 pos1 = backwheel.transform.position - transform.up * (wheelradius + 0.01f);
-        rayHit_front = Physics2D.Raycast(pos, -transform.up, wheelradius + 0.01f);
-        rayHit_back = Physics2D.Raycast(pos1, -transform.up, wheelradius + 0.01f);
+        Vector2 nextFrontWheelPos = frontwheel.transform.position - transform.up * (wheelradius + 0.01f);
+        Vector2 nextBackWheelPos = backwheel.transform.position - transform.up * (wheelradius + 0.01f);
+        rayHit_front = Physics2D.Raycast(nextFrontWheelPos, -transform.up, wheelradius + 0.01f);
+        rayHit_back = Physics2D.Raycast(nextBackWheelPos, -transform.up, wheelradius + 0.01f);
 
         #endregion
 
@@ -486,13 +486,13 @@ public void Exploid(){
             // wheels each step.
             FSuspension.transform.position = frontwheel.transform.position;
             Vector3 diff = backwheel.transform.position - BWheelRod.transform.position;
-            Vector3 dir = BWheelRod.transform.eulerAngles;
+            Vector3 eulerAngle = BWheelRod.transform.eulerAngles;
             // Atan2 returns radians in -π..π, so it is converted to degrees for eulerAngles.
             float z = Mathf.Atan2(diff.y, diff.x);
 
-            dir.z = z * Mathf.Rad2Deg;
+            eulerAngle.z = z * Mathf.Rad2Deg;
 
-            BWheelRod.transform.eulerAngles = dir;
+            BWheelRod.transform.eulerAngles = eulerAngle;
             // Limit velocity...
             if (body.velocity.x >= 17)
             {
