@@ -134,7 +134,7 @@ public class GameController : MonoBehaviour {
 				}
 		levelscores [StaticVariables_m.CurrentLevelNo] -= 100;
 		// Example for level 0: 1000 falls by 100 per fail and stops at 500.
-		levelscores [StaticVariables_m.CurrentLevelNo] = Mathf.Clamp(levelscores[StaticVariables_m.CurrentLevelNo],(int)(fixedscores[StaticVariables_m.CurrentLevelNo]/2),fixedscores[StaticVariables_m.CurrentLevelNo]);
+		levelscores [StaticVariables_m.CurrentLevelNo] = Mathf.Clamp(levelscores[StaticVariables_m.CurrentLevelNo],fixedscores[StaticVariables_m.CurrentLevelNo]/2,fixedscores[StaticVariables_m.CurrentLevelNo]);
 				totalFails ++;
 		// totalFails wraps to 0 at 15.
 		if(totalFails >= 15)

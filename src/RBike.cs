@@ -606,7 +606,7 @@ public class RBike : MonoBehaviour {
 			
 			if (body.velocity.x >= -15 &&  _vertical>=0)
 			{
-				body.AddForce(_vertical * BikeDirection * (float)force);
+				body.AddForce(_vertical * BikeDirection * force);
 			}
 
 		}
