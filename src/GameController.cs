@@ -276,26 +276,26 @@ public class GameController : MonoBehaviour {
 	{
 		// For worlds 1 and 2 the count comes from the world's own key, and the write below uses
 		// that key (world 1's for any other world).
-		int a = PlayerPrefManager.getIntVal (PlayerPrefManager.levelsUnlocked, 1);
+		int unlockedCount = PlayerPrefManager.getIntVal (PlayerPrefManager.levelsUnlocked, 1);
 
 		if (SelectWorld_BM.selectedWorld == 1) {
-						a = PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wa_Unlocked, 1);
+						unlockedCount = PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wa_Unlocked, 1);
 
-						print (" world 1 Levels Unlock   ;;;;;;;;;" + a);
+						print (" world 1 Levels Unlock   ;;;;;;;;;" + unlockedCount);
 						CreateLevelButtons_BM.totalLevelsInGame = CreateLevelButtons_BM.totalLevelsInGameW1;
 				} else if (SelectWorld_BM.selectedWorld == 2) {
-						a = PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wb_Unlocked, 1);
+						unlockedCount = PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wb_Unlocked, 1);
 
-						print (" world 2 Levels Unlock   ;;;;;;;;;" + a);
+						print (" world 2 Levels Unlock   ;;;;;;;;;" + unlockedCount);
 						CreateLevelButtons_BM.totalLevelsInGame = CreateLevelButtons_BM.totalLevelsInGameW2;
 				}
 
 		// Unlocks only when the level just won is the highest unlocked one, with level numbers
 		// counted from 0, and never past 30.
-		if (a == StaticVariables_m.CurrentLevelNo + 1&&a<30) {
+		if (unlockedCount == StaticVariables_m.CurrentLevelNo + 1&&unlockedCount<30) {
 			print ("My level value +  ::::::" + StaticVariables_m.CurrentLevelNo);
-			a = a + 1;
-			PlayerPrefManager.setIntVal(SelectWorld_BM.selectedWorld == 2 ? PlayerPrefManager.levels_Wb_Unlocked : PlayerPrefManager.levels_Wa_Unlocked, a);
+			unlockedCount = unlockedCount + 1;
+			PlayerPrefManager.setIntVal(SelectWorld_BM.selectedWorld == 2 ? PlayerPrefManager.levels_Wb_Unlocked : PlayerPrefManager.levels_Wa_Unlocked, unlockedCount);
 			PlayerPrefs.SetInt( StaticVariables_m.LastPlayedLevel,StaticVariables_m.CurrentLevelNo);
 		}
 		
