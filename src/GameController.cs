@@ -23,7 +23,7 @@ public class GameController : MonoBehaviour {
 	static public int StarsCollected = 0;
 
 	public Text[] summaryTxts;
-	float[] zpos = new float[] {
+	float[] effectXOffsets = new float[] {
 		3,
 		1.5f,
 		0,
@@ -348,11 +348,11 @@ public class GameController : MonoBehaviour {
 		GameEffectsControler.instance.particleSystems [1].SetActive (true);//tube effects enabling
 
 		GameObject eff = Instantiate (GameEffectsControler.instance.particleSystems [0]);
-		eff.transform.position = lcEffectsPos - new Vector3 (zpos [0], -3, 0);
-		// Three end effects appear half a second apart, each shifted by zpos 3, 1.5 and 0 along x.
+		eff.transform.position = lcEffectsPos - new Vector3 (effectXOffsets [0], -3, 0);
+		// Three end effects appear half a second apart, each shifted by effectXOffsets 3, 1.5 and 0 along x.
 		for (int i = 0; i < 3; i++) {
 			eff = Instantiate (GameEffectsControler.instance.EndParticleEffects [i]);
-			eff.transform.position = lcEffectsPos - new Vector3 (zpos [i], 0, 0);
+			eff.transform.position = lcEffectsPos - new Vector3 (effectXOffsets [i], 0, 0);
 			yield return new WaitForSeconds (0.5f);
 		}
 	}
