@@ -18,8 +18,8 @@ public class ConnectingPlayers : MonoBehaviour {
     /// <summary>
     /// Only index 0 is ever shown. The Arabic entry is run through ArabicFixer before display.
     /// </summary>
-    private string[] searchingg = new string[] { "SEARCHING", "RECHERCHE", "BUSCANDO", "PESQUISANDO", "RICERCA", "ZOEKEN", "ИДЕТ ПОИСК", "SUCHT", "검색", "正在搜寻", "検索", RevesreTxt("جاري البحث") };
-    private string[] connectedd = new string[] { "connected", "connecté", "conectado", "conectado", "collegato", "aangesloten", "связанный", "Verbindungs", "연결", "连接的", "接続", RevesreTxt("متصل") };
+    private string[] searchingTexts = new string[] { "SEARCHING", "RECHERCHE", "BUSCANDO", "PESQUISANDO", "RICERCA", "ZOEKEN", "ИДЕТ ПОИСК", "SUCHT", "검색", "正在搜寻", "検索", RevesreTxt("جاري البحث") };
+    private string[] connectedTexts = new string[] { "connected", "connecté", "conectado", "conectado", "collegato", "aangesloten", "связанный", "Verbindungs", "연결", "连接的", "接続", RevesreTxt("متصل") };
 
 	float val = 1000f;
 
@@ -116,13 +116,13 @@ public class ConnectingPlayers : MonoBehaviour {
         switch (count)
         {
             case 0:
-                ConnectText.text = searchingg[0] + ".";
+                ConnectText.text = searchingTexts[0] + ".";
                 break;
             case 1:
-                ConnectText.text = searchingg[0] + "..";
+                ConnectText.text = searchingTexts[0] + "..";
                 break;
             case 2:
-                ConnectText.text = searchingg[0] + "...";
+                ConnectText.text = searchingTexts[0] + "...";
                 break;
         }
         count++;
@@ -141,7 +141,7 @@ public class ConnectingPlayers : MonoBehaviour {
     }
     void LoadLevel()
     {
-        ConnectText.text = connectedd[0];
+        ConnectText.text = connectedTexts[0];
         Invoke ("LoadLevelWithDelay", 1f);
     }
     void LoadLevelWithDelay()
