@@ -104,10 +104,9 @@ public class ConnectingPlayers : MonoBehaviour {
         InvokeRepeating("connectAnim", 0f, 0.2f);
     }
 
-    public static string RevesreTxt(string aa)
+    public static string RevesreTxt(string text)
     {
-        string str = ArabicSupport.ArabicFixer.Fix(aa);
-        return str;
+        return ArabicSupport.ArabicFixer.Fix(text);
 
     }
 

@@ -137,10 +137,9 @@ public class MultiPlayerFinish : MonoBehaviour
     {
         this.gameObject.SetActive(false);
     }
-    public static string RevesreTxt(string aa)
+    public static string RevesreTxt(string text)
     {
-        string txt = ArabicFixer.Fix(aa);
-        return txt;
+        return ArabicFixer.Fix(text);
     }
     public void Open(bool isWin)
     {
