@@ -18,7 +18,7 @@ public class MoveCamera : MonoBehaviour {
 
     public static MoveCamera mee;
 
-    int i = 3;
+    int countdown = 3;
     // Use this for initialization
 
     void Awake()
@@ -72,7 +72,7 @@ public class MoveCamera : MonoBehaviour {
 
     void StartCountDown()
     {
-        if (i == 0)
+        if (countdown == 0)
         {
             textstart.GetComponent<TextMesh>().text = "Go";
             iTween.ScaleFrom(textstart, iTween.Hash("x", 0, "y", 0, "easetype", iTween.EaseType.easeInCirc));
@@ -83,9 +83,9 @@ public class MoveCamera : MonoBehaviour {
         }
         else
         {
-            textstart.GetComponent<TextMesh>().text = "" + i;
+            textstart.GetComponent<TextMesh>().text = "" + countdown;
             iTween.FadeFrom(textstart, iTween.Hash("alpha", 0, "easetype", iTween.EaseType.easeInCirc));
-            i--;
+            countdown--;
             Invoke("StartCountDown", 1);
 
 
