@@ -20,7 +20,7 @@ public class SkipLevel_BM : MonoBehaviour {
     /// The skip price is 10000 coins.
     /// </summary>
     int coinsToSpend = 10000;
-    float val = 100;
+    float slideOffset = 100;
 
     void OnEnable()
     {
@@ -30,7 +30,7 @@ public class SkipLevel_BM : MonoBehaviour {
 
         for (int i = 0; i < objectsType1.Length; i++)
         {
-            iTween.MoveFrom(objectsType1[i], iTween.Hash("x", objectsType1[i].transform.position.x - val, "time", 0.5f, "delay", 0));
+            iTween.MoveFrom(objectsType1[i], iTween.Hash("x", objectsType1[i].transform.position.x - slideOffset, "time", 0.5f, "delay", 0));
         }
 
         float delayOne = 0.5f;
