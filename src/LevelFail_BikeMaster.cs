@@ -76,18 +76,18 @@ public class LevelFail_BikeMaster : MonoBehaviour
 
     public void MotorBikeRacing()
     {
-        // This local shadows the field; the slide starts after 0.25 s and each button 0.25 s after
+        // The slide starts after 0.25 s and each button 0.25 s after
         // the previous one, so with three buttons they start at 0.5, 0.75 and 1.0 s.
-        float val = 0.25f;
+        float delayTime = 0.25f;
        
 
-        iTween.MoveFrom(mg_alphaSlide, iTween.Hash("x", mg_alphaSlide.transform.position.x - mf_offsetValue, "Time", 1, "delay", val, "easetype", iTween.EaseType.easeOutElastic));
+        iTween.MoveFrom(mg_alphaSlide, iTween.Hash("x", mg_alphaSlide.transform.position.x - mf_offsetValue, "Time", 1, "delay", delayTime, "easetype", iTween.EaseType.easeOutElastic));
 
         for (int i = 0; i < mg_buttons.Length; i++)
         {
-            val = val + 0.25f;
+            delayTime = delayTime + 0.25f;
 
-            iTween.ScaleFrom(mg_buttons[i], iTween.Hash("Scale",Vector3.zero, "Time", 1, "delay", val, "easetype", iTween.EaseType.easeOutElastic));
+            iTween.ScaleFrom(mg_buttons[i], iTween.Hash("Scale",Vector3.zero, "Time", 1, "delay", delayTime, "easetype", iTween.EaseType.easeOutElastic));
         }
 
         RewardPlayer();
