@@ -100,13 +100,13 @@ public class BodyTriggerCs : MonoBehaviour
 
             // Every child of these roots must have a GUITexture, or GetComponent returns null and
             // this loop throws.
-            foreach (Transform jobParent in MainView.mee.NewlevelCompletesetup.transform )
+            foreach (Transform child in MainView.mee.NewlevelCompletesetup.transform )
             {
-                jobParent.GetComponent<GUITexture>().enabled = true;
+                child.GetComponent<GUITexture>().enabled = true;
             }
-            foreach (Transform jobParent in GameObject.Find("Controls").transform)
+            foreach (Transform child in GameObject.Find("Controls").transform)
             {
-                jobParent.GetComponent<GUITexture>().enabled = false;
+                child.GetComponent<GUITexture>().enabled = false;
             }
         }
         else
@@ -162,9 +162,9 @@ public class BodyTriggerCs : MonoBehaviour
         // The follow script is turned off first so it doesn't move the camera away again from the
         // origin.
         GameObject.Find("Main Camera").transform.position = Vector3.zero;
-        foreach (Transform jobParent in GameObject.Find("Controls").transform)
+        foreach (Transform child in GameObject.Find("Controls").transform)
         {
-            jobParent.GetComponent<GUITexture>().enabled = false;
+            child.GetComponent<GUITexture>().enabled = false;
         }
     }
     /// <summary>
