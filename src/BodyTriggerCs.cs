@@ -9,7 +9,7 @@ public class BodyTriggerCs : MonoBehaviour
 
     public static bool finish;
     public static BodyTriggerCs mee;
-    public static bool UserCreatedLevelComple;
+    public static bool UserCreatedLevelComplete;
     public static bool Islevelcompleted;
     GameObject coinEffectObject;
 
@@ -47,7 +47,7 @@ public class BodyTriggerCs : MonoBehaviour
             }
             else
             {
-                UserCreatedLevelComple = true;
+                UserCreatedLevelComplete = true;
                 Debug.Log(Menu.Isdialymode + " is dailymode");
                 if (Menu.Isdialymode)
                 {

@@ -24,7 +24,7 @@ public class TimerScript : MonoBehaviour {
 		
 		
 		// The completion flag is cleared in every scene that has this script.
-		BodyTriggerCs.UserCreatedLevelComple = false;
+		BodyTriggerCs.UserCreatedLevelComplete = false;
 	}
 		
 	
