@@ -6,7 +6,7 @@ using UnityEngine;
 public class camControlKran : MonoBehaviour 
 {
 	private Vector3 dragOrigin;
-	private GUILayer gl;
+	private GUILayer guiLayer;
 	private Touch touch;
 	public static bool canMoveCam=false;
 	bool cantMove;
@@ -14,7 +14,7 @@ public class camControlKran : MonoBehaviour
 	
 	void Start()
 	{
-		gl = Camera.main.GetComponent<GUILayer>();
+		guiLayer = Camera.main.GetComponent<GUILayer>();
 	}
 	
 	
