@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class MironoCustomEvent : MonoBehaviour {
 
-	public delegate void CustomEvent(GameObject gm);
+	public delegate void CustomEvent(GameObject mover);
 	
 	public static event CustomEvent onSomeBodyMoving;
 	
-	public static void tellIamMoving(GameObject gmm){
+	public static void tellIamMoving(GameObject mover){
 		if (onSomeBodyMoving != null) {
-			onSomeBodyMoving(gmm);
+			onSomeBodyMoving(mover);
 		}
 	}
 }
