@@ -15,7 +15,7 @@ public class came : MonoBehaviour {
 	void Update () 
 	{
 	}
-	void OnTriggerEnter( Collider hero)
+	void OnTriggerEnter( Collider other)
 	{
 		print("arj");
 	}
