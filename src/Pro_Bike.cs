@@ -375,9 +375,9 @@ public class Pro_Bike : MonoBehaviour
 	{
 		if(coll_rearWheel.suspensionSpring.spring > normalRearSuspSpring)
 		{
-			JointSpring suspendMe = coll_rearWheel.suspensionSpring;
-			suspendMe.spring = suspendMe.spring -= 500f;
-			coll_rearWheel.suspensionSpring = suspendMe;
+			JointSpring rearSpring = coll_rearWheel.suspensionSpring;
+			rearSpring.spring = rearSpring.spring -= 500f;
+			coll_rearWheel.suspensionSpring = rearSpring;
 		}
 	}
 	
@@ -387,20 +387,20 @@ public class Pro_Bike : MonoBehaviour
 	/// </summary>
 	void FrontSuspensionRestoration(int sprWeakness)
 	{
-		JointSpring suspendMe2;
+		JointSpring frontSpring;
 		if(forgeBlocked)
 		{
-			suspendMe2 = coll_frontWheel.suspensionSpring;
-			suspendMe2.spring = sprWeakness;
-			coll_frontWheel.suspensionSpring = suspendMe2;
+			frontSpring = coll_frontWheel.suspensionSpring;
+			frontSpring.spring = sprWeakness;
+			coll_frontWheel.suspensionSpring = frontSpring;
 			forgeBlocked = false;
 		}
 		
 		if(coll_frontWheel.suspensionSpring.spring < normalFrontSuspSpring)
 		{
-			suspendMe2 = coll_frontWheel.suspensionSpring;
-			suspendMe2.spring = suspendMe2.spring += 500f;
-			coll_frontWheel.suspensionSpring = suspendMe2;
+			frontSpring = coll_frontWheel.suspensionSpring;
+			frontSpring.spring = frontSpring.spring += 500f;
+			coll_frontWheel.suspensionSpring = frontSpring;
 		}
 	}
 	 AnimationCurve wheelbarRestrictCurve = new AnimationCurve(
