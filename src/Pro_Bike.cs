@@ -56,7 +56,7 @@ public class Pro_Bike : MonoBehaviour
 	public Camera UICamera;
 	Quaternion rearPendRotation;
 	Vector3 temPos;
-	Vector3 cOm;
+	Vector3 comLocalPos;
 	Vector3 comPos;
 	float springWeakness;
 	float turn;
@@ -276,11 +276,11 @@ public class Pro_Bike : MonoBehaviour
 		transform.rotation = Quaternion.Euler(0, transform.localEulerAngles.y, 0);
 		thisRigidBody.velocity = Vector3.zero;
 		thisRigidBody.angularVelocity = Vector3.zero;
-		cOm = CoM.localPosition;
-		cOm.x = 0.0f;
-		cOm.y = normalCoM;
-		cOm.z = 0.0f;
-		CoM.localPosition = cOm;
+		comLocalPos = CoM.localPosition;
+		comLocalPos.x = 0.0f;
+		comLocalPos.y = normalCoM;
+		comLocalPos.z = 0.0f;
+		CoM.localPosition = comLocalPos;
 		coll_frontWheel.motorTorque = 0.0f;
 		coll_frontWheel.brakeTorque = 0.0f;
 		coll_rearWheel.motorTorque = 0.0f;
