@@ -62,7 +62,7 @@ public class AI_Controller : MonoBehaviour
     bool isRegenerating,
         isDead,
         mb_dismantleBike;
-    int aa;
+    int hipPushBack;
     /// <summary>
     /// Resets fail state each time a bike spawns, so a previous crash cannot leave goingtoFail set.
     /// </summary>
@@ -96,20 +96,20 @@ public class AI_Controller : MonoBehaviour
         IsMobile = true;
         // JointSuspension2D is a struct, so it is copied, edited and assigned back; editing the
         // property in place would not compile.
-        JointSuspension2D b = backwheeljoint.suspension;
-        b.angle = 100.0f;
-        backwheeljoint.suspension = b;
-        JointSuspension2D a = frontwheeljoint.suspension;
-        a.angle = 125.0f;
-        frontwheeljoint.suspension = a;
+        JointSuspension2D backSuspension = backwheeljoint.suspension;
+        backSuspension.angle = 100.0f;
+        backwheeljoint.suspension = backSuspension;
+        JointSuspension2D frontSuspension = frontwheeljoint.suspension;
+        frontSuspension.angle = 125.0f;
+        frontwheeljoint.suspension = frontSuspension;
     }
     void Regenerate()
     {
         // Respawns 2 units above the stored point with zero rotation, so the bike drops upright
         // instead of spawning inside the ground.
-        Vector3 k = SafePointPos_MultiPlayer;
-        k.y += 2.0f;
-        transform.position = k;
+        Vector3 respawnPos = SafePointPos_MultiPlayer;
+        respawnPos.y += 2.0f;
+        transform.position = respawnPos;
         transform.rotation = Quaternion.Euler(Vector3.zero);
         isRegenerating = false;
     }
@@ -335,8 +335,8 @@ public void Exploid(){
 
             // A random 100–400 backward push each physics step keeps the rider's hip moving while
             // riding.
-            aa = UnityEngine.Random.Range(100, 400);
-            Hipp.GetComponent<Rigidbody>().AddForce(-1 * aa, 400, 0);
+            hipPushBack = UnityEngine.Random.Range(100, 400);
+            Hipp.GetComponent<Rigidbody>().AddForce(-1 * hipPushBack, 400, 0);
         }
         else if (_vertical == 0)
         {
@@ -365,10 +365,10 @@ public void Exploid(){
 
         // Ray starts one radius plus 0.01 below the wheel centre and reaches the same distance
         // again, so only ground just under the tyre counts.
-        Vector2 pos = frontwheel.transform.position - transform.up * (wheelradius + 0.01f);
-        Vector2 pos1 = backwheel.transform.position - transform.up * (wheelradius + 0.01f);
-        rayHit_front = Physics2D.Raycast(pos, -transform.up, wheelradius + 0.01f);
-        rayHit_back = Physics2D.Raycast(pos1, -transform.up, wheelradius + 0.01f);
+        Vector2 nextFrontWheelPos = frontwheel.transform.position - transform.up * (wheelradius + 0.01f);
+        Vector2 nextBackWheelPos = backwheel.transform.position - transform.up * (wheelradius + 0.01f);
+        rayHit_front = Physics2D.Raycast(nextFrontWheelPos, -transform.up, wheelradius + 0.01f);
+        rayHit_back = Physics2D.Raycast(nextBackWheelPos, -transform.up, wheelradius + 0.01f);
 
         #endregion
 
@@ -486,13 +486,13 @@ public void Exploid(){
             // wheels each step.
             FSuspension.transform.position = frontwheel.transform.position;
             Vector3 diff = backwheel.transform.position - BWheelRod.transform.position;
-            Vector3 dir = BWheelRod.transform.eulerAngles;
+            Vector3 eulerAngle = BWheelRod.transform.eulerAngles;
             // Atan2 returns radians in -π..π, so it is converted to degrees for eulerAngles.
             float z = Mathf.Atan2(diff.y, diff.x);
 
-            dir.z = z * Mathf.Rad2Deg;
+            eulerAngle.z = z * Mathf.Rad2Deg;
 
-            BWheelRod.transform.eulerAngles = dir;
+            BWheelRod.transform.eulerAngles = eulerAngle;
             // Limit velocity...
             if (body.velocity.x >= 17)
             {

@@ -23,7 +23,7 @@ public class GameController : MonoBehaviour {
 	static public int StarsCollected = 0;
 
 	public Text[] summaryTxts;
-	float[] zpos = new float[] {
+	float[] effectXOffsets = new float[] {
 		3,
 		1.5f,
 		0,
@@ -134,7 +134,7 @@ public class GameController : MonoBehaviour {
 				}
 		levelscores [StaticVariables_m.CurrentLevelNo] -= 100;
 		// Example for level 0: 1000 falls by 100 per fail and stops at 500.
-		levelscores [StaticVariables_m.CurrentLevelNo] = Mathf.Clamp(levelscores[StaticVariables_m.CurrentLevelNo],(int)(fixedscores[StaticVariables_m.CurrentLevelNo]/2),fixedscores[StaticVariables_m.CurrentLevelNo]);
+		levelscores [StaticVariables_m.CurrentLevelNo] = Mathf.Clamp(levelscores[StaticVariables_m.CurrentLevelNo],fixedscores[StaticVariables_m.CurrentLevelNo]/2,fixedscores[StaticVariables_m.CurrentLevelNo]);
 				totalFails ++;
 		// totalFails wraps to 0 at 15.
 		if(totalFails >= 15)
@@ -276,26 +276,26 @@ public class GameController : MonoBehaviour {
 	{
 		// For worlds 1 and 2 the count comes from the world's own key, and the write below uses
 		// that key (world 1's for any other world).
-		int a = PlayerPrefManager.getIntVal (PlayerPrefManager.levelsUnlocked, 1);
+		int unlockedCount = PlayerPrefManager.getIntVal (PlayerPrefManager.levelsUnlocked, 1);
 
 		if (SelectWorld_BM.selectedWorld == 1) {
-						a = PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wa_Unlocked, 1);
+						unlockedCount = PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wa_Unlocked, 1);
 
-						print (" world 1 Levels Unlock   ;;;;;;;;;" + a);
+						print (" world 1 Levels Unlock   ;;;;;;;;;" + unlockedCount);
 						CreateLevelButtons_BM.totalLevelsInGame = CreateLevelButtons_BM.totalLevelsInGameW1;
 				} else if (SelectWorld_BM.selectedWorld == 2) {
-						a = PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wb_Unlocked, 1);
+						unlockedCount = PlayerPrefManager.getIntVal (PlayerPrefManager.levels_Wb_Unlocked, 1);
 
-						print (" world 2 Levels Unlock   ;;;;;;;;;" + a);
+						print (" world 2 Levels Unlock   ;;;;;;;;;" + unlockedCount);
 						CreateLevelButtons_BM.totalLevelsInGame = CreateLevelButtons_BM.totalLevelsInGameW2;
 				}
 
 		// Unlocks only when the level just won is the highest unlocked one, with level numbers
 		// counted from 0, and never past 30.
-		if (a == StaticVariables_m.CurrentLevelNo + 1&&a<30) {
+		if (unlockedCount == StaticVariables_m.CurrentLevelNo + 1&&unlockedCount<30) {
 			print ("My level value +  ::::::" + StaticVariables_m.CurrentLevelNo);
-			a = a + 1;
-			PlayerPrefManager.setIntVal(SelectWorld_BM.selectedWorld == 2 ? PlayerPrefManager.levels_Wb_Unlocked : PlayerPrefManager.levels_Wa_Unlocked, a);
+			unlockedCount = unlockedCount + 1;
+			PlayerPrefManager.setIntVal(SelectWorld_BM.selectedWorld == 2 ? PlayerPrefManager.levels_Wb_Unlocked : PlayerPrefManager.levels_Wa_Unlocked, unlockedCount);
 			PlayerPrefs.SetInt( StaticVariables_m.LastPlayedLevel,StaticVariables_m.CurrentLevelNo);
 		}
 		
@@ -348,11 +348,11 @@ public class GameController : MonoBehaviour {
 		GameEffectsControler.instance.particleSystems [1].SetActive (true);//tube effects enabling
 
 		GameObject eff = Instantiate (GameEffectsControler.instance.particleSystems [0]);
-		eff.transform.position = lcEffectsPos - new Vector3 (zpos [0], -3, 0);
-		// Three end effects appear half a second apart, each shifted by zpos 3, 1.5 and 0 along x.
+		eff.transform.position = lcEffectsPos - new Vector3 (effectXOffsets [0], -3, 0);
+		// Three end effects appear half a second apart, each shifted by effectXOffsets 3, 1.5 and 0 along x.
 		for (int i = 0; i < 3; i++) {
 			eff = Instantiate (GameEffectsControler.instance.EndParticleEffects [i]);
-			eff.transform.position = lcEffectsPos - new Vector3 (zpos [i], 0, 0);
+			eff.transform.position = lcEffectsPos - new Vector3 (effectXOffsets [i], 0, 0);
 			yield return new WaitForSeconds (0.5f);
 		}
 	}

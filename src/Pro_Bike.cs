@@ -56,7 +56,7 @@ public class Pro_Bike : MonoBehaviour
 	public Camera UICamera;
 	Quaternion rearPendRotation;
 	Vector3 temPos;
-	Vector3 cOm;
+	Vector3 comLocalPos;
 	Vector3 comPos;
 	float springWeakness;
 	float turn;
@@ -276,11 +276,11 @@ public class Pro_Bike : MonoBehaviour
 		transform.rotation = Quaternion.Euler(0, transform.localEulerAngles.y, 0);
 		thisRigidBody.velocity = Vector3.zero;
 		thisRigidBody.angularVelocity = Vector3.zero;
-		cOm = CoM.localPosition;
-		cOm.x = 0.0f;
-		cOm.y = normalCoM;
-		cOm.z = 0.0f;
-		CoM.localPosition = cOm;
+		comLocalPos = CoM.localPosition;
+		comLocalPos.x = 0.0f;
+		comLocalPos.y = normalCoM;
+		comLocalPos.z = 0.0f;
+		CoM.localPosition = comLocalPos;
 		coll_frontWheel.motorTorque = 0.0f;
 		coll_frontWheel.brakeTorque = 0.0f;
 		coll_rearWheel.motorTorque = 0.0f;
@@ -375,9 +375,9 @@ public class Pro_Bike : MonoBehaviour
 	{
 		if(coll_rearWheel.suspensionSpring.spring > normalRearSuspSpring)
 		{
-			JointSpring suspendMe = coll_rearWheel.suspensionSpring;
-			suspendMe.spring = suspendMe.spring -= 500f;
-			coll_rearWheel.suspensionSpring = suspendMe;
+			JointSpring rearSpring = coll_rearWheel.suspensionSpring;
+			rearSpring.spring = rearSpring.spring -= 500f;
+			coll_rearWheel.suspensionSpring = rearSpring;
 		}
 	}
 	
@@ -387,20 +387,20 @@ public class Pro_Bike : MonoBehaviour
 	/// </summary>
 	void FrontSuspensionRestoration(int sprWeakness)
 	{
-		JointSpring suspendMe2;
+		JointSpring frontSpring;
 		if(forgeBlocked)
 		{
-			suspendMe2 = coll_frontWheel.suspensionSpring;
-			suspendMe2.spring = sprWeakness;
-			coll_frontWheel.suspensionSpring = suspendMe2;
+			frontSpring = coll_frontWheel.suspensionSpring;
+			frontSpring.spring = sprWeakness;
+			coll_frontWheel.suspensionSpring = frontSpring;
 			forgeBlocked = false;
 		}
 		
 		if(coll_frontWheel.suspensionSpring.spring < normalFrontSuspSpring)
 		{
-			suspendMe2 = coll_frontWheel.suspensionSpring;
-			suspendMe2.spring = suspendMe2.spring += 500f;
-			coll_frontWheel.suspensionSpring = suspendMe2;
+			frontSpring = coll_frontWheel.suspensionSpring;
+			frontSpring.spring = frontSpring.spring += 500f;
+			coll_frontWheel.suspensionSpring = frontSpring;
 		}
 	}
 	 AnimationCurve wheelbarRestrictCurve = new AnimationCurve(

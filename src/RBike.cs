@@ -64,7 +64,7 @@ public class RBike : MonoBehaviour {
 	float mf_reverseTimer;
 	float mf_forwardTimer;
 	float SpeedofBike;
-	int aa;
+	int hipPushBack;
 	public SkinnedMeshRenderer anim_helmet;
 	public SkinnedMeshRenderer ragdoll_helmet;
 	public SkinnedMeshRenderer anim_jacket;
@@ -112,14 +112,14 @@ public class RBike : MonoBehaviour {
         if (SoundManager.obj)
 		SoundManager.obj.stopBikeSound();	
 
-		JointSuspension2D sus = backwheeljoint.suspension ;
-		sus.angle =100  ;
-		backwheeljoint.suspension = sus;
+		JointSuspension2D backSuspension = backwheeljoint.suspension ;
+		backSuspension.angle =100  ;
+		backwheeljoint.suspension = backSuspension;
 		
 		
-		JointSuspension2D sus2 = frontwheeljoint.suspension ;
-		sus2.angle = 125 ;
-		frontwheeljoint.suspension = sus2;
+		JointSuspension2D frontSuspension = frontwheeljoint.suspension ;
+		frontSuspension.angle = 125 ;
+		frontwheeljoint.suspension = frontSuspension;
 	}
 	
 	void ControlSetup()
@@ -137,10 +137,10 @@ public class RBike : MonoBehaviour {
     /// </summary>
     void Regenerate()
     {
-		Vector3 temp = SafePointPos_MultiPlayer;
-		temp.y += 2f;
-		temp.z = transform.position.z;
-		transform.position = temp;
+		Vector3 respawnPos = SafePointPos_MultiPlayer;
+		respawnPos.y += 2f;
+		respawnPos.z = transform.position.z;
+		transform.position = respawnPos;
 		transform.rotation = Quaternion.Euler(Vector3.zero);
 		isRegenerating = false;
     }
@@ -423,8 +423,8 @@ public class RBike : MonoBehaviour {
 
             if (CharController.obj)
                 CharController.obj.RidePose();
-            aa = UnityEngine.Random.Range(100, 400);
-            Hipp.GetComponent<Rigidbody>().AddForce(-1 * aa, 400, 0);
+            hipPushBack = UnityEngine.Random.Range(100, 400);
+            Hipp.GetComponent<Rigidbody>().AddForce(-1 * hipPushBack, 400, 0);
         }
         else if (_vertical == 0)
         {
@@ -606,7 +606,7 @@ public class RBike : MonoBehaviour {
 			
 			if (body.velocity.x >= -15 &&  _vertical>=0)
 			{
-				body.AddForce(_vertical * BikeDirection * (float)force);
+				body.AddForce(_vertical * BikeDirection * force);
 			}
 
 		}
