@@ -121,14 +121,14 @@ public class Checkcamtrigger : MonoBehaviour
 				}
 			}
 		}
-		// The length expression reduces to 12, so this compares the first 12 characters. For
+		// This compares the first 12 characters. For
 		// "Fire_trigger3" it plays the particle system on "Fire_trigger3a".
 		if(coll.name == "coll_front_wheel" && gameObject.name.Length >=4)
 		{
 			orginalName = gameObject.name;
 			if (gameObject.name.Substring(0, 4) == "Fire" && orginalName.Length >= 12)
             {
-				if(gameObject.name.Substring(0, ( orginalName.Length - (orginalName.Length - 12) ))=="Fire_trigger")
+				if(gameObject.name.Substring(0, 12)=="Fire_trigger")
 				{
 					GameObject _fireEffect = GameObject.Find(orginalName+"a");
 					if(_fireEffect)
